@@ -1,0 +1,20 @@
+namespace App.Startup
+{
+    using Ly9WfvoFkgmXEBf4u2p;
+    using System.Runtime.CompilerServices;
+    using xCucNEkLXUK4KiuqxY;
+    
+    
+    internal partial class Bootstrap2 : ApplicationBase
+    {
+        /// <summary>
+        /// NoInlining keeps this constructor as its own frame, so the call below runs from here.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Bootstrap2()
+        {
+            // Shared initialisation runs before ApplicationBase startup continues.
+            Bootstrapper.n2xfnRSzUHbN7();
+        }
+    }
+}

@@ -1,0 +1,1139 @@
+#region
+
+using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
+using System.Windows.Forms;
+using AppData;
+using EasyBourse.Properties;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using ValdaLor.Forms;
+using StringResources;
+using z3ja2dNfGyV1r5IL6P;
+
+#endregion
+
+namespace EasyBourse.Report
+{
+    public partial class CurrentReportForm : LocalForm
+    {
+        private List<string> _choosedcolumns;
+        private List<string[]> _dataList;
+        private List<ComboItem> _endId = new List<ComboItem>();
+        private List<ComboItem> _industryId = new List<ComboItem>();
+        private bool _sort1 = true;
+        private bool _sort2 = true;
+        private List<TradeLot> _subcategoryIsicIds = new List<TradeLot>();
+        private List<ComboItem> _subId = new List<ComboItem>();
+        private int _tableType;
+        private int _useClose;
+        private readonly string[] _waymat1 = {
+            StringTable.VF7CvGO9iDF(540762),
+            StringTable.VF7CvGO9iDF(540794),
+            StringTable.VF7CvGO9iDF(362010),
+            StringTable.VF7CvGO9iDF(540830),
+            StringTable.VF7CvGO9iDF(533126), StringTable.VF7CvGO9iDF(533196), StringTable.VF7CvGO9iDF(533256), StringTable.VF7CvGO9iDF(540880)
+        };
+        private readonly string[] _waymat2 = {
+            StringTable.VF7CvGO9iDF(540762),
+            StringTable.VF7CvGO9iDF(540794), StringTable.VF7CvGO9iDF(362010),
+            StringTable.VF7CvGO9iDF(540830), StringTable.VF7CvGO9iDF(533646), StringTable.VF7CvGO9iDF(533734), StringTable.VF7CvGO9iDF(533812), StringTable.VF7CvGO9iDF(540988)
+        };
+
+        public CurrentReportForm()
+        {
+            InitializeComponent();
+            ControlTools.SetFormFont(this);
+            Utils.EditCheckedListCurrency(ref checkedListBox1);
+            wayCompute.Font = ControlTools.GetSoftwareFont();
+            tableLayoutPanel1.Font = Utils.DisplayData.SoftwareFont;
+        }
+
+        /// <summary>
+        /// The setter also swaps the button image and tooltip, so assign through this property
+        /// rather than _sort1.
+        /// </summary>
+        protected bool Level1Ascending
+        {
+            get { return _sort1; }
+            set
+            {
+                _sort1 = value;
+                pictureButton1.Image = value ? Resources.v6xdnC17vH() : Resources.eg2UE2to5Q();
+                toolTip1.SetToolTip(pictureButton1, value ? StringTable.VF7CvGO9iDF(33382) : StringTable.VF7CvGO9iDF(33396));
+            }
+        }
+
+        /// <summary>
+        /// The setter also swaps the button image and tooltip, so assign through this property
+        /// rather than _sort2.
+        /// </summary>
+        protected bool Level2Ascending
+        {
+            get { return _sort2; }
+            set
+            {
+                _sort2 = value;
+                pictureButton2.Image = value ? Resources.v6xdnC17vH() : Resources.eg2UE2to5Q();
+                toolTip1.SetToolTip(pictureButton2, value ? StringTable.VF7CvGO9iDF(33382) : StringTable.VF7CvGO9iDF(33396));
+            }
+        }
+
+        private void Connection_Load(object sender, EventArgs e)
+        {
+            if (Utils.DisplayData.PaperSize == 1)
+            {
+                comboBox1.SelectedIndex = 1;
+            }
+            else if (Utils.DisplayData.PaperSize == 2)
+            {
+                comboBox1.SelectedIndex = 0;
+            }
+            // Every column starts checked. Items 0 and 8 to 11 are left out of the sort combos, so
+            // a sort combo index does not match a checkedListBox1 index.
+            for (var i = 0; i < checkedListBox1.Items.Count; i++)
+            {
+                checkedListBox1.SetItemChecked(i, true);
+                if (i == 0 || i == 8 || i == 9 || i == 10 || i == 11)
+                {
+                    continue;
+                }
+                sortcomboBox1.Items.Add(checkedListBox1.Items[i]);
+                sortcomboBox2.Items.Add(checkedListBox1.Items[i]);
+            }
+            // Each filter combo gets an "all" entry first, at index 0, which ShowReport treats as
+            // no filter.
+            cmbIndustryId.Items.Add(StringTable.VF7CvGO9iDF(482364));
+            cmbSubCategoryIsicId.Items.Add(StringTable.VF7CvGO9iDF(482436));
+            cmbSubIsicId.Items.Add(StringTable.VF7CvGO9iDF(487682));
+            Utils.OpenConnection();
+
+            var selString = StringTable.VF7CvGO9iDF(154778);
+            var selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
+            var reader = selectomkaCommand.ExecuteReader();
+            while (reader.Read())
+            {
+                var sub = new ComboItem
+                {
+                    Id = (int)reader[StringTable.VF7CvGO9iDF(89118)],
+                    Text = reader[StringTable.VF7CvGO9iDF(154746)].ToString()
+                };
+                // When ShowMobile is 2, the extra field is added to the display text, which is
+                // also what ComboItem.ToString shows.
+                if (Utils.DisplayData.ShowMobile == 2 && reader[StringTable.VF7CvGO9iDF(120420)].ToString() != "")
+                {
+                    sub.Text += StringTable.VF7CvGO9iDF(95312) + reader[StringTable.VF7CvGO9iDF(120420)].ToString();
+                }
+                _subId.Add(sub);
+                cmbSubCategoryIsicId.Items.Add(sub);
+            }
+            reader.Close();
+
+            selString = StringTable.VF7CvGO9iDF(482572);
+            selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
+            reader = selectomkaCommand.ExecuteReader();
+            while (reader.Read())
+            {
+                var inos = new ComboItem
+                {
+                    Id = (int)reader[StringTable.VF7CvGO9iDF(83204)],
+                    Text = reader[StringTable.VF7CvGO9iDF(159812)].ToString()
+                };
+                _industryId.Add(inos);
+                cmbIndustryId.Items.Add(inos);
+            }
+            reader.Close();
+
+            selString = StringTable.VF7CvGO9iDF(487988);
+            selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
+            reader = selectomkaCommand.ExecuteReader();
+            while (reader.Read())
+            {
+                var endi = new ComboItem
+                {
+                    Id = (int)reader[StringTable.VF7CvGO9iDF(91198)],
+                    Text = reader[StringTable.VF7CvGO9iDF(361984)].ToString()
+                };
+                _endId.Add(endi);
+                cmbSubIsicId.Items.Add(endi);
+            }
+            reader.Close();
+
+            // The saved sort and column layout are read before the connection is closed.
+            var cs = CustomSort.Get(Text);
+            var cshow = CustomShow.GetList(Text);
+            ConnectionHolder.Connection.Close();
+
+            // Selecting index 0 starts each filter combo on its "all" entry.
+            cmbIndustryId.SelectedIndex = 0;
+            cmbSubCategoryIsicId.SelectedIndex = 0;
+            cmbSubIsicId.SelectedIndex = 0;
+            SetLayout(cs, cshow);
+        }
+
+        /// <summary>
+        /// Applies the saved sort and hidden columns. Without a saved layout, the sort combos fall
+        /// back to indexes 1 and 2, both ascending. A saved name that is no longer in a combo also
+        /// keeps its default.
+        /// </summary>
+        private void SetLayout(CustomSort cs, List<CustomShow> cshow)
+        {
+            var sort1 = 1;
+            var sort2 = 2;
+            var asc1 = true;
+            var asc2 = true;
+            if (cs != null)
+            {
+                var index = sortcomboBox1.Items.IndexOf(cs.Level1Name);
+                if (index >= 0)
+                {
+                    sort1 = index;
+                }
+                asc1 = cs.Level1Asc;
+                index = sortcomboBox2.Items.IndexOf(cs.Level2Name);
+                if (index >= 0)
+                {
+                    sort2 = index;
+                }
+                asc2 = cs.Level2Asc;
+                // Saved CustomShow entries list the hidden columns, so their matches are
+                // unchecked.
+                if (cs.UseCustomShow)
+                {
+                    foreach (var cs1 in cshow)
+                    {
+                        index = checkedListBox1.Items.IndexOf(cs1.ColumnNameFa);
+                        if (index >= 0)
+                        {
+                            checkedListBox1.SetItemChecked(index, false);
+                        }
+                    }
+                }
+            }
+            // The ascending flags are set through the properties so the button images and tooltips
+            // follow.
+            sortcomboBox1.SelectedIndex = sort1;
+            Level1Ascending = asc1;
+            sortcomboBox2.SelectedIndex = sort2;
+            Level2Ascending = asc2;
+        }
+
+        /// <summary>
+        /// Turns the two sort combo selections into an ORDER BY clause, using GetFiled for the
+        /// field names. It returns an empty string when neither selection maps to a field, and the
+        /// separator is added only when both do.
+        /// </summary>
+        private string GetOrderBy()
+        {
+            var sort1 = sortcomboBox1.Text;
+            var sort2 = sortcomboBox2.Text;
+            // Any text from the marker onward is cut off before the name lookup. It is only cut
+            // when the marker is not at the start.
+            var index = sort1.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            if (index > 0)
+            {
+                sort1 = sort1.Substring(0, index - 1);
+            }
+            index = sort2.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            if (index > 0)
+            {
+                sort2 = sort2.Substring(0, index - 1);
+            }
+            var filed1 = GetFiled(sort1);
+            var filed2 = GetFiled(sort2);
+            if (filed1 == "" && filed2 == "")
+            {
+                return "";
+            }
+            var table2 = StringTable.VF7CvGO9iDF(451196);
+            if (filed1 != "")
+            {
+                table2 += filed1;
+                if (!Level1Ascending)
+                {
+                    table2 += StringTable.VF7CvGO9iDF(451220);
+                }
+            }
+            if (filed1 != "" && filed2 != "")
+            {
+                table2 += StringTable.VF7CvGO9iDF(379484);
+            }
+            if (filed2 != "")
+            {
+                table2 += filed2;
+                if (!Level2Ascending)
+                {
+                    table2 += StringTable.VF7CvGO9iDF(451220);
+                }
+            }
+            return table2;
+        }
+
+        /// <summary>
+        /// Same as GetOrderBy, but it maps the names through GetFiledT for the alternative
+        /// currency.
+        /// </summary>
+        private string GetOrderByT()
+        {
+            var sort1 = sortcomboBox1.Text;
+            var sort2 = sortcomboBox2.Text;
+            var index = sort1.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            if (index > 0)
+            {
+                sort1 = sort1.Substring(0, index - 1);
+            }
+            index = sort2.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            if (index > 0)
+            {
+                sort2 = sort2.Substring(0, index - 1);
+            }
+            var filed1 = GetFiledT(sort1);
+            var filed2 = GetFiledT(sort2);
+            if (filed1 == "" && filed2 == "")
+            {
+                return "";
+            }
+            var table2 = StringTable.VF7CvGO9iDF(451196);
+            if (filed1 != "")
+            {
+                table2 += filed1;
+                if (!Level1Ascending)
+                {
+                    table2 += StringTable.VF7CvGO9iDF(451220);
+                }
+            }
+            if (filed1 != "" && filed2 != "")
+            {
+                table2 += StringTable.VF7CvGO9iDF(379484);
+            }
+            if (filed2 != "")
+            {
+                table2 += filed2;
+                if (!Level2Ascending)
+                {
+                    table2 += StringTable.VF7CvGO9iDF(451220);
+                }
+            }
+            return table2;
+        }
+
+        private void ContinueButton_Click(object sender, EventArgs e)
+        {
+            webBrowser1.ShowPrintDialog();
+        }
+
+        private void ContinueButton1_Click(object sender, EventArgs e)
+        {
+            webBrowser1.ShowPrintPreviewDialog();
+        }
+
+        private void PageSetupButton_Click(object sender, EventArgs e)
+        {
+            webBrowser1.ShowPageSetupDialog();
+        }
+
+        private void btShow_Click(object sender, EventArgs e)
+        {
+            ShowReport();
+        }
+
+        /// <summary>
+        /// Builds the report from the current filters, sort and checked columns, then renders it
+        /// into the browser. Each row's cost comes from the lots loaded here, not from the query,
+        /// so the lot list must be refreshed before the main query runs.
+        /// </summary>
+        private void ShowReport()
+        {
+            // Export mode has no value for column 1, so it is forced off here. That changes
+            // CheckedItems before the count and the column list are read below.
+            if (saderatChecbox.Checked)
+            {
+                checkedListBox1.SetItemChecked(1, false);
+            }
+            // With nothing checked, every row would be empty, so the report is refused.
+            var count = checkedListBox1.CheckedItems.Count;
+            if (count == 0)
+            {
+                MessageBoxFa.Show(StringTable.VF7CvGO9iDF(482754), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+                return;
+            }
+            _choosedcolumns = new List<string>();
+            _dataList = new List<string[]>();
+            var title = StringTable.VF7CvGO9iDF(153144);
+            var footer = new[] {
+                StringTable.VF7CvGO9iDF(490062),
+        "",
+        "", "" };
+
+            // Index 1 of comboBox1 turns psize off. Connection_Load sets that index from PaperSize
+            // 1.
+            var psize = true;
+            if (comboBox1.SelectedIndex == 1)
+            {
+                psize = false;
+            }
+            foreach (var item in checkedListBox1.CheckedItems)
+            {
+                _choosedcolumns.Add(item.ToString());
+            }
+
+            Utils.OpenConnection();
+            // Lots are cleared and reloaded on every run, so the cost matches the current data.
+            // The order the query returns them in is the order the cost methods treat as oldest to
+            // newest.
+            _subcategoryIsicIds.Clear();
+            var selSection = StringTable.VF7CvGO9iDF(541110);
+            var selSectionCommand = new OleDbCommand(selSection, ConnectionHolder.Connection);
+            var secondReader = selSectionCommand.ExecuteReader();
+            while (secondReader.Read())
+            {
+                var item = new TradeLot
+                {
+                    PortfolioId = (int)secondReader[StringTable.VF7CvGO9iDF(89118)],
+                    SecurityId = (int)secondReader[StringTable.VF7CvGO9iDF(83204)],
+                    AccountId = (int)secondReader[StringTable.VF7CvGO9iDF(91198)],
+                    TradeDate = DateTime.Parse(secondReader[StringTable.VF7CvGO9iDF(490078)].ToString()),
+                    Quantity = double.Parse(secondReader[StringTable.VF7CvGO9iDF(362204)].ToString()),
+                    Cost = double.Parse(secondReader[StringTable.VF7CvGO9iDF(487662)].ToString())
+                };
+                _subcategoryIsicIds.Add(item);
+            }
+            secondReader.Close();
+            selSection = StringTable.VF7CvGO9iDF(480000);
+            selSectionCommand = new OleDbCommand(selSection, ConnectionHolder.Connection);
+            secondReader = selSectionCommand.ExecuteReader();
+            secondReader.Read();
+            var fig = secondReader[StringTable.VF7CvGO9iDF(46704)].ToString().Split('$');
+            secondReader.Close();
+            // The fourth '$'-separated field picks the cost method used by CalculateCost. A value
+            // with fewer than four fields makes this index throw.
+            _tableType = int.Parse(fig[3]);
+            _useClose = 0;
+            // The fifth field is optional. When it is absent _useClose stays 0, and that value
+            // selects which query text GetSelectQuery and the ORDER BY replacement use.
+            if (fig.Length > 4)
+            {
+                _useClose = int.Parse(fig[4]);
+            }
+
+            var cmbIndustryIds = "";
+            // Index 0 is the "all" entry added in Connection_Load, so it adds no filter. The
+            // industry filter is also ignored in export mode.
+            if (cmbIndustryId.SelectedIndex > 0 && !saderatChecbox.Checked)
+            {
+                try
+                {
+                    var item = (ComboItem)cmbIndustryId.SelectedItem;
+                    cmbIndustryIds = StringTable.VF7CvGO9iDF(541778) + item.Id.ToString() + StringTable.VF7CvGO9iDF(83454);
+                }
+                catch
+                {
+                }
+            }
+            var cmbSubCategoryIsicIds = "";
+            if (cmbSubCategoryIsicId.SelectedIndex > 0)
+            {
+                try
+                {
+                    var item = (ComboItem)cmbSubCategoryIsicId.SelectedItem;
+                    cmbSubCategoryIsicIds = StringTable.VF7CvGO9iDF(541814) + item.Id.ToString() + StringTable.VF7CvGO9iDF(83454);
+                }
+                catch
+                {
+                }
+            }
+            var cmbSubIsicIds = "";
+            if (cmbSubIsicId.SelectedIndex > 0)
+            {
+                try
+                {
+                    var item = (ComboItem)cmbSubIsicId.SelectedItem;
+                    cmbSubIsicIds = StringTable.VF7CvGO9iDF(488600) + item.Id.ToString() + StringTable.VF7CvGO9iDF(83454);
+                }
+                catch
+                {
+                }
+            }
+            var type2 = StringTable.VF7CvGO9iDF(541854);
+            var table2 = "";
+            var column3 = "";
+            if (cmbIndustryIds != "" || cmbSubCategoryIsicIds != "" || cmbSubIsicIds != "" || type2 != "")
+            {
+                table2 += StringTable.VF7CvGO9iDF(541924);
+                column3 = StringTable.VF7CvGO9iDF(541942);
+                if (cmbIndustryIds != "")
+                {
+                    table2 += cmbIndustryIds;
+                    column3 += cmbIndustryIds.Replace(StringTable.VF7CvGO9iDF(541958), "");
+                }
+                if (cmbSubCategoryIsicIds != "")
+                {
+                    table2 += cmbSubCategoryIsicIds;
+                    column3 += cmbSubCategoryIsicIds.Replace(StringTable.VF7CvGO9iDF(541958), "");
+                }
+                if (cmbSubIsicIds != "")
+                {
+                    table2 += cmbSubIsicIds;
+                }
+                if (type2 != "")
+                {
+                    table2 += type2;
+                }
+                // Drops the last four characters, the separator left by the last fragment that was
+                // appended.
+                table2 = table2.Remove(table2.Length - 4);
+                column3 = column3.Remove(column3.Length - 4);
+            }
+
+            // The sort clause depends on the currency, and is adjusted for export mode and for
+            // _useClose with text replacements. Those replacements only take effect if the clause
+            // holds the exact field text being replaced.
+            var where = GetOrderBy();
+            if (CurrencyLabel.Currency == StringTable.VF7CvGO9iDF(69328))
+            {
+                where = GetOrderByT();
+            }
+            if (saderatChecbox.Checked)
+            {
+                where = where.Replace(StringTable.VF7CvGO9iDF(540762), StringTable.VF7CvGO9iDF(540794));
+            }
+            if (_useClose == 1)
+            {
+                where = where.Replace(StringTable.VF7CvGO9iDF(541974), StringTable.VF7CvGO9iDF(542070));
+            }
+
+            var sel = GetSelectQuery(table2) + where;
+            selSectionCommand = new OleDbCommand(sel, ConnectionHolder.Connection);
+            secondReader = selSectionCommand.ExecuteReader();
+            double allamount = 0;
+            double oneamount1 = 0;
+            double oneamount2 = 0;
+            var chartData = new List<ChartData>();
+            var row = 0;
+            while (secondReader.Read())
+            {
+                row++;
+                // adder is indexed by the position of each item in checkedListBox1, so adder[i]
+                // must stay in step with the designer's item order. Reordering or inserting items
+                // there shifts every column below.
+                var adder = new string[checkedListBox1.Items.Count];
+                adder[0] = row.ToString();
+                if (!saderatChecbox.Checked)
+                {
+                    adder[1] = secondReader[StringTable.VF7CvGO9iDF(542174)].ToString();
+                }
+                else
+                {
+                    adder[1] = StringTable.VF7CvGO9iDF(20212);
+                }
+                adder[2] = secondReader[StringTable.VF7CvGO9iDF(542196)].ToString();
+                adder[3] = secondReader[StringTable.VF7CvGO9iDF(361984)].ToString();
+                adder[4] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(542222)].ToString()), true);
+                adder[5] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(540316)].ToString()), true);
+                adder[6] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(540364)].ToString()), true);
+                adder[7] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(540402)].ToString()), true);
+                // Cost basis for the row. Column 8 is this divided by the held quantity, the price
+                // column is market value minus cost, and column 9 is that difference as a percent
+                // of cost.
+                var amount = 0.0;
+                if (saderatChecbox.Checked)
+                {
+                    amount = CalculateExportCost((int)secondReader[StringTable.VF7CvGO9iDF(542244)], (int)secondReader[StringTable.VF7CvGO9iDF(91198)], (double)secondReader[StringTable.VF7CvGO9iDF(542222)]);
+                }
+                else
+                {
+                    amount = CalculateCost((int)secondReader[StringTable.VF7CvGO9iDF(542244)], (int)secondReader[StringTable.VF7CvGO9iDF(542266)], (int)secondReader[StringTable.VF7CvGO9iDF(91198)], (double)secondReader[StringTable.VF7CvGO9iDF(542222)]);
+                }
+                adder[8] = Utils.ToNumberStringList(amount / double.Parse(secondReader[StringTable.VF7CvGO9iDF(542222)].ToString()), true);
+                var order = double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()) - amount;
+                // A zero cost would make the percent divide by zero, so a fixed text is shown
+                // instead.
+                if (amount != 0)
+                {
+                    var w = (double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()) - amount) / amount * 100;
+                    adder[9] = w.ToString(StringTable.VF7CvGO9iDF(542312));
+                }
+                else
+                {
+                    adder[9] = StringTable.VF7CvGO9iDF(542340);
+                }
+                adder[10] = Utils.ToNumberStringList(order, true);
+                adder[11] = Utils.ToNumberStringList(amount, true);
+                adder[12] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()), true);
+                // Compacts adder into only the checked columns, in list order. The result
+                // therefore has the same length and order as _choosedcolumns, which the renderer
+                // and the Excel export pair up by position.
+                var index = 0;
+                var tmd = new string[_choosedcolumns.Count];
+                for (var i = 0; i < checkedListBox1.Items.Count; i++)
+                {
+                    if (checkedListBox1.GetItemChecked(i))
+                    {
+                        tmd[index] = adder[i];
+                        index++;
+                    }
+                }
+                _dataList.Add(tmd);
+                allamount += double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString());
+                oneamount1 += amount;
+                oneamount2 += order;
+                // Only rows with a positive market value go into the pie, because a slice cannot
+                // be zero or negative.
+                if (double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()) > 0)
+                {
+                    var item = new ChartData();
+                    if (saderatChecbox.Checked)
+                    {
+                        item.text = secondReader[StringTable.VF7CvGO9iDF(361984)] + StringTable.VF7CvGO9iDF(6976) + secondReader[StringTable.VF7CvGO9iDF(542196)] + StringTable.VF7CvGO9iDF(7518);
+                    }
+                    else
+                    {
+                        item.text = secondReader[StringTable.VF7CvGO9iDF(361984)] + StringTable.VF7CvGO9iDF(6976) + secondReader[StringTable.VF7CvGO9iDF(542174)] + StringTable.VF7CvGO9iDF(95312) + secondReader[StringTable.VF7CvGO9iDF(542196)] + StringTable.VF7CvGO9iDF(7518);
+                    }
+                    item.amount = double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString());
+                    chartData.Add(item);
+                }
+            }
+            secondReader.Close();
+            ConnectionHolder.Connection.Close();
+            // The footer totals are tied to the last three list items: price change, cost and
+            // market value. A total is shown only when its column is checked, and the footer is
+            // dropped when none of them is.
+            var addFooter = true;
+            if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 3))
+            {
+                footer[1] = Utils.ToNumberString(oneamount2, true);
+                addFooter = false;
+            }
+            if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 2))
+            {
+                footer[2] = Utils.ToNumberString(oneamount1, true);
+                addFooter = false;
+            }
+            if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 1))
+            {
+                footer[3] = Utils.ToNumberString(allamount, true);
+                addFooter = false;
+            }
+            if (addFooter)
+            {
+                footer = null;
+            }
+            if (checkdiagram.Checked)
+            {
+                webBrowser1.Refresh();
+                webBrowser1.DocumentText = gVT1ZKKXNLOjeMF0Ck.cRKkac92EE(title, _choosedcolumns, _dataList, footer, psize, chartData, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
+            }
+            else
+            {
+                webBrowser1.Refresh();
+                webBrowser1.DocumentText = gVT1ZKKXNLOjeMF0Ck.D7qkekKVZ5(title, _choosedcolumns, _dataList, footer, psize, null, null);
+            }
+        }
+
+        /// <summary>
+        /// Picks the query by currency, by _useClose and by export mode, in that order, with each
+        /// later choice replacing the earlier one. whText is appended last, so the caller's order
+        /// clause follows the filter.
+        /// </summary>
+        private string GetSelectQuery(string whText)
+        {
+            var sel = StringTable.VF7CvGO9iDF(542350);
+            if (_useClose == 0)
+            {
+                sel += StringTable.VF7CvGO9iDF(544030);
+            }
+            else
+            {
+                sel += StringTable.VF7CvGO9iDF(544514);
+            }
+            if (CurrencyLabel.Currency == StringTable.VF7CvGO9iDF(69328))
+            {
+                sel = StringTable.VF7CvGO9iDF(545014);
+                if (_useClose == 0)
+                {
+                    sel += StringTable.VF7CvGO9iDF(546968);
+                }
+                else
+                {
+                    sel += StringTable.VF7CvGO9iDF(547504);
+                }
+            }
+
+            var q2 = sel + StringTable.VF7CvGO9iDF(548056);
+            if (saderatChecbox.Checked)
+            {
+                sel = StringTable.VF7CvGO9iDF(552360);
+                if (_useClose == 0)
+                {
+                    sel += StringTable.VF7CvGO9iDF(553914);
+                }
+                else
+                {
+                    sel += StringTable.VF7CvGO9iDF(554406);
+                }
+                if (CurrencyLabel.Currency == StringTable.VF7CvGO9iDF(69328))
+                {
+                    sel = StringTable.VF7CvGO9iDF(554914);
+                    if (_useClose == 0)
+                    {
+                        sel += StringTable.VF7CvGO9iDF(556726);
+                    }
+                    else
+                    {
+                        sel += StringTable.VF7CvGO9iDF(557270);
+                    }
+                }
+                q2 = sel + StringTable.VF7CvGO9iDF(557830);
+            }
+            q2 += whText;
+            return q2;
+        }
+
+        /// <summary>
+        /// Excel export of the last report. It needs ShowReport to have run, because
+        /// _choosedcolumns and _dataList are only filled there.
+        /// </summary>
+        private void ToHtml_Click(object sender, EventArgs e)
+        {
+            if (webBrowser1.DocumentText == "" || _choosedcolumns.Count == 0)
+            {
+                MessageBoxFa.Show(StringTable.VF7CvGO9iDF(486040), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+            {
+                return;
+            }
+            Utils.ExportExcel(saveFileDialog1.FileName, _choosedcolumns, _dataList);
+        }
+
+        private void ToPdf_Click(object sender, EventArgs e)
+        {
+            if (webBrowser1.DocumentText == "")
+            {
+                MessageBoxFa.Show(StringTable.VF7CvGO9iDF(486098), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                return;
+            }
+            Utils.ExportPdf(webBrowser1);
+        }
+
+        /// <summary>
+        /// Returns the cost basis of the quantity tedad for one holding. Lots match on all three
+        /// ids and are read in list order. _tableType picks the method: 0 takes lots from the
+        /// front, 1 takes an average over every matching lot, and 2 takes lots from the back. Any
+        /// other value returns 0.
+        /// </summary>
+        private double CalculateCost(int en, int industry, int subcatid, double tedad)
+        {
+            double amount = 0, tedad1 = 0;
+            switch (_tableType)
+            {
+                // Whole lots are taken until the next one would exceed tedad, and that last lot is
+                // charged in proportion. Example: lots of 100 for 1000 and 50 for 600, with 120
+                // held, give 1000 + 600 / 50 × 20 = 1240.
+                case 0:
+                    foreach (var item in _subcategoryIsicIds)
+                    {
+                        if (item.PortfolioId == en && item.SecurityId == industry && item.AccountId == subcatid)
+                        {
+                            // The <= test means a lot that exactly fills the holding is taken
+                            // whole. The check below then stops the loop, so the proportional
+                            // branch never sees a zero remainder.
+                            if (tedad1 + item.Quantity <= tedad)
+                            {
+                                tedad1 += item.Quantity;
+                                amount += item.Cost;
+                            }
+                            else
+                            {
+                                amount += item.Cost / item.Quantity * (tedad - tedad1);
+                                break;
+                            }
+                            if (tedad1 >= tedad)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    break;
+                // Unit cost is the total cost over the total quantity of every matching lot,
+                // scaled to tedad. Example: the same lots give 1600 / 150 × 120 = 1280. If no lot
+                // matches, tedad1 stays 0 and the division is done on zero.
+                case 1:
+                    foreach (var item in _subcategoryIsicIds)
+                    {
+                        if (item.PortfolioId == en && item.SecurityId == industry && item.AccountId == subcatid)
+                        {
+                            tedad1 += item.Quantity;
+                            amount += item.Cost;
+                        }
+                    }
+                    var rr = amount / tedad1;
+                    amount = rr * tedad;
+                    break;
+                // This is the same proportional rule as case 0, but walking from the last lot
+                // backwards. Example: the same lots give 600 + 1000 / 100 × 70 = 1300.
+                case 2:
+                    for (var i = _subcategoryIsicIds.Count - 1; i >= 0; i--)
+                    {
+                        if (_subcategoryIsicIds[i].PortfolioId == en && _subcategoryIsicIds[i].SecurityId == industry && _subcategoryIsicIds[i].AccountId == subcatid)
+                        {
+                            if (tedad1 + _subcategoryIsicIds[i].Quantity <= tedad)
+                            {
+                                tedad1 += _subcategoryIsicIds[i].Quantity;
+                                amount += _subcategoryIsicIds[i].Cost;
+                            }
+                            else
+                            {
+                                amount += _subcategoryIsicIds[i].Cost / _subcategoryIsicIds[i].Quantity * (tedad - tedad1);
+                                break;
+                            }
+                            if (tedad1 >= tedad)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    break;
+            }
+            return amount;
+        }
+
+        /// <summary>
+        /// This is the export variant of CalculateCost. Lots match only on the first and third
+        /// TradeLot ids, so lots from every SecurityId are pooled. Otherwise it uses the same three
+        /// methods and the same proportional rule.
+        /// </summary>
+        private double CalculateExportCost(int en, int industry, double tedad)
+        {
+            double amount = 0, tedad1 = 0;
+            switch (_tableType)
+            {
+                case 0:
+                    foreach (var item in _subcategoryIsicIds)
+                    {
+                        if (item.PortfolioId == en && item.AccountId == industry)
+                        {
+                            if (tedad1 + item.Quantity <= tedad)
+                            {
+                                tedad1 += item.Quantity;
+                                amount += item.Cost;
+                            }
+                            else
+                            {
+                                amount += item.Cost / item.Quantity * (tedad - tedad1);
+                                break;
+                            }
+                            if (tedad1 >= tedad)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    break;
+                case 1:
+                    foreach (var item in _subcategoryIsicIds)
+                    {
+                        if (item.PortfolioId == en && item.AccountId == industry)
+                        {
+                            tedad1 += item.Quantity;
+                            amount += item.Cost;
+                        }
+                    }
+                    // Average unit cost over the pooled lots, applied to tedad.
+                    var nisbat = amount / tedad1;
+                    amount = nisbat * tedad;
+                    break;
+                case 2:
+                    for (var i = _subcategoryIsicIds.Count - 1; i >= 0; i--)
+                    {
+                        if (_subcategoryIsicIds[i].PortfolioId == en && _subcategoryIsicIds[i].AccountId == industry)
+                        {
+                            if (tedad1 + _subcategoryIsicIds[i].Quantity <= tedad)
+                            {
+                                tedad1 += _subcategoryIsicIds[i].Quantity;
+                                amount += _subcategoryIsicIds[i].Cost;
+                            }
+                            else
+                            {
+                                amount += _subcategoryIsicIds[i].Cost / _subcategoryIsicIds[i].Quantity * (tedad - tedad1);
+                                break;
+                            }
+                            if (tedad1 >= tedad)
+                            {
+                                break;
+                            }
+                        }
+                    }
+                    break;
+            }
+            return amount;
+        }
+
+        private void button3_Click(object sender, EventArgs e)
+        {
+            if (splitContainer1.Panel1Collapsed)
+            {
+                splitContainer1.Panel1Collapsed = false;
+                splitContainer1.Panel1.Show();
+                pbFilter.Image = Resources.jcudREcQI2();
+            }
+            else
+            {
+                splitContainer1.Panel1Collapsed = true;
+                splitContainer1.Panel1.Hide();
+                pbFilter.Image = Resources.WiOqwpb4vG();
+            }
+        }
+
+        /// <summary>
+        /// These shortcuts reach the form only because KeyPreview is set in the designer.
+        /// </summary>
+        private void CurrentReport_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.Control && e.KeyCode == Keys.R)
+            {
+                ShowReport();
+            }
+
+            else if (e.Control && e.KeyCode == Keys.P)
+            {
+                webBrowser1.ShowPrintDialog();
+            }
+
+            else if (e.Control && e.KeyCode == Keys.Q)
+            {
+                webBrowser1.ShowPrintPreviewDialog();
+            }
+
+            else if (e.Control && e.KeyCode == Keys.X)
+            {
+                ToHtml_Click(sender, e);
+            }
+
+            else if (e.Control && e.KeyCode == Keys.T)
+            {
+                ToPdf_Click(sender, e);
+            }
+
+        }
+
+        private void SelectAllbut_Click(object sender, EventArgs e)
+        {
+            for (var i = 0; i < checkedListBox1.Items.Count; i++)
+            {
+                checkedListBox1.SetItemChecked(i, true);
+            }
+        }
+
+        private void NoneSelectbut_Click(object sender, EventArgs e)
+        {
+            for (var i = 0; i < checkedListBox1.Items.Count; i++)
+            {
+                checkedListBox1.SetItemChecked(i, false);
+            }
+        }
+
+        /// <summary>
+        /// Rechecks everything, then unchecks the saved hidden columns, the same as SetLayout.
+        /// </summary>
+        private void CustomSelectbut_Click(object sender, EventArgs e)
+        {
+            var list = CustomShow.GetList(Text);
+            for (var i = 0; i < checkedListBox1.Items.Count; i++)
+            {
+                checkedListBox1.SetItemChecked(i, true);
+            }
+            foreach (var cs1 in list)
+            {
+                var index = checkedListBox1.Items.IndexOf(cs1.ColumnNameFa);
+                if (index >= 0)
+                {
+                    checkedListBox1.SetItemChecked(index, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves the sort choices and the unchecked columns under this form's Text. It updates the
+        /// existing record when one exists and inserts one otherwise.
+        /// </summary>
+        private void CustomSortbut_Click(object sender, EventArgs e)
+        {
+            var cs = CustomSort.Get(Text);
+            var cs1 = new CustomSort(0, Text)
+            {
+                Level1Name = sortcomboBox1.Text,
+                Level1Asc = Level1Ascending,
+                Level2Name = sortcomboBox2.Text,
+                Level2Asc = Level2Ascending,
+                UseCustomShow = true
+            };
+            if (cs == null)
+            {
+                cs1.ID = CustomSort.Insert(cs1);
+            }
+            else
+            {
+                cs1.ID = cs.ID;
+                CustomSort.Update(cs1);
+            }
+            // Only the unchecked columns are stored, the same form SetLayout reads back.
+            var list = new List<CustomShow>();
+            for (var i = 0; i < checkedListBox1.Items.Count; i++)
+            {
+                if (checkedListBox1.GetItemChecked(i))
+                {
+                    continue;
+                }
+                var adder = new CustomShow
+                {
+                    FormName = Text,
+                    ColumnNameFa = (string)checkedListBox1.Items[i]
+                };
+                list.Add(adder);
+            }
+            CustomShow.InsertGroup(Text, list);
+            MessageBoxFa.Show(StringTable.VF7CvGO9iDF(486154), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+        }
+
+        private void ChangeButtonSort1_Image(object sender, EventArgs e)
+        {
+            Level1Ascending = Level1Ascending != true;
+        }
+
+        private void pictureButton2_Click(object sender, EventArgs e)
+        {
+            Level2Ascending = Level2Ascending != true;
+        }
+
+        /// <summary>
+        /// Maps a sort column caption to its field text. Unknown captions give an empty string,
+        /// which GetOrderBy leaves out of the clause.
+        /// </summary>
+        public string GetFiled(string name)
+        {
+            var res = "";
+            var s = name;
+            if (s == StringTable.VF7CvGO9iDF(153042))
+            {
+                res = StringTable.VF7CvGO9iDF(540762);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(476144))
+            {
+                res = StringTable.VF7CvGO9iDF(540794);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(11576))
+            {
+                res = StringTable.VF7CvGO9iDF(362010);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(561698))
+            {
+                res = StringTable.VF7CvGO9iDF(540830);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(154158))
+            {
+                res = StringTable.VF7CvGO9iDF(533126);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(154182))
+            {
+                res = StringTable.VF7CvGO9iDF(533196);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(540506))
+            {
+                res = StringTable.VF7CvGO9iDF(533256);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(496222))
+            {
+                res = StringTable.VF7CvGO9iDF(540880);
+            }
+            return res;
+        }
+
+        /// <summary>
+        /// Same as GetFiled, except the last four captions map to the alternative-currency fields.
+        /// </summary>
+        public string GetFiledT(string name)
+        {
+            var res = "";
+            var s = name;
+            if (s == StringTable.VF7CvGO9iDF(153042))
+            {
+                res = StringTable.VF7CvGO9iDF(540762);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(476144))
+            {
+                res = StringTable.VF7CvGO9iDF(540794);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(11576))
+            {
+                res = StringTable.VF7CvGO9iDF(362010);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(561698))
+            {
+                res = StringTable.VF7CvGO9iDF(540830);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(154158))
+            {
+                res = StringTable.VF7CvGO9iDF(533646);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(154182))
+            {
+                res = StringTable.VF7CvGO9iDF(533734);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(540506))
+            {
+                res = StringTable.VF7CvGO9iDF(533812);
+            }
+            else if (s == StringTable.VF7CvGO9iDF(496222))
+            {
+                res = StringTable.VF7CvGO9iDF(540988);
+            }
+            return res;
+        }
+
+        private void WayButton_Click(object sender, EventArgs e)
+        {
+            if (pbToolStrip2.Visible)
+            {
+                pbToolStrip2.Visible = false;
+                pictureButton3.Image = Resources.eg2UE2to5Q();
+            }
+            else
+            {
+                pbToolStrip2.Visible = true;
+                pictureButton3.Image = Resources.v6xdnC17vH();
+            }
+        }
+
+        /// <summary>
+        /// Combo entry. ToString gives Text, so the combo shows it and IndexOf matches on it.
+        /// </summary>
+        private struct ComboItem
+        {
+            public int Id;
+            public string Text;
+
+            public override string ToString()
+            {
+                return Text;
+            }
+        }
+
+        /// <summary>
+        /// One purchase lot used by the cost methods.
+        /// </summary>
+        private struct TradeLot
+        {
+            public int PortfolioId;
+            public int SecurityId;
+            public int AccountId;
+            public DateTime TradeDate;
+            public double Quantity;
+            public double Cost;
+        }
+    }
+}
