@@ -1,0 +1,23 @@
+using System.Configuration;
+
+namespace mjH52CCyco8CBNqlGi
+{
+    /// <summary>
+    /// The program's settings, read from its app.config (Portfolio.exe.config).
+    /// </summary>
+    internal static class AppSettings
+    {
+        // The database file.
+        public static string AsqIzBDWIs = ConfigurationManager.AppSettings["DatabasePath"];
+        // The program's title, the caption of its messages.
+        public static string otNEB2dtrM = ConfigurationManager.AppSettings["Title"];
+        // The schema version this program needs.
+        public static int n2VE641def = int.Parse(ConfigurationManager.AppSettings["SchemaVersion"]);
+
+        // The product id that a licence is issued for.
+        public static string SbQIOHUtiu()
+        {
+            return ConfigurationManager.AppSettings["ProductId"];
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace xCucNEkLXUK4KiuqxY
+{
+    /// <summary>
+    /// Base of the application hosts (StartupHost, Bootstrap2).
+    /// </summary>
+    internal class ApplicationBase
+    {
+    }
+}

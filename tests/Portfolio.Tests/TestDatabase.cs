@@ -1,0 +1,59 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AWLdTHKOwg3g7rbmKq;
+using B24eRQWRi5B0Insq81;
+using mjH52CCyco8CBNqlGi;
+using ValdaLor.Controls;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Portfolio.Tests
+{
+    // A new database file for each test, made by the program's own start-up steps.
+    static class TestDatabase
+    {
+        public static string NewPath()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "portfolio-test-" + Guid.NewGuid().ToString("N") + ".mdb");
+            AppSettings.AsqIzBDWIs = path;
+            return path;
+        }
+
+        public static void Create()
+        {
+            NewPath();
+            Assert.True(DatabaseSession.TIh587CC4d());
+            Assert.True(LicenseValidator.h4mGlKn57D(DatabaseSession.Vsq51BfWJY, AppSettings.n2VE641def));
+            Assert.True(DatabaseSession.wu55MxgpGM());
+        }
+    }
+
+    // Runs an action while answering each message box it opens as a user would: the given button
+    // is clicked (none: the box is closed), and the messages are returned.
+    static class Dialogs
+    {
+        public static List<string> Answer(Action action, string button = null)
+        {
+            List<string> messages = new List<string>();
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    foreach (MessageBoxFa box in Application.OpenForms.OfType<MessageBoxFa>().Where(f => f.Visible).ToList())
+                    {
+                        messages.Add(box.Controls.Find("messageLabel", true)[0].Text);
+                        Button answer = box.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<Button>()).FirstOrDefault(b => b.Text == button);
+                        if (answer != null) answer.PerformClick(); else box.Close();
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return messages;
+        }
+    }
+}
