@@ -1,3 +1,4 @@
+using System;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -20,17 +21,17 @@ namespace ValdaLor.Controls
         {
             this.Text = caption;
             this.RightToLeft = RightToLeft.Yes;
-            this.RightToLeftLayout = true;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterScreen;
             this.MinimizeBox = this.MaximizeBox = this.ShowInTaskbar = false;
-            this.AutoSize = true;
-            this.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            this.Padding = new Padding(10);
-            PictureBox picture = new PictureBox { Size = new Size(36, 36), SizeMode = PictureBoxSizeMode.CenterImage, Location = new Point(10, 10) };
+            Label message = new Label { Name = "messageLabel", Text = text, AutoSize = true, MaximumSize = new Size(400, 0) };
+            int width = Math.Max(message.PreferredSize.Width + 76, 200);
+            int height = Math.Max(message.PreferredSize.Height, 36) + 20;
+            message.Location = new Point(width - 66 - message.PreferredSize.Width, 20);
+            PictureBox picture = new PictureBox { Size = new Size(36, 36), SizeMode = PictureBoxSizeMode.CenterImage, Location = new Point(width - 46, 10) };
             picture.Image = (icon == MessageBoxFaIcon.Error ? SystemIcons.Error : icon == MessageBoxFaIcon.Question ? SystemIcons.Question : SystemIcons.Information).ToBitmap();
-            Label message = new Label { Name = "messageLabel", Text = text, AutoSize = true, MaximumSize = new Size(400, 0), Location = new Point(56, 20) };
-            FlowLayoutPanel buttonPanel = new FlowLayoutPanel { AutoSize = true, Location = new Point(10, 60 + message.PreferredHeight) };
+            FlowLayoutPanel buttonPanel = new FlowLayoutPanel { AutoSize = true, Location = new Point(10, height + 10) };
+            this.ClientSize = new Size(width, height + 50);
             this.Controls.AddRange(new Control[] { picture, message, buttonPanel });
             if (buttons == MessageBoxFaButtons.YesNo)
             {
