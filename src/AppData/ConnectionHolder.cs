@@ -7,6 +7,8 @@ namespace AppData
     /// </summary>
     public static class ConnectionHolder
     {
+        public enum DbAction { Open }
+
         private static OleDbConnection connection;
 
         public static OleDbConnection Connection
@@ -38,6 +40,18 @@ namespace AppData
         public static object GetValue(string sql)
         {
             return CmdExecuteScalar(sql);
+        }
+    
+        public static void Perform(DbAction action)
+        {
+            if (action == DbAction.Open)
+                ValdaLor.Code.Utils.OpenConnection();
+        }
+
+        // Runs an UPDATE, INSERT or DELETE on the open connection.
+        public static int Executesql(string sql)
+        {
+            return new OleDbCommand(sql, Connection).ExecuteNonQuery();
         }
     }
 }

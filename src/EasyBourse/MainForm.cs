@@ -1,4 +1,5 @@
 using System.Windows.Forms;
+using EasyBourse.Factor;
 
 namespace EasyBourse
 {
@@ -19,6 +20,13 @@ namespace EasyBourse
             this.mainMenu = new MenuStrip { Name = "mainMenu" };
             this.MainMenuStrip = this.mainMenu;
             this.Controls.Add(this.mainMenu);
+            this.mainMenu.Items.Add(new ToolStripMenuItem("فهرست لحظه‌ای", null, delegate { this.ShowScreen(new CurrentListForm()); }) { Name = "CurrentListItem" });
+        }
+
+        private void ShowScreen(Form screen)
+        {
+            screen.MdiParent = this;
+            screen.Show();
         }
     }
 }

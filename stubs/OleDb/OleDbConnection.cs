@@ -14,6 +14,7 @@ namespace System.Data.OleDb
         {
             SqliteFunction.RegisterFunction(typeof(NowFunction));
             SqliteFunction.RegisterFunction(typeof(CDateFunction));
+            SqliteFunction.RegisterFunction(typeof(LastFunction));
         }
 
         public OleDbConnection(string connectionString)
@@ -80,6 +81,21 @@ namespace System.Data.OleDb
             if (args[0] == null || args[0] is DBNull)
                 return DBNull.Value;
             return OleDbParameter.ToSql(Convert.ToDateTime(args[0], Globalization.CultureInfo.InvariantCulture));
+        }
+    }
+
+    // Access's LAST(x): the value of the group's last row.
+    [SqliteFunction(Name = "LAST", Arguments = 1, FuncType = FunctionType.Aggregate)]
+    internal class LastFunction : SqliteFunction
+    {
+        public override void Step(object[] args, int stepNumber, ref object contextData)
+        {
+            contextData = args[0];
+        }
+
+        public override object Final(object contextData)
+        {
+            return contextData;
         }
     }
 }

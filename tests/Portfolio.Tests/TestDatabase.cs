@@ -55,5 +55,32 @@ namespace Portfolio.Tests
             }
             return messages;
         }
+
+        // Runs an action that opens a dialog of type T, and uses the dialog once it shows.
+        public static void Use<T>(Action action, Action<T> use) where T : Form
+        {
+            using (Timer timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += delegate
+                {
+                    T form = Application.OpenForms.OfType<T>().FirstOrDefault(f => f.Visible);
+                    if (form == null) return;
+                    timer.Stop();
+                    use(form);
+                };
+                timer.Start();
+                action();
+            }
+        }
+
+        public static Control Find(Control form, string name)
+        {
+            return form.Controls.Find(name, true)[0];
+        }
+
+        public static void Click(Control form, string name)
+        {
+            ((Button)Find(form, name)).PerformClick();
+        }
     }
 }

@@ -143,7 +143,7 @@ namespace EasyBourse.Factor
 					item.Text += " - " + oleDbDataReader["Mobile"].ToString();
 				}
 				this.lcc.Add(item);
-				this.buyComboBox.Items.Add(item);
+				this.groupComboBox.Items.Add(item);
 			}
 			oleDbDataReader.Close();
 			cmdText = "select * from BuyFEs order by BuyDate desc";
@@ -155,7 +155,7 @@ namespace EasyBourse.Factor
 				item.Id = (int)oleDbDataReader["IDBuy"];
 				item.Text = oleDbDataReader["BuyDate"].ToString();
 				this.lco.Add(item);
-				this.groupComboBox.Items.Add(item);
+				this.buyComboBox.Items.Add(item);
 			}
 			oleDbDataReader.Close();
 			cmdText = "select * from CellEBs order by CellDate desc";
@@ -298,7 +298,7 @@ namespace EasyBourse.Factor
 			}
 			text += " Order by c.Date Desc";
 			text = text.Remove(text.Length - 4);
-			cmdText = this.BuildQuery(text);
+			cmdText = this.BuildQuery(newValue + newValue2 + newValue3);
 			oleDbCommand = new OleDbCommand(cmdText, AppData.ConnectionHolder.Connection);
 			oleDbDataReader = oleDbCommand.ExecuteReader();
 			double num = 0.0;
@@ -317,7 +317,7 @@ namespace EasyBourse.Factor
 					array2[0] = "";
 				}
 				array2[1] = oleDbDataReader["Name"].ToString();
-				array2[2] = oleDbDataReader["CellDate"].ToString();
+				array2[2] = oleDbDataReader[4].ToString();
 				array2[3] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellEBNumber"].ToString()), true);
 				array2[4] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellFinalCost"].ToString()), true);
 				array2[5] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellEBPrice"].ToString()), true);
@@ -347,9 +347,8 @@ namespace EasyBourse.Factor
 				}
 				else
 				{
-					// IDCell is passed as both productId and marketId, so a lot matches only when
-					// its ProductId and MarketId both equal that IDCell.
-					num5 = this.CalculateCost((int)oleDbDataReader["IDGroup"], (int)oleDbDataReader["IDCell"], (int)oleDbDataReader["IDCell"], (double)oleDbDataReader["CellEBNumber"]);
+					// A lot matches when its group, buy slip and sell slip are the row's.
+					num5 = this.CalculateCost((int)oleDbDataReader["IDGroup"], (int)oleDbDataReader["IDBuy"], (int)oleDbDataReader["IDCell"], (double)oleDbDataReader["CellEBNumber"]);
 				}
 				// This is the cost per unit. If CellEBNumber is 0 it becomes NaN or infinity
 				// rather than throwing.
@@ -401,8 +400,10 @@ namespace EasyBourse.Factor
 					}
 				}
 				ListViewItem listViewItem = new ListViewItem(array2);
-				// Tag holds IDCell. The sell, edit and link handlers read it back as an int.
+				// Tag holds IDCell, which the sell and edit handlers read back as an int; Name holds
+				// IDGroup, which the link handlers look the symbol up by.
 				listViewItem.Tag = (int)oleDbDataReader["IDCell"];
+				listViewItem.Name = oleDbDataReader["IDGroup"].ToString();
 				// Items keeps every loaded row so FilterList can restore rows after a search
 				// without querying again.
 				this.Items.Add(listViewItem);
@@ -488,25 +489,25 @@ namespace EasyBourse.Factor
 			{
 				// Each grouped price is a weighted average. For example, 10 at 100 and 30 at 200
 				// give (1000 + 6000) / 40 = 175.
-				text = "SELECT c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number) as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs) as CellEBPrice,iif(IDBuy>0,Sum(c.Cost),null) as CellFinalCost,Sum(c.NumberEBs) as NewTotal";
+				text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number) as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs) as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost),null) as CellFinalCost,Sum(c.NumberEBs) as NewTotal";
 				if (this.Symt == 0)
 				{
-					text += " ,Round((iif(IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
+					text += " ,Round((iif(c.IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
 				}
 				else
 				{
-					text += " ,Round((iif(IDBuy>0,Sum(c.Cost) , null) / Sum(c.NumberEBs) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
+					text += " ,Round((iif(c.IDBuy>0,Sum(c.Cost) , null) / Sum(c.NumberEBs) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
 				}
 				if (CurrencyLabel.Currency == "تومان")
 				{
-					text = "SELECT c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number)/10 as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs)/10 as CellEBPrice,iif(IDBuy>0,Sum(c.Cost)/10,null) as CellFinalCost,Sum(c.NumberEBs) as NewTotal";
+					text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number)/10 as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs)/10 as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost)/10,null) as CellFinalCost,Sum(c.NumberEBs) as NewTotal";
 					if (this.Symt == 0)
 					{
-						text += " ,Round((iif(IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/10/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
+						text += " ,Round((iif(c.IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/10/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
 					}
 					else
 					{
-						text += " ,Round((iif(IDBuy>0,Sum(c.Cost)/10 , null) / Sum(c.NumberEBs) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) /10 / b.RealPrice - 1) * 100,2) as BuyExpense";
+						text += " ,Round((iif(c.IDBuy>0,Sum(c.Cost)/10 , null) / Sum(c.NumberEBs) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) /10 / b.RealPrice - 1) * 100,2) as BuyExpense";
 					}
 				}
 				str = text + " FROM BuyFEs as a,CellEBs as c,BuyGroups as b where a.IDBuy=c.IDBuy and b.IDGroup=c.IDGroup ";
@@ -827,7 +828,7 @@ namespace EasyBourse.Factor
 			string fileName = "http://www.bourse.com";
 			if (this.listView.SelectedItems.Count > 0)
 			{
-				int num = (int)this.listView.SelectedItems[0].Tag;
+				int num = int.Parse(this.listView.SelectedItems[0].Name);
 				string val = "";
 				Utils.OpenConnection();
 				// The row's IDCell Tag is used here as an IDGroup for the BuyGroups lookup. If no
@@ -899,7 +900,7 @@ namespace EasyBourse.Factor
 			string fileName = "http://www.bourse.com";
 			if (this.listView.SelectedItems.Count > 0)
 			{
-				int num = (int)this.listView.SelectedItems[0].Tag;
+				int num = int.Parse(this.listView.SelectedItems[0].Name);
 				string val = "";
 				Utils.OpenConnection();
 				string cmdText = "SELECT * FROM BuyGroups Where IDGroup=" + num.ToString();

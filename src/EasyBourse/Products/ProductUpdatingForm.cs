@@ -10,7 +10,6 @@ using AppData;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Controls;
-using ValdaLor.Exceptions;
 using ValdaLor.Forms;
 using FormHelpers;
 

@@ -1,7 +1,9 @@
 using System.Data;
+using System.Windows.Forms;
 using System.Drawing;
 using AppData;
 using ValdaLor.Classes;
+using ValdaLor.Controls;
 
 namespace ValdaLor.Code
 {
@@ -9,6 +11,7 @@ namespace ValdaLor.Code
     {
         // The font of every form.
         public static Font SoftwareFont;
+        public static DisplayData DisplayData = new DisplayData();
 
         public static void InitSoftwareFonts()
         {
@@ -25,6 +28,19 @@ namespace ValdaLor.Code
         public static void InitValues()
         {
             AppState.AppContext.CurrentSoftware = Constants.Softwares.Bourse;
+        }
+
+        // The column captions name the currency that amounts are shown in.
+        public static void EditListViewCurrency(ref ListView listView)
+        {
+            foreach (ColumnHeader column in listView.Columns)
+                column.Text = column.Text.Replace("تومان", CurrencyLabel.Currency).Replace("ریال", CurrencyLabel.Currency);
+        }
+
+        // A number with its thousands grouped, with up to two decimals when decimals is set.
+        public static string ToNumberStringList(double value, bool decimals)
+        {
+            return value.ToString(decimals ? "#,0.##" : "#,0");
         }
     }
 }

@@ -1,0 +1,40 @@
+using System.Drawing;
+
+namespace EasyBourse.Properties
+{
+    /// <summary>
+    /// The toolbar images. The program's art is not in this source: each is a blank placeholder.
+    /// </summary>
+    internal static class Resources
+    {
+        private static Bitmap Blank()
+        {
+            return new Bitmap(48, 48);
+        }
+
+        internal static Bitmap Refresh { get { return Blank(); } }
+        internal static Bitmap Help { get { return Blank(); } }
+        internal static Bitmap Compress { get { return Blank(); } }
+        internal static Bitmap Expand { get { return Blank(); } }
+        internal static Bitmap AutoSize { get { return Blank(); } }
+        internal static Bitmap Add { get { return Blank(); } }
+        internal static Bitmap Sell { get { return Blank(); } }
+        internal static Bitmap Edit { get { return Blank(); } }
+        internal static Bitmap Search { get { return Blank(); } }
+        internal static Bitmap News { get { return Blank(); } }
+        internal static Bitmap Browser { get { return Blank(); } }
+
+        internal static Image RefreshImage() { return Refresh; }
+        internal static Image HelpImage() { return Help; }
+        internal static Image CollapseImage() { return Compress; }
+        internal static Image ExpandImage() { return Expand; }
+        internal static Image AutoSizeImage() { return AutoSize; }
+        internal static Image NewImage() { return Add; }
+        internal static Image AddImage() { return Add; }
+        internal static Image EditImage() { return Edit; }
+        internal static Image CalculatorImage() { return Edit; }
+        internal static Image MarketImage() { return Search; }
+        internal static Image ChartImage() { return News; }
+        internal static Image CalendarImage() { return Browser; }
+    }
+}
