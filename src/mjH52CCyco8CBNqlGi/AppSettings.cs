@@ -13,6 +13,8 @@ namespace mjH52CCyco8CBNqlGi
         public static string otNEB2dtrM = ConfigurationManager.AppSettings["Title"];
         // The schema version this program needs.
         public static int n2VE641def = int.Parse(ConfigurationManager.AppSettings["SchemaVersion"]);
+        // The exchange's site that the prices are read from.
+        public static string PriceSite = ConfigurationManager.AppSettings["PriceSite"];
 
         // The product id that a licence is issued for.
         public static string SbQIOHUtiu()
