@@ -1,6 +1,9 @@
+using System;
 using System.Data;
 using System.Drawing;
+using System.Net.Sockets;
 using AppData;
+using mjH52CCyco8CBNqlGi;
 using ValdaLor.Classes;
 
 namespace ValdaLor.Code
@@ -19,6 +22,21 @@ namespace ValdaLor.Code
         {
             if (ConnectionHolder.Connection.State != ConnectionState.Open)
                 ConnectionHolder.Connection.Open();
+        }
+
+        // Whether the exchange's price site answers: a connection to its host is opened.
+        public static bool IsConnectedtoInternet()
+        {
+            Uri site = new Uri(AppSettings.PriceSite);
+            try
+            {
+                using (TcpClient client = new TcpClient())
+                    return client.ConnectAsync(site.Host, site.Port).Wait(5000);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         }
 
         // The values that every form reads, set once the user has signed in.
