@@ -19,7 +19,6 @@ namespace EasyBourse.Factor {
       this.SuspendLayout();
       // btnStop
       this.btnStop.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-      this.btnStop.DialogResult = DialogResult.Cancel;
       this.btnStop.Enabled = false;
       this.btnStop.Location = new Point(289, 86);
       this.btnStop.Name = "btnStop";
@@ -46,6 +45,7 @@ namespace EasyBourse.Factor {
       this.AutoScaleDimensions = new SizeF(6F, 13F);
       this.AutoScaleMode = AutoScaleMode.Font;
       this.CancelButton = this.btnStop;
+      this.btnStop.DialogResult = DialogResult.None;
       this.ClientSize = new Size(421, 127);
       this.ControlBox = false;
       this.Controls.Add(this.lblMessage);

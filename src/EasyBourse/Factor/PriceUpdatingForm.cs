@@ -157,6 +157,7 @@ namespace EasyBourse.Factor {
 
         cmdText = "Select * from Custom where ID = @ID";
         cmd = new OleDbCommand(cmdText, ConnectionHolder.Connection);
+        cmd.Parameters.AddWithValue("@ID", 1);
         dr = cmd.ExecuteReader();
         dr.Read();
         var tgs = dr["Field1"].ToString().Split('$');
@@ -177,6 +178,7 @@ namespace EasyBourse.Factor {
         cmdText = "Update Custom set Field1 = @Field1 where ID = @ID";
         cmd = new OleDbCommand(cmdText, ConnectionHolder.Connection);
         cmd.Parameters.AddWithValue("@Field1", nm);
+        cmd.Parameters.AddWithValue("@ID", 1);
         cmd.ExecuteNonQuery();
 
         ControlHelper.StepProgressBar(progressBarMain);
