@@ -69,6 +69,13 @@ namespace System.Windows.Forms
                 dialog.ShowDialog();
         }
 
+        // Under Mono the text box takes its docked size only when laid out once it has a window.
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            this.PerformLayout();
+        }
+
         private void ShowDocument(string text, Uri url)
         {
             this.documentText = text ?? "";
