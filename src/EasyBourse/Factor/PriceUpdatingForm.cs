@@ -108,7 +108,7 @@ namespace EasyBourse.Factor {
           // Reset before navigating so that a completion from an earlier page does not end the
           // wait.
           documentLoaded = false;
-          var u = "https://tsetmc.com/tsev2/chart/data/Financial.aspx?i=" + s+ "&t=ph&a=1";
+          var u = mjH52CCyco8CBNqlGi.AppSettings.PriceSite + "/tsev2/chart/data/Financial.aspx?i=" + s+ "&t=ph&a=1";
           ControlHelper.NavigateToUrl(this, browser, u);
           while (!documentLoaded) {
             if (stopRequested) {
@@ -157,6 +157,7 @@ namespace EasyBourse.Factor {
 
         cmdText = "Select * from Custom where ID = @ID";
         cmd = new OleDbCommand(cmdText, ConnectionHolder.Connection);
+        cmd.Parameters.AddWithValue("@ID", 1);
         dr = cmd.ExecuteReader();
         dr.Read();
         var tgs = dr["Field1"].ToString().Split('$');
@@ -177,6 +178,7 @@ namespace EasyBourse.Factor {
         cmdText = "Update Custom set Field1 = @Field1 where ID = @ID";
         cmd = new OleDbCommand(cmdText, ConnectionHolder.Connection);
         cmd.Parameters.AddWithValue("@Field1", nm);
+        cmd.Parameters.AddWithValue("@ID", 1);
         cmd.ExecuteNonQuery();
 
         ControlHelper.StepProgressBar(progressBarMain);
