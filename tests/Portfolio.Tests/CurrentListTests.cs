@@ -106,6 +106,25 @@ namespace Portfolio.Tests
                 Assert.Equal("1,650", Row(list, "A").SubItems[11].Text);
                 SetMethod(list, 2);
                 Assert.Equal("1,700", Row(list, "A").SubItems[11].Text);
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), Row(list, "A").BackColor.ToArgb());
+
+                // With the colours on, a loss past one and a half times the lower percentage is dark red.
+                Dialogs.Use<CalcSettingForm>(Item(list, "mainToolStrip", "calcSettingButton").PerformClick, setting =>
+                {
+                    ((CheckBox)Dialogs.Find(setting, "colorCheckBox")).Checked = true;
+                    Dialogs.Find(setting, "upperTextBox").Text = "10";
+                    Dialogs.Find(setting, "lowerTextBox").Text = "-10";
+                    Dialogs.Click(setting, "okButton");
+                });
+                Assert.Equal(System.Drawing.Color.FromArgb(255, 140, 160).ToArgb(), Row(list, "A").BackColor.ToArgb());
+
+                // The time of the last price update, kept in the settings row, shows on the list.
+                AppData.ConnectionHolder.Connection.Open();
+                AppData.ConnectionHolder.CmdExecuteScalar("UPDATE Custom SET Field1 = Field1 & '$1700000000'");
+                AppData.ConnectionHolder.Connection.Close();
+                Item(list, "filterToolStrip", "refreshButton").PerformClick();
+                Assert.Equal("بروزآوری قیمت : " + Formatters.Formatting.DateToSolarString(ValdaLor.Code.Zaman.UnixTimeToDateTime(1700000000)), Item(list, "mainToolStrip", "priceUpdateLabel").Text);
+                Assert.StartsWith("بروزآوری قیمت : 1402/08/", Item(list, "mainToolStrip", "priceUpdateLabel").Text);
             }
         }
 
