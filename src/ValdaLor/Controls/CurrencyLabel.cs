@@ -1,10 +1,21 @@
 namespace ValdaLor.Controls
 {
     /// <summary>
-    /// The currency that amounts are shown in.
+    /// A label that names the currency that amounts are shown in.
     /// </summary>
-    public static class CurrencyLabel
+    public class CurrencyLabel : System.Windows.Forms.Label
     {
         public static string Currency = "ریال";
+
+        public CurrencyLabel()
+        {
+            this.Text = Currency;
+        }
+
+        public override string Text
+        {
+            get { return base.Text; }
+            set { base.Text = Currency; }
+        }
     }
 }

@@ -17,13 +17,33 @@ namespace ValdaLor.Controls
         protected override void OnTextUpdate(EventArgs e)
         {
             base.OnTextUpdate(e);
-            string text = this.Text;
-            for (int i = 0; i < this.Items.Count; i++)
+            EasyCompletionComboBox.SelectMatch(this.ComboBox);
+        }
+    }
+
+    /// <summary>
+    /// A combo box that, as the user types, selects the first item matching the text.
+    /// </summary>
+    public class EasyCompletionComboBox : ComboBox
+    {
+        public bool HighlightMatches;
+        public StringMatchingMethod MatchingMethod;
+
+        protected override void OnTextUpdate(EventArgs e)
+        {
+            base.OnTextUpdate(e);
+            SelectMatch(this);
+        }
+
+        internal static void SelectMatch(ComboBox comboBox)
+        {
+            string text = comboBox.Text;
+            for (int i = 0; i < comboBox.Items.Count; i++)
             {
-                if (Regex.IsMatch(this.Items[i].ToString(), Regex.Escape(text), RegexOptions.IgnoreCase))
+                if (Regex.IsMatch(comboBox.Items[i].ToString(), Regex.Escape(text), RegexOptions.IgnoreCase))
                 {
-                    this.SelectedIndex = i;
-                    this.ComboBox.Select(text.Length, this.Text.Length - text.Length);
+                    comboBox.SelectedIndex = i;
+                    comboBox.Select(text.Length, comboBox.Text.Length - text.Length);
                     return;
                 }
             }
