@@ -25,3 +25,6 @@ CREATE VIEW Groups AS SELECT IDGroup, Name, Mobile FROM BuyGroups;
 CREATE TABLE BuyFEs ([IDBuy] COUNTER PRIMARY KEY, [IDGroup] LONG, [Name] TEXT(50), [Mobile] TEXT(20), [Number] DOUBLE, [Price] DOUBLE, [Date] DATETIME, [BuyDate] DATETIME);
 CREATE TABLE CellEBs ([IDCell] COUNTER PRIMARY KEY, [IDBuy] LONG, [IDGroup] LONG, [Date] DATETIME, [CellDate] DATETIME, [NumberEBs] DOUBLE, [EBPrice] DOUBLE, [Cost] DOUBLE);
 CREATE TABLE Drivers ([ID] COUNTER PRIMARY KEY, [IDGroup] LONG, [IDBuy] LONG, [IDCell] LONG, [BuyDate] DATETIME, [NumberEBs] DOUBLE, [EBPrice] DOUBLE);
+
+-- Money documents: people (IsSaham 1: an account), payments (PayAddForm) and receipts (ReceiveAddForm).
+CREATE TABLE BS_Receive ([ID] COUNTER PRIMARY KEY, [RegDate] DATETIME, [PersonID] LONG, [Person] TEXT(100), [Amount] DOUBLE, [Description] TEXT(255), [Kind] LONG, [AccountID] LONG, [AccountName] TEXT(100), [UserID] LONG, [VoucherNumber] TEXT(50));

@@ -12,6 +12,12 @@ namespace Formatters
             return string.Format("{0:0000}/{1:00}/{2:00} {3:00}:{4:00}", calendar.GetYear(date), calendar.GetMonth(date), calendar.GetDayOfMonth(date), date.Hour, date.Minute);
         }
 
+        // An amount with its thousands grouped.
+        public static string MakeCurrencyString(double amount)
+        {
+            return amount.ToString("#,0.##");
+        }
+
         public static string ToPersianDateTime(DateTime date)
         {
             return DateToSolarString(date);

@@ -212,7 +212,7 @@ namespace EasyBourse.Financial
         Reader.Read();
         this.comboPerson.Text = m_personList.Find(delegate(PersonItem type)
         {
-          return type.PersonId == int.Parse(Reader["ID"].ToString());
+          return type.PersonId == int.Parse(Reader["PersonID"].ToString());
         }).PersonName;
 
         this.textAmount.Text = Reader["Amount"].ToString();
@@ -224,7 +224,7 @@ namespace EasyBourse.Financial
         this.comboKind.SelectedIndex = int.Parse(Reader["Kind"].ToString()) - 1;
 
         PersonItem type2 = new PersonItem();
-        type2.PersonId = int.Parse(Reader["ID"].ToString());
+        type2.PersonId = int.Parse(Reader["AccountID"].ToString());
 
         if (comboAccount.Items.Count > 0 && type2.PersonId > 0)
         {
@@ -570,7 +570,7 @@ namespace EasyBourse.Financial
       double price = this.textAmount.GetValue();
       if (CurrencyLabel.Currency == "تومان")
       {
-        price = price / 10;
+        price = price * 10;
         this.labelAmountText.Text = Formatters.Formatting.MakeCurrencyString(price) + "ریال";
       }
       else

@@ -23,6 +23,10 @@ namespace EasyBourse.Properties
         internal static Bitmap Search { get { return Blank(); } }
         internal static Bitmap News { get { return Blank(); } }
         internal static Bitmap Browser { get { return Blank(); } }
+        internal static Bitmap Delete { get { return Blank(); } }
+        internal static Bitmap ColumnsAutoSize { get { return Blank(); } }
+        internal static Bitmap PersonInfo { get { return Blank(); } }
+        internal static Bitmap PersonAdd { get { return Blank(); } }
 
         internal static Image RefreshImage() { return Refresh; }
         internal static Image HelpImage() { return Help; }

@@ -3,12 +3,16 @@ namespace ValdaLor.Code
     /// <summary>
     /// How the lists show their data: 1 in ToolbarImageSize shows the toolbars' images small, 2
     /// in ShowMobile adds the mobile number to names, 2 in AutoSizeList leaves the columns' widths
-    /// as they are.
+    /// as they are, 1 in EnterDateLanguage and DateLanguage enters and shows dates in the Gregorian
+    /// calendar, and a SearchCount above 0 stops searching as the user types in a list longer than it.
     /// </summary>
     public class DisplayData
     {
         public int ToolbarImageSize;
         public int ShowMobile;
         public int AutoSizeList;
+        public int EnterDateLanguage;
+        public int DateLanguage;
+        public int SearchCount;
     }
 }

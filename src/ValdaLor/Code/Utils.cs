@@ -55,6 +55,27 @@ namespace ValdaLor.Code
                 column.Text = column.Text.Replace("تومان", CurrencyLabel.Currency).Replace("ریال", CurrencyLabel.Currency);
         }
 
+        // Replaces a text in the captions of a form and all it holds: controls, tool-strip items
+        // and their tips, and list columns.
+        public static void TextReplace(Control control, string find, string replace)
+        {
+            control.Text = control.Text.Replace(find, replace);
+            ToolStrip toolStrip = control as ToolStrip;
+            if (toolStrip != null)
+                foreach (ToolStripItem item in toolStrip.Items)
+                {
+                    item.Text = item.Text.Replace(find, replace);
+                    if (item.ToolTipText != null)
+                        item.ToolTipText = item.ToolTipText.Replace(find, replace);
+                }
+            ListView listView = control as ListView;
+            if (listView != null)
+                foreach (ColumnHeader column in listView.Columns)
+                    column.Text = column.Text.Replace(find, replace);
+            foreach (Control child in control.Controls)
+                TextReplace(child, find, replace);
+        }
+
         // A number with its thousands grouped, with up to two decimals when decimals is set.
         public static string ToNumberStringList(double value, bool decimals)
         {
