@@ -25,3 +25,8 @@ CREATE VIEW Groups AS SELECT IDGroup, Name, Mobile FROM BuyGroups;
 CREATE TABLE BuyFEs ([IDBuy] COUNTER PRIMARY KEY, [IDGroup] LONG, [Name] TEXT(50), [Mobile] TEXT(20), [Number] DOUBLE, [Price] DOUBLE, [Date] DATETIME, [BuyDate] DATETIME);
 CREATE TABLE CellEBs ([IDCell] COUNTER PRIMARY KEY, [IDBuy] LONG, [IDGroup] LONG, [Date] DATETIME, [CellDate] DATETIME, [NumberEBs] DOUBLE, [EBPrice] DOUBLE, [Cost] DOUBLE);
 CREATE TABLE Drivers ([ID] COUNTER PRIMARY KEY, [IDGroup] LONG, [IDBuy] LONG, [IDCell] LONG, [BuyDate] DATETIME, [NumberEBs] DOUBLE, [EBPrice] DOUBLE);
+
+-- People and the money paid to them (PayAddForm); IsSaham 1 marks an account person, Mobile1 is the
+-- number that SMS messages go to.
+CREATE TABLE Person ([ID] COUNTER PRIMARY KEY, [NameFamily] TEXT(100), [CorpName] TEXT(100), [Mobile1] TEXT(20), [Mobile2] TEXT(20), [Surname] TEXT(50), [IsSaham] LONG);
+CREATE TABLE BS_Transaction ([ID] LONG PRIMARY KEY, [RegDate] DATETIME, [PersonID] LONG, [Person] TEXT(100), [Amount] DOUBLE, [Description] TEXT(255), [Kind] LONG, [AccountID] LONG, [AccountName] TEXT(100), [UserID] LONG, [VoucherNumber] TEXT(50), [OrginalBTForID] LONG);
