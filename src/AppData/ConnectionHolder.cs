@@ -1,4 +1,5 @@
 using System.Data.OleDb;
+using ValdaLor.Code;
 
 namespace AppData
 {
@@ -46,6 +47,26 @@ namespace AppData
         {
             if (action == DbAction.Open)
                 ValdaLor.Code.Utils.OpenConnection();
+        }
+
+        // The SMS section of a kind of document: 1 of payments, 2 of receipts; the other kinds have none.
+        public static int GetSmsSectionId(DocTypes docType)
+        {
+            if (docType == DocTypes.Pay)
+                return 1;
+            if (docType == DocTypes.Received)
+                return 2;
+            return 0;
+        }
+
+        public static int ChangeKindDoc(DocTypes docType)
+        {
+            return GetSmsSectionId(docType);
+        }
+
+        public static int ConvertDocType(DocTypes docType)
+        {
+            return GetSmsSectionId(docType);
         }
 
         // Runs an UPDATE, INSERT or DELETE on the open connection.

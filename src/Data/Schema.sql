@@ -30,3 +30,10 @@ CREATE TABLE Drivers ([ID] COUNTER PRIMARY KEY, [IDGroup] LONG, [IDBuy] LONG, [I
 -- number that SMS messages go to.
 CREATE TABLE Person ([ID] COUNTER PRIMARY KEY, [NameFamily] TEXT(100), [CorpName] TEXT(100), [Mobile1] TEXT(20), [Mobile2] TEXT(20), [Surname] TEXT(50), [IsSaham] LONG);
 CREATE TABLE BS_Transaction ([ID] LONG PRIMARY KEY, [RegDate] DATETIME, [PersonID] LONG, [Person] TEXT(100), [Amount] DOUBLE, [Description] TEXT(255), [Kind] LONG, [AccountID] LONG, [AccountName] TEXT(100), [UserID] LONG, [VoucherNumber] TEXT(50), [OrginalBTForID] LONG);
+
+-- The SMS sections: each one's message template and whether its messages go out without the
+-- sending dialog (AutoSend). Section 1 is of payments (PayAddForm's single payment and the group
+-- payment), section 2 of receipts (ConnectionHolder.GetSmsSectionId).
+CREATE TABLE SmsSections ([ID] LONG PRIMARY KEY, [Title] TEXT(50), [AutoSend] BIT, [Text] MEMO);
+INSERT INTO SmsSections ([ID], [Title], [AutoSend], [Text]) VALUES (1, 'پرداخت', 1, 'مبلغ %Amount% بابت %Description% به شما پرداخت شد.');
+INSERT INTO SmsSections ([ID], [Title], [AutoSend], [Text]) VALUES (2, 'دریافت', 0, '%Person_Name% گرامی، مبلغ %Amount% در تاریخ %Doc_Date% بابت %Description% به حساب %AccountCode% دریافت شد. شماره سند: %Doc_Number%');

@@ -15,6 +15,10 @@ namespace mjH52CCyco8CBNqlGi
         public static int n2VE641def = int.Parse(ConfigurationManager.AppSettings["SchemaVersion"]);
         // The exchange's site that the prices are read from.
         public static string PriceSite = ConfigurationManager.AppSettings["PriceSite"];
+        // Whether the program sends SMS messages.
+        public static bool SmsEnable = bool.Parse(ConfigurationManager.AppSettings["SmsEnable"]);
+        // The SMS provider that the messages are posted to.
+        public static string SmsProvider = ConfigurationManager.AppSettings["SmsProvider"];
 
         // The product id that a licence is issued for.
         public static string SbQIOHUtiu()

@@ -46,6 +46,7 @@ namespace ValdaLor.Code
         public static void InitValues()
         {
             AppState.AppContext.CurrentSoftware = Constants.Softwares.Bourse;
+            AppState.AppContext.LoadSmsSections();
         }
 
         // The column captions name the currency that amounts are shown in.
