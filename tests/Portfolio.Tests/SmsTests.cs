@@ -1,0 +1,80 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using AppData;
+using EasyBourse.Tools;
+using mjH52CCyco8CBNqlGi;
+using ValdaLor.Code;
+using Xunit;
+
+namespace Portfolio.Tests
+{
+    // The program's SMS against the stand-in of the SMS provider (stubs/sms_provider.py) on
+    // 127.0.0.1, which writes each message it gets to a file.
+    public class SmsTests : IDisposable
+    {
+        // The field names that PayAddForm gives for a payment.
+        static readonly string[] Fields = { "AccountName", "AccountID", "AccountKind", "RegDate", "Amount", "Description", "Person", "VoucherNumber", "NameFamily" };
+        Process provider;
+        string sent = Path.GetTempFileName();
+
+        public SmsTests()
+        {
+            TestDatabase.Create();
+            Utils.InitValues();
+            string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "sms_provider.py");
+            provider = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" \"" + sent + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
+            AppSettings.SmsProvider = "http://127.0.0.1:" + provider.StandardOutput.ReadLine();
+        }
+
+        public void Dispose()
+        {
+            if (!provider.HasExited)
+                provider.Kill();
+        }
+
+        [Fact]
+        public void APaymentGoesToThePersonsMobileAndNoneWithoutOne()
+        {
+            ConnectionHolder.Executesql("INSERT INTO Person ([ID], [NameFamily], [Mobile1], [IsSaham]) VALUES (1, 'علی رضایی', '09121234567', 0)");
+            ConnectionHolder.Executesql("INSERT INTO Person ([ID], [NameFamily], [Mobile1], [IsSaham]) VALUES (2, 'رضا احمدی', '', 0)");
+            ConnectionHolder.Executesql("INSERT INTO BS_Transaction ([ID], [RegDate], [PersonID], [Person], [Amount], [Description], [Kind]) VALUES (1, #2024-01-01#, 1, 'علی رضایی', 1500000, 'اجاره', 1)");
+            ConnectionHolder.Executesql("INSERT INTO BS_Transaction ([ID], [RegDate], [PersonID], [Person], [Amount], [Description], [Kind]) VALUES (2, #2024-01-02#, 2, 'رضا احمدی', 200000, 'قسط', 1)");
+            ConnectionHolder.Connection.Close();
+
+            string status;
+            SMS.SendAutoSectionSMS(1, "Select * From BS_Transaction Where ID = 1", Fields, out status);
+            Assert.Equal("OK", status);
+            Assert.Equal(ConnectionState.Closed, ConnectionHolder.Connection.State);
+
+            Utils.OpenConnection();
+            SMS.SendAutoSectionSMS(1, "Select * From BS_Transaction Where ID = 2", Fields, out status);
+            Assert.NotEqual("OK", status);
+            Assert.Equal(ConnectionState.Open, ConnectionHolder.Connection.State);
+
+            Assert.Equal(new[] { "09121234567\tمبلغ 1500000 بابت اجاره به شما پرداخت شد." }, File.ReadAllLines(sent));
+        }
+
+        [Fact]
+        public void TheSendingDialogSendsTheMessagesThatHaveANumber()
+        {
+            List<SMSMessage> messages = new List<SMSMessage> {
+                new SMSMessage("علی رضایی", "09121234567", "پیام یکم"),
+                new SMSMessage("رضا احمدی", "", ""),
+                new SMSMessage("سارا کریمی", "09351234567", "پیام دوم") };
+            string[] statuses = null;
+            Dialogs.Use<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), form =>
+            {
+                Dialogs.Click(form, "sendButton");
+                statuses = ((ListView)Dialogs.Find(form, "listView")).Items.Cast<ListViewItem>().Select(item => item.SubItems[3].Text).ToArray();
+                Dialogs.Click(form, "closeButton");
+            });
+            Assert.Equal(new[] { "OK", "شماره همراه ندارد", "OK" }, statuses);
+            Assert.Equal(new[] { "09121234567\tپیام یکم", "09351234567\tپیام دوم" }, File.ReadAllLines(sent));
+        }
+    }
+}
