@@ -8,7 +8,7 @@ namespace AppData
     /// </summary>
     public static class ConnectionHolder
     {
-        public enum DbAction { Open }
+        public enum DbAction { Open, Voucher, ReceiveAddGroup }
 
         private static OleDbConnection connection;
 
@@ -43,10 +43,20 @@ namespace AppData
             return CmdExecuteScalar(sql);
         }
     
+        // Readies the database for an action: every action works on the open connection.
         public static void Perform(DbAction action)
         {
-            if (action == DbAction.Open)
-                ValdaLor.Code.Utils.OpenConnection();
+            ValdaLor.Code.Utils.OpenConnection();
+        }
+
+        public static void GetNextIDExec(DbAction action)
+        {
+            Perform(action);
+        }
+
+        public static void EnterLimit(DbAction action)
+        {
+            Perform(action);
         }
 
         // The SMS section of a kind of document: 1 of payments, 2 of receipts; the other kinds have none.
@@ -73,6 +83,26 @@ namespace AppData
         public static int Executesql(string sql)
         {
             return new OleDbCommand(sql, Connection).ExecuteNonQuery();
+        }
+
+        public static int ExecuteCommand(string sql)
+        {
+            return Executesql(sql);
+        }
+
+        // A value of table Settings, or null where it has none.
+        public static object GetSetting(string name)
+        {
+            OleDbCommand command = new OleDbCommand("SELECT [Value] FROM [Settings] WHERE [Name] = @Name", Connection);
+            command.Parameters.AddWithValue("@Name", name);
+            return command.ExecuteScalar();
+        }
+
+        // The kind of document that the print form prints for a list's kind: a payment for Pay, a
+        // receipt for every other kind, as the lists' add and edit buttons open them.
+        public static ValdaLor.Code.DocTypes GetDocumentKind(ValdaLor.Code.DocTypes docType)
+        {
+            return docType == ValdaLor.Code.DocTypes.Pay ? docType : ValdaLor.Code.DocTypes.Received;
         }
     }
 }

@@ -104,14 +104,14 @@ namespace EasyBourse.Financial
             this.MessagesList = new List<SMSMessage>();
             // These two products drop the third voucher type, so the remaining indexes 0 and 1
             // keep the same meaning as in the other products.
-            if (AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Finance || AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan)
+            if (AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Finance || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan)
             {
                 this.VoucherType.Items.RemoveAt(2);
             }
             this.VoucherType.SelectedIndex = 0;
             // In Bourse the fund combo is fixed to index 1 and locked, and the labels are renamed
             // to fit that product's wording.
-            if (AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Bourse)
+            if (AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Bourse)
             {
                 this.VoucherType.SelectedIndex = 1;
                 this.VoucherType.Enabled = false;
@@ -310,7 +310,7 @@ namespace EasyBourse.Financial
             }
             // The message template is taken from the SMS section whose ID matches this form's
             // document kind.
-            SMSSection section = Array.Find(AppContext.SMSSections, (SMSSection a) => a.ID == (int)ConnectionHolder.ChangeKindDoc(this.DocKind));
+            SMSSection section = Array.Find(AppState.AppContext.SMSSections, (SMSSection a) => a.ID == (int)ConnectionHolder.ChangeKindDoc(this.DocKind));
             this.MessagesList.Clear();
             // This cuts the last three characters off the built fragment string; the fragments
             // must end in a form that allows this cut.

@@ -4,7 +4,8 @@ namespace ValdaLor.Code
     /// How the lists show their data: 1 in ToolbarImageSize shows the toolbars' images small, 2
     /// in ShowMobile adds the mobile number to names, 2 in AutoSizeList leaves the columns' widths
     /// as they are, 1 in EnterDateLanguage and DateLanguage enters and shows dates in the Gregorian
-    /// calendar, and a SearchCount above 0 stops searching as the user types in a list longer than it.
+    /// calendar, a SearchCount above 0 stops searching as the user types in a list longer than it,
+    /// and CompanyType is the kind of company whose vouchers are printed.
     /// </summary>
     public class DisplayData
     {
@@ -14,5 +15,6 @@ namespace ValdaLor.Code
         public int EnterDateLanguage;
         public int DateLanguage;
         public int SearchCount;
+        public int CompanyType;
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Data.OleDb;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Net.Sockets;
@@ -81,6 +82,42 @@ namespace ValdaLor.Code
         public static string ToNumberStringList(double value, bool decimals)
         {
             return value.ToString(decimals ? "#,0.##" : "#,0");
+        }
+
+        public static string ToNumberString(double value, bool decimals)
+        {
+            return ToNumberStringList(value, decimals);
+        }
+
+        // The dates of a period of the lists' period box: 1 today, 2 to 6 the last 7, 30, 90, 180
+        // and 365 days, 7 all dates.
+        public static void SetDates(int period, ref DateTime? from, ref DateTime? to)
+        {
+            int[] days = { 0, 0, 7, 30, 90, 180, 365 };
+            from = period < days.Length ? DateTime.Today.AddDays(-days[period]) : (DateTime?)null;
+            to = period < days.Length ? DateTime.Today : (DateTime?)null;
+        }
+
+        // The sql as a command on the program's connection, its rows limited to the dates from and
+        // to (either may be null) of the date column.
+        public static OleDbCommand GetDateCmd(string sql, string dateColumn, DateTime? from, DateTime? to)
+        {
+            int order = sql.LastIndexOf(" Order By ", StringComparison.OrdinalIgnoreCase);
+            if (order < 0)
+                order = sql.Length;
+            string condition = "";
+            if (from != null)
+                condition += " AND [" + dateColumn + "] >= @From";
+            if (to != null)
+                condition += " AND [" + dateColumn + "] < @To";
+            if (condition != "")
+                condition = (sql.IndexOf(" WHERE ", StringComparison.OrdinalIgnoreCase) >= 0 ? condition : " WHERE" + condition.Substring(4));
+            OleDbCommand command = new OleDbCommand(sql.Substring(0, order) + condition + sql.Substring(order), ConnectionHolder.Connection);
+            if (from != null)
+                command.Parameters.AddWithValue("@From", from.Value.Date);
+            if (to != null)
+                command.Parameters.AddWithValue("@To", to.Value.Date.AddDays(1));
+            return command;
         }
     }
 }
