@@ -39,3 +39,16 @@ CREATE TABLE BS_Receive ([ID] COUNTER PRIMARY KEY, [RegDate] DATETIME, [PersonID
 CREATE TABLE SmsSections ([ID] LONG PRIMARY KEY, [Title] TEXT(50), [AutoSend] BIT, [Text] MEMO);
 INSERT INTO SmsSections ([ID], [Title], [AutoSend], [Text]) VALUES (1, 'پرداخت', 1, 'مبلغ %Amount% بابت %Description% به شما پرداخت شد.');
 INSERT INTO SmsSections ([ID], [Title], [AutoSend], [Text]) VALUES (2, 'دریافت', 0, '%Person_Name% گرامی، مبلغ %Amount% در تاریخ %Doc_Date% بابت %Description% به حساب %AccountCode% دریافت شد. شماره سند: %Doc_Number%');
+
+-- Group documents. ReceiveAddGroupForm's fs_ names and PayAddGroupForm's Tbl_ names of people and
+-- accounts are views over Person; the cash box and the petty-cash fund are their rows of ID 0.
+-- Setting RpID, the last receipt number, is the highest of the receipts (fs_who 1).
+CREATE TABLE fs_CAccountGroups ([fs_ID] COUNTER PRIMARY KEY, [fs_Name] TEXT(50), [fs_ShowEntity] LONG);
+CREATE VIEW fs_Persons AS SELECT [ID] AS fs_PersonID, NameFamily AS fs_Name, Mobile1 AS fs_Mobile, 0 AS fs_ID, -1 AS fs_Activity FROM Person WHERE IsSaham = 0;
+CREATE VIEW fs_CAccounts AS SELECT 0 AS fs_AccountId, 'صندوق' AS fs_Name, 1 AS fs_Account FROM DBInfo UNION ALL SELECT [ID], NameFamily, 2 FROM Person WHERE IsSaham = 1;
+CREATE TABLE fs_Orders ([fs_OrderID] COUNTER PRIMARY KEY, [fs_FactorNo] LONG, [fs_FactorDate] DATETIME, [fs_persons] LONG, [fs_fullname] TEXT(100), [fs_amnt] DOUBLE, [fs_memo] MEMO, [fs_who] LONG, [fs_Activity] LONG, [fs_WhoID] LONG, [fs_Functions] TEXT(100), [fs_UserID] LONG);
+CREATE VIEW Settings AS SELECT 'RpID' AS [Name], MAX(fs_FactorNo) AS [Value] FROM fs_Orders WHERE fs_who = 1;
+CREATE TABLE Tbl_Doc_Types ([ID] COUNTER PRIMARY KEY, [Title] TEXT(50), [RawStatus] LONG);
+CREATE VIEW Tbl_Personel AS SELECT [ID], NameFamily AS FirstName, Surname AS LastName, Mobile1 AS MobileNo, '' AS AccountNumber, 0 AS Status, 0 AS DocTypeID FROM Person WHERE IsSaham = 0;
+CREATE VIEW Tbl_DocPersonWithoutAccount AS SELECT 0 AS [ID], 'تنخواهگردان' AS FirstName, '' AS LastName, 0 AS Status FROM DBInfo UNION ALL SELECT [ID], NameFamily, Surname, 0 FROM Person WHERE IsSaham = 1;
+CREATE TABLE Tbl_Doc ([ID] COUNTER PRIMARY KEY, [DocNumber] LONG, [DocDate] DATETIME, [DocPerson] LONG, [DocPersonTitle] TEXT(100), [Amount] DOUBLE, [Description] MEMO, [Type] LONG, [Kind] LONG, [Personage] TEXT(100), [CreateUserID] LONG);

@@ -19,7 +19,7 @@ namespace Portfolio.Tests
             Utils.InitValues();
         }
 
-        static void AddPerson(Form owner, string name, string mobile, bool account)
+        internal static void AddPerson(Form owner, string name, string mobile, bool account)
         {
             Dialogs.Use<PersonAddForm>(() => Dialogs.Click(owner, "buttonAddPerson"), person =>
             {
@@ -40,7 +40,7 @@ namespace Portfolio.Tests
 
         // Fills a document dialog (PayAddForm or ReceiveAddForm) and presses OK; the messages it
         // shows are returned.
-        static string[] Save(Form form, string person, string amount, string description)
+        internal static string[] Save(Form form, string person, string amount, string description)
         {
             ComboBox people = (ComboBox)Dialogs.Find(form, "comboPerson");
             people.SelectedIndex = people.FindStringExact(person);

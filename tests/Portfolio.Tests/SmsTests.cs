@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
@@ -38,24 +37,27 @@ namespace Portfolio.Tests
         }
 
         [Fact]
-        public void APaymentGoesToThePersonsMobileAndNoneWithoutOne()
+        public void ASavedPaymentGoesToThePersonsMobileAndNoneWithoutOne()
         {
-            ConnectionHolder.Executesql("INSERT INTO Person ([ID], [NameFamily], [Mobile1], [IsSaham]) VALUES (1, 'علی رضایی', '09121234567', 0)");
-            ConnectionHolder.Executesql("INSERT INTO Person ([ID], [NameFamily], [Mobile1], [IsSaham]) VALUES (2, 'رضا احمدی', '', 0)");
-            ConnectionHolder.Executesql("INSERT INTO BS_Transaction ([ID], [RegDate], [PersonID], [Person], [Amount], [Description], [Kind]) VALUES (1, #2024-01-01#, 1, 'علی رضایی', 1500000, 'اجاره', 1)");
-            ConnectionHolder.Executesql("INSERT INTO BS_Transaction ([ID], [RegDate], [PersonID], [Person], [Amount], [Description], [Kind]) VALUES (2, #2024-01-02#, 2, 'رضا احمدی', 200000, 'قسط', 1)");
-            ConnectionHolder.Connection.Close();
-
-            string status;
-            SMS.SendAutoSectionSMS(1, "Select * From BS_Transaction Where ID = 1", Fields, out status);
-            Assert.Equal("OK", status);
-            Assert.Equal(ConnectionState.Closed, ConnectionHolder.Connection.State);
-
-            Utils.OpenConnection();
-            SMS.SendAutoSectionSMS(1, "Select * From BS_Transaction Where ID = 2", Fields, out status);
-            Assert.NotEqual("OK", status);
-            Assert.Equal(ConnectionState.Open, ConnectionHolder.Connection.State);
-
+            ValdaLor.Classes.User.CurrentUser = new ValdaLor.Classes.User(1, "admin");
+            SMS.Enable = true;
+            try
+            {
+                Dialogs.Use<EasyBourse.Financial.PayAddForm>(() => new EasyBourse.Financial.PayAddForm(0).ShowDialog(), pay =>
+                {
+                    MoneyDocumentTests.AddPerson(pay, "کارگزار", "", true);
+                    MoneyDocumentTests.AddPerson(pay, "علی رضایی", "09121234567", false);
+                    MoneyDocumentTests.AddPerson(pay, "رضا احمدی", "", false);
+                    pay.Close();
+                });
+                foreach (string person in new[] { "علی رضایی", "رضا احمدی" })
+                    Dialogs.Use<EasyBourse.Financial.PayAddForm>(() => new EasyBourse.Financial.PayAddForm(0).ShowDialog(),
+                        pay => Assert.Empty(MoneyDocumentTests.Save(pay, person, "1500000", "اجاره")));
+            }
+            finally
+            {
+                SMS.Enable = false;
+            }
             Assert.Equal(new[] { "09121234567\tمبلغ 1500000 بابت اجاره به شما پرداخت شد." }, File.ReadAllLines(sent));
         }
 

@@ -108,6 +108,9 @@ namespace EasyBourse.Financial
         private void validator_ValidatePro(object sender, ValidateProEventArgs e)
         {
             double amount;
+            // The capital takes no account.
+            if (e.Control == this.comboAccount && this.comboKind.SelectedIndex == 0)
+                e.PerformDefault = false;
             if ((e.Control == this.comboPerson && this.comboPerson.Text != "" && this.comboPerson.SelectedIndex == -1)
                 || (e.Control == this.textAmount && this.textAmount.Text != "" && !double.TryParse(this.textAmount.Text, out amount))
                 || (e.Control == this.dateReg && this.dateReg.Text != "" && this.dateReg.Value == null))

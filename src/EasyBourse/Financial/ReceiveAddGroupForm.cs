@@ -209,7 +209,7 @@ namespace EasyBourse.Financial
                     // which column.
                     string sqlsm = "INSERT INTO " + sCol + "Orders (" + sCol + "FactorNo," + sCol + "FactorDate," + sCol + "persons," + sCol + "fullname,"
                                  + sCol + "amnt," + sCol + "memo," + sCol + "who," + sCol + "Activity," + sCol + "WhoID,"
-                                 + sCol + "Functions)  VALUES (?,?,?,?,?,?,1,?,1,?)";
+                                 + sCol + "Functions," + sCol + "UserID)  VALUES (?,?,?,?,?,?,1,?,?,?,?)";
                     OleDbCommand cmm = new OleDbCommand(sqlsm, AppData.ConnectionHolder.Connection);
                     cmm.Parameters.AddWithValue("1", RpID);
                     cmm.Parameters.AddWithValue("2", dateCalendar.Value);

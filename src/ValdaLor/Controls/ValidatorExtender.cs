@@ -49,7 +49,7 @@ namespace ValdaLor.Controls
                     e.ValidateOK = false;
                     e.ErrorString = "اجباری است";
                 }
-                if (!e.ValidateOK && control.Enabled)
+                if (!e.ValidateOK)
                     errors += control.AccessibleName + " : " + e.ErrorString + "\n";
             }
             if (errors == "")

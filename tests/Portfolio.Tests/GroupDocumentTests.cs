@@ -1,0 +1,74 @@
+using System;
+using System.Windows.Forms;
+using AppData;
+using EasyBourse.Financial;
+using EasyBourse.Framework;
+using ValdaLor.Classes;
+using ValdaLor.Code;
+using ValdaLor.Controls;
+using Xunit;
+
+namespace Portfolio.Tests
+{
+    // The group receipt, opened as the Received list's group button opens it.
+    public class GroupDocumentTests
+    {
+        public GroupDocumentTests()
+        {
+            TestDatabase.Create();
+            User.CurrentUser = new User(1, "admin");
+            Utils.InitValues();
+            foreach (string name in new[] { "Ali", "Reza", "Bank" })
+                Dialogs.Use<PersonAddForm>(() => new PersonAddForm(0, name == "Bank" ? 1 : 0).ShowDialog(), person =>
+                {
+                    Dialogs.Find(person, "nameTextBox").Text = name;
+                    Dialogs.Click(person, "okButton");
+                });
+        }
+
+        static object Value(string sql)
+        {
+            Utils.OpenConnection();
+            object value = ConnectionHolder.CmdExecuteScalar(sql);
+            ConnectionHolder.Connection.Close();
+            return value;
+        }
+
+        static string[] Receive(string amount, params int[] people)
+        {
+            string[] messages = null;
+            Dialogs.Use<ReceiveAddGroupForm>(() => new ReceiveAddGroupForm().ShowDialog(), form =>
+            {
+                EasyListCheckedBox list = (EasyListCheckedBox)Dialogs.Find(form, "checkedListBox1");
+                foreach (int person in people)
+                    list.CheckedList.SetItemChecked(person, true);
+                Dialogs.Find(form, "numericTextBoxAmount").Text = amount;
+                ((ValdaLor.EasyDateTime)Dialogs.Find(form, "dateCalendar")).Value = new DateTime(2024, 5, 1);
+                messages = Dialogs.Answer(((Button)form.AcceptButton).PerformClick).ToArray();
+                if (form.Visible)
+                    form.Close();
+            });
+            return messages;
+        }
+
+        [Fact]
+        public void AGroupReceiptMakesOneDocumentForEachCheckedPerson()
+        {
+            Assert.Empty(Receive("5000", 0, 1));
+            Assert.Equal(2, Value("SELECT COUNT(*) FROM fs_Orders WHERE fs_amnt = 5000 AND fs_who = 1 AND fs_FactorDate = #05/01/2024#"));
+            Assert.Equal("Bank", Value("SELECT fs_Functions FROM fs_Orders WHERE fs_fullname = 'Reza'"));
+            Assert.Equal(Value("SELECT [ID] FROM Person WHERE NameFamily = 'Bank'"), Value("SELECT fs_WhoID FROM fs_Orders WHERE fs_fullname = 'Ali'"));
+            // Receipt numbers run on from the last one.
+            Assert.Empty(Receive("700", 1));
+            Assert.Equal(3, Value("SELECT fs_FactorNo FROM fs_Orders WHERE fs_amnt = 700"));
+        }
+
+        [Fact]
+        public void AGroupReceiptWithNobodyCheckedOrNoAmountIsRefused()
+        {
+            Assert.Single(Receive("5000"));
+            Assert.Single(Receive("", 0));
+            Assert.Equal(0, Value("SELECT COUNT(*) FROM fs_Orders"));
+        }
+    }
+}
