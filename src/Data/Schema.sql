@@ -25,3 +25,10 @@ CREATE VIEW Groups AS SELECT IDGroup, Name, Mobile FROM BuyGroups;
 CREATE TABLE BuyFEs ([IDBuy] COUNTER PRIMARY KEY, [IDGroup] LONG, [Name] TEXT(50), [Mobile] TEXT(20), [Number] DOUBLE, [Price] DOUBLE, [Date] DATETIME, [BuyDate] DATETIME);
 CREATE TABLE CellEBs ([IDCell] COUNTER PRIMARY KEY, [IDBuy] LONG, [IDGroup] LONG, [Date] DATETIME, [CellDate] DATETIME, [NumberEBs] DOUBLE, [EBPrice] DOUBLE, [Cost] DOUBLE);
 CREATE TABLE Drivers ([ID] COUNTER PRIMARY KEY, [IDGroup] LONG, [IDBuy] LONG, [IDCell] LONG, [BuyDate] DATETIME, [NumberEBs] DOUBLE, [EBPrice] DOUBLE);
+
+-- The import of Received and Pay documents (DocumentImporter): the accounts it finds by the
+-- sheet's Id, and the two document tables, named as the list of documents (FinancialListForm)
+-- names them; each document's number is [<table>No].
+CREATE TABLE Accounts ([No] COUNTER PRIMARY KEY, [Id] TEXT(50), [Currency] TEXT(50));
+CREATE TABLE [مبالغ دریافت شده از اشخاص] ([مبالغ دریافت شده از اشخاصNo] LONG, [Date] DATETIME, [AccountNo] LONG, [Account] TEXT(50), [Value] DOUBLE, [Currency] TEXT(255), [Type] LONG, [GroupingNo] LONG, [Grouping] TEXT(50), [UserId] LONG, [Expl] TEXT(255), [EntryDate] DATETIME);
+CREATE TABLE [مبالغ پرداخت شده به اشخاص] ([مبالغ پرداخت شده به اشخاصNo] LONG, [Date] DATETIME, [AccountNo] LONG, [Account] TEXT(50), [Value] DOUBLE, [Currency] TEXT(255), [Type] LONG, [GroupingNo] LONG, [Grouping] TEXT(50), [UserId] LONG, [Expl] TEXT(255), [EntryDate] DATETIME);
