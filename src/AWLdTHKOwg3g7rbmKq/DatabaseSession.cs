@@ -77,13 +77,13 @@ namespace AWLdTHKOwg3g7rbmKq
             {
                 foreach (string statement in SchemaStatements())
                 {
-                    Match table = Regex.Match(statement, @"^CREATE TABLE \[?(\w+)\]?\s*\((.*)\)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+                    Match table = Regex.Match(statement, @"^CREATE TABLE \[?((?<=\[)[^\]]+|\w+)\]?\s*\((.*)\)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
                     if (!table.Success)
                         continue;
                     List<string> columns = Columns(table.Groups[1].Value);
                     foreach (string column in Regex.Split(table.Groups[2].Value, @",(?![^(]*\))"))
                     {
-                        Match name = Regex.Match(column.Trim(), @"^\[?(\w+)\]?\s+(.*)$", RegexOptions.Singleline);
+                        Match name = Regex.Match(column.Trim(), @"^\[?((?<=\[)[^\]]+|\w+)\]?\s+(.*)$", RegexOptions.Singleline);
                         if (!columns.Exists(c => c.Equals(name.Groups[1].Value, StringComparison.OrdinalIgnoreCase)))
                             new OleDbCommand("ALTER TABLE [" + table.Groups[1].Value + "] ADD COLUMN [" + name.Groups[1].Value + "] " + name.Groups[2].Value, Vsq51BfWJY).ExecuteNonQuery();
                     }

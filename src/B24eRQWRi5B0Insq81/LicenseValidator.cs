@@ -54,7 +54,7 @@ namespace B24eRQWRi5B0Insq81
             {
                 foreach (string statement in DatabaseSession.SchemaStatements())
                 {
-                    Match name = Regex.Match(statement, @"^(CREATE (?:TABLE|VIEW)|INSERT INTO) \[?(\w+)", RegexOptions.IgnoreCase);
+                    Match name = Regex.Match(statement, @"^(CREATE (?:TABLE|VIEW)|INSERT INTO) \[?((?<=\[)[^\]]+|\w+)", RegexOptions.IgnoreCase);
                     if (name.Groups[1].Value.StartsWith("CREATE", StringComparison.OrdinalIgnoreCase) && DatabaseSession.Columns(name.Groups[2].Value) == null)
                         created.Add(name.Groups[2].Value);
                     if (created.Contains(name.Groups[2].Value))
