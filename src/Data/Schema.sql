@@ -52,3 +52,10 @@ CREATE TABLE Tbl_Doc_Types ([ID] COUNTER PRIMARY KEY, [Title] TEXT(50), [RawStat
 CREATE VIEW Tbl_Personel AS SELECT [ID], NameFamily AS FirstName, Surname AS LastName, Mobile1 AS MobileNo, '' AS AccountNumber, 0 AS Status, 0 AS DocTypeID FROM Person WHERE IsSaham = 0;
 CREATE VIEW Tbl_DocPersonWithoutAccount AS SELECT 0 AS [ID], 'تنخواهگردان' AS FirstName, '' AS LastName, 0 AS Status FROM DBInfo UNION ALL SELECT [ID], NameFamily, Surname, 0 FROM Person WHERE IsSaham = 1;
 CREATE TABLE Tbl_Doc ([ID] COUNTER PRIMARY KEY, [DocNumber] LONG, [DocDate] DATETIME, [DocPerson] LONG, [DocPersonTitle] TEXT(100), [Amount] DOUBLE, [Description] MEMO, [Type] LONG, [Kind] LONG, [Personage] TEXT(100), [CreateUserID] LONG);
+
+-- The import of Received and Pay documents (DocumentImporter): the accounts it finds by the
+-- sheet's Id, and the two document tables, named as the list of documents (FinancialListForm)
+-- names them; each document's number is [<table>No].
+CREATE TABLE Accounts ([No] COUNTER PRIMARY KEY, [Id] TEXT(50), [Currency] TEXT(50));
+CREATE TABLE [مبالغ دریافت شده از اشخاص] ([مبالغ دریافت شده از اشخاصNo] LONG, [Date] DATETIME, [AccountNo] LONG, [Account] TEXT(50), [Value] DOUBLE, [Currency] TEXT(255), [Type] LONG, [GroupingNo] LONG, [Grouping] TEXT(50), [UserId] LONG, [Expl] TEXT(255), [EntryDate] DATETIME);
+CREATE TABLE [مبالغ پرداخت شده به اشخاص] ([مبالغ پرداخت شده به اشخاصNo] LONG, [Date] DATETIME, [AccountNo] LONG, [Account] TEXT(50), [Value] DOUBLE, [Currency] TEXT(255), [Type] LONG, [GroupingNo] LONG, [Grouping] TEXT(50), [UserId] LONG, [Expl] TEXT(255), [EntryDate] DATETIME);
