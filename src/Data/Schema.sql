@@ -59,3 +59,7 @@ CREATE TABLE Tbl_Doc ([ID] COUNTER PRIMARY KEY, [DocNumber] LONG, [DocDate] DATE
 CREATE TABLE Accounts ([No] COUNTER PRIMARY KEY, [Id] TEXT(50), [Currency] TEXT(50));
 CREATE TABLE [مبالغ دریافت شده از اشخاص] ([مبالغ دریافت شده از اشخاصNo] LONG, [Date] DATETIME, [AccountNo] LONG, [Account] TEXT(50), [Value] DOUBLE, [Currency] TEXT(255), [Type] LONG, [GroupingNo] LONG, [Grouping] TEXT(50), [UserId] LONG, [Expl] TEXT(255), [EntryDate] DATETIME);
 CREATE TABLE [مبالغ پرداخت شده به اشخاص] ([مبالغ پرداخت شده به اشخاصNo] LONG, [Date] DATETIME, [AccountNo] LONG, [Account] TEXT(50), [Value] DOUBLE, [Currency] TEXT(255), [Type] LONG, [GroupingNo] LONG, [Grouping] TEXT(50), [UserId] LONG, [Expl] TEXT(255), [EntryDate] DATETIME);
+
+-- The reports' saved layouts, by form title: the sort (CustomSorts) and the hidden columns (CustomShows).
+CREATE TABLE CustomSorts ([ID] COUNTER PRIMARY KEY, [FormName] TEXT(100), [Level1Name] TEXT(100), [Level1Asc] LONG, [Level2Name] TEXT(100), [Level2Asc] LONG, [UseCustomShow] LONG);
+CREATE TABLE CustomShows ([ID] COUNTER PRIMARY KEY, [FormName] TEXT(100), [ColumnNameFa] TEXT(100));

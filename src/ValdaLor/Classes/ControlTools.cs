@@ -7,8 +7,13 @@ namespace ValdaLor.Classes
     {
         public static void SetFormFont(Form form)
         {
-            if (Utils.SoftwareFont != null)
-                form.Font = Utils.SoftwareFont;
+            if (Utils.DisplayData.SoftwareFont != null)
+                form.Font = Utils.DisplayData.SoftwareFont;
+        }
+
+        public static System.Drawing.Font GetSoftwareFont()
+        {
+            return Utils.DisplayData.SoftwareFont;
         }
 
         // The large toolbar images are shown at the small size.

@@ -5,7 +5,8 @@ namespace ValdaLor.Code
     /// in ShowMobile adds the mobile number to names, 2 in AutoSizeList leaves the columns' widths
     /// as they are, 1 in EnterDateLanguage and DateLanguage enters and shows dates in the Gregorian
     /// calendar, a SearchCount above 0 stops searching as the user types in a list longer than it,
-    /// and CompanyType is the kind of company whose vouchers are printed.
+    /// CompanyType is the kind of company whose vouchers are printed, PaperSize 1 lays reports out
+    /// landscape and 2 portrait, and SoftwareFont is the font of every form.
     /// </summary>
     public class DisplayData
     {
@@ -16,5 +17,7 @@ namespace ValdaLor.Code
         public int DateLanguage;
         public int SearchCount;
         public int CompanyType;
+        public int PaperSize;
+        public System.Drawing.Font SoftwareFont;
     }
 }

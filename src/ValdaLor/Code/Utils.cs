@@ -13,13 +13,11 @@ namespace ValdaLor.Code
 {
     public static class Utils
     {
-        // The font of every form.
-        public static Font SoftwareFont;
         public static DisplayData DisplayData = new DisplayData();
 
         public static void InitSoftwareFonts()
         {
-            SoftwareFont = new Font("Tahoma", 8.25F);
+            DisplayData.SoftwareFont = new Font("Tahoma", 8.25F);
         }
 
         public static void OpenConnection()
@@ -55,6 +53,13 @@ namespace ValdaLor.Code
         {
             foreach (ColumnHeader column in listView.Columns)
                 column.Text = column.Text.Replace("تومان", CurrencyLabel.Currency).Replace("ریال", CurrencyLabel.Currency);
+        }
+
+        // The captions of a checked list name the currency that amounts are shown in.
+        public static void EditCheckedListCurrency(ref CheckedListBox list)
+        {
+            for (int i = 0; i < list.Items.Count; i++)
+                list.Items[i] = list.Items[i].ToString().Replace("تومان", CurrencyLabel.Currency).Replace("ریال", CurrencyLabel.Currency);
         }
 
         // Replaces a text in the captions of a form and all it holds: controls, tool-strip items

@@ -11,8 +11,8 @@ namespace ValdaLor.Forms
         public LocalForm()
         {
             this.RightToLeft = RightToLeft.Yes;
-            if (Utils.SoftwareFont != null)
-                this.Font = Utils.SoftwareFont;
+            if (Utils.DisplayData.SoftwareFont != null)
+                this.Font = Utils.DisplayData.SoftwareFont;
         }
     }
 
