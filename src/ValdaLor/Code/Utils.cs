@@ -1,11 +1,19 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using AppData;
+using MiniExcelLibs;
 using mjH52CCyco8CBNqlGi;
+using UglyToad.PdfPig.Content;
+using UglyToad.PdfPig.Core;
+using UglyToad.PdfPig.Writer;
 using ValdaLor.Classes;
 using ValdaLor.Controls;
 
@@ -118,6 +126,46 @@ namespace ValdaLor.Code
             if (to != null)
                 command.Parameters.AddWithValue("@To", to.Value.Date.AddDays(1));
             return command;
+        }
+
+        // An Excel workbook (.xlsx, whatever the file's extension) of one sheet: the columns' heads
+        // in its first row, then the rows. Cells are keyed by their place, so that two columns of
+        // one head keep both.
+        public static void ExportExcel(string fileName, List<string> columns, List<string[]> rows)
+        {
+            IEnumerable<Dictionary<string, object>> sheet = new string[][] { columns.ToArray() }.Concat(rows)
+                .Select(row => row.Select((text, i) => new { text, i }).ToDictionary(cell => "C" + cell.i, cell => (object)cell.text));
+            MiniExcel.SaveAs(fileName, sheet, printHeader: false, excelType: ExcelType.XLSX, overwriteFile: true);
+        }
+
+        // A PDF of the browser's document as it shows it (the stand-in shows it as plain text, in
+        // its one child), to a file chosen in a save dialog: A4 pages of its lines, right-aligned,
+        // in DejaVu Sans (Debian's fonts-dejavu-core). PDF text runs left to right, so each line is
+        // written reversed, with its brackets turned and its runs of digits and Latin letters put
+        // back in order; Persian letters stand unjoined.
+        public static void ExportPdf(WebBrowser browser)
+        {
+            SaveFileDialog dialog = new SaveFileDialog { Filter = "pdf files (*.pdf)|*.pdf" };
+            if (dialog.ShowDialog() != DialogResult.OK)
+                return;
+            PdfDocumentBuilder builder = new PdfDocumentBuilder();
+            PdfDocumentBuilder.AddedFont font = builder.AddTrueTypeFont(File.ReadAllBytes("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf"));
+            PdfPageBuilder page = null;
+            double y = 0;
+            foreach (string line in browser.Controls[0].Text.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+            {
+                if (y < 40)
+                {
+                    page = builder.AddPage(PageSize.A4);
+                    y = page.PageSize.Height - 50;
+                }
+                string text = new string(line.Replace("\t", "    ").Reverse().Select(c => c == '(' ? ')' : c == ')' ? '(' : c).ToArray());
+                text = Regex.Replace(text, @"[0-9A-Za-z][0-9A-Za-z.,:/ -]*[0-9A-Za-z]|[0-9A-Za-z]", run => new string(run.Value.Reverse().ToArray()));
+                IReadOnlyList<Letter> letters = page.MeasureText(text, 10, new PdfPoint(0, y), font);
+                page.AddText(text, 10, new PdfPoint(page.PageSize.Width - 40 - (letters.Count == 0 ? 0 : letters[letters.Count - 1].EndBaseLine.X), y), font);
+                y -= 14;
+            }
+            File.WriteAllBytes(dialog.FileName, builder.Build());
         }
     }
 }
