@@ -367,7 +367,7 @@ namespace EasyBourse.Report
 			this.ToolStrip_Print.Name = "ToolStrip_Print";
 			this.ToolStrip_Print.Size = new Size(0x65, 0x16);
 			this.ToolStrip_Print.Text = "چاپ (Ctrl+P)";
-			this.ToolStrip_Print.Click += new EventHandler(this.ToolStrip_PrinterSetting_Click);
+			this.ToolStrip_Print.Click += new EventHandler(this.ToolStrip_Print_Click);
 			this.ToolStrip_PrintPreview.Image = (Image)Resources.PrintPreviewImage();
 			this.ToolStrip_PrintPreview.ImageTransparentColor = Color.Magenta;
 			this.ToolStrip_PrintPreview.Name = "ToolStrip_PrintPreview";
@@ -381,7 +381,7 @@ namespace EasyBourse.Report
 			this.ToolStrip_PrinterSetting.Size = new Size(0x31, 0x16);
 			this.ToolStrip_PrinterSetting.Text = "تنظیم";
 			this.ToolStrip_PrinterSetting.ToolTipText = "تنظیمات چاپگر";
-			this.ToolStrip_PrinterSetting.Click += new EventHandler(this.ToolStrip_Print_Click);
+			this.ToolStrip_PrinterSetting.Click += new EventHandler(this.ToolStrip_PrinterSetting_Click);
 			this.ToolStrip_Report.Font = new Font("Tahoma", 9f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
 			this.ToolStrip_Report.Items.AddRange(new ToolStripItem[] { this.ToolStrip_PrinterSetting, this.ToolStrip_PrintPreview, this.ToolStrip_Print, this.ToolStrip_Separator_1, this.ToolStrip_SelectPrintType, this.ToolStrip_ExcelExport });
 			this.ToolStrip_Report.Location = new Point(0, 0);
