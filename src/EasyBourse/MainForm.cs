@@ -1,5 +1,8 @@
 using System.Windows.Forms;
 using EasyBourse.Factor;
+using EasyBourse.Financial;
+using EasyBourse.Report;
+using ValdaLor.Code;
 
 namespace EasyBourse
 {
@@ -20,7 +23,10 @@ namespace EasyBourse
             this.mainMenu = new MenuStrip { Name = "mainMenu" };
             this.MainMenuStrip = this.mainMenu;
             this.Controls.Add(this.mainMenu);
+            this.mainMenu.Items.Add(new ToolStripMenuItem("دریافت‌ها", null, delegate { this.ShowScreen(new FinancialListForm(DocTypes.Received, 0, "")); }) { Name = "ReceiveItem" });
+            this.mainMenu.Items.Add(new ToolStripMenuItem("پرداخت‌ها", null, delegate { this.ShowScreen(new FinancialListForm(DocTypes.Pay, 0, "")); }) { Name = "PayItem" });
             this.mainMenu.Items.Add(new ToolStripMenuItem("فهرست لحظه‌ای", null, delegate { this.ShowScreen(new CurrentListForm()); }) { Name = "CurrentListItem" });
+            this.mainMenu.Items.Add(new ToolStripMenuItem("گزارش دارایی", null, delegate { this.ShowScreen(new CurrentReportForm()); }) { Name = "CurrentReportItem" });
         }
 
         private void ShowScreen(Form screen)

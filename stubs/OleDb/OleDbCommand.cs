@@ -49,6 +49,8 @@ namespace System.Data.OleDb
         {
             if (this.Connection == null || this.Connection.State != ConnectionState.Open)
                 throw new InvalidOperationException("ExecuteReader requires an open and available Connection.");
+            if (string.IsNullOrEmpty(this.CommandText))
+                throw new InvalidOperationException("ExecuteReader: CommandText property has not been initialized");
             int markers;
             SqliteCommand command = this.Connection.Inner.CreateCommand();
             command.CommandText = Translate(this.CommandText, out markers);

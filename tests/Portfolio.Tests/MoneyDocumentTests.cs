@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 using AppData;
 using EasyBourse.Financial;
@@ -48,6 +49,32 @@ namespace Portfolio.Tests
             Dialogs.Find(form, "textDescription").Text = description;
             Dialogs.Find(form, "textVoucherNumber").Text = "V-" + amount;
             return Dialogs.Answer(((Button)form.AcceptButton).PerformClick).ToArray();
+        }
+
+        [Fact]
+        public void TheMainWindowsListsOfReceivedAndPayMeetTheirHiddenQuery()
+        {
+            Exception error = null;
+            System.Threading.ThreadExceptionEventHandler handler = (sender, e) => error = e.Exception;
+            Application.ThreadException += handler;
+            try
+            {
+                foreach (string name in new[] { "ReceiveItem", "PayItem" })
+                    using (EasyBourse.MainForm main = new EasyBourse.MainForm())
+                    {
+                        main.Show();
+                        error = null;
+                        ((MenuStrip)Dialogs.Find(main, "mainMenu")).Items[name].PerformClick();
+                        Assert.IsType<FinancialListForm>(main.MdiChildren.Single());
+                        Application.DoEvents();
+                        // The list's query is built from hidden strings.
+                        Assert.NotNull(error);
+                    }
+            }
+            finally
+            {
+                Application.ThreadException -= handler;
+            }
         }
 
         [Fact]

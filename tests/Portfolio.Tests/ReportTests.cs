@@ -31,7 +31,20 @@ namespace Portfolio.Tests
             {
                 main.Show();
                 ToolStripItem item = ((MenuStrip)Dialogs.Find(main, "mainMenu")).Items["CurrentReportItem"];
-                Assert.ThrowsAny<Exception>(() => item.PerformClick());
+                item.PerformClick();
+                Assert.IsType<CurrentReportForm>(main.MdiChildren.Single());
+            }
+            // The report's Load runs its first query, whose text is hidden (empty); Windows Forms
+            // hands the error to its ThreadException handler.
+            Exception error = null;
+            System.Threading.ThreadExceptionEventHandler handler = (sender, e) => error = e.Exception;
+            Application.ThreadException += handler;
+            using (CurrentReportForm report = new CurrentReportForm())
+            {
+                report.Show();
+                Application.DoEvents();
+                Application.ThreadException -= handler;
+                Assert.Contains("CommandText", error.Message);
             }
         }
 

@@ -71,15 +71,18 @@ namespace ValdaLor.Code
         }
 
         // Replaces a text in the captions of a form and all it holds: controls, tool-strip items
-        // and their tips, and list columns.
+        // and their tips, and list columns. An empty text is found nowhere.
         public static void TextReplace(Control control, string find, string replace)
         {
+            if (find == "")
+                return;
             control.Text = control.Text.Replace(find, replace);
             ToolStrip toolStrip = control as ToolStrip;
             if (toolStrip != null)
                 foreach (ToolStripItem item in toolStrip.Items)
                 {
-                    item.Text = item.Text.Replace(find, replace);
+                    if (item.Text != null)
+                        item.Text = item.Text.Replace(find, replace);
                     if (item.ToolTipText != null)
                         item.ToolTipText = item.ToolTipText.Replace(find, replace);
                 }
