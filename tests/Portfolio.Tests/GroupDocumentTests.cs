@@ -26,14 +26,6 @@ namespace Portfolio.Tests
                 });
         }
 
-        static object Value(string sql)
-        {
-            Utils.OpenConnection();
-            object value = ConnectionHolder.CmdExecuteScalar(sql);
-            ConnectionHolder.Connection.Close();
-            return value;
-        }
-
         static string[] Receive(string amount, params int[] people)
         {
             string[] messages = null;
@@ -55,12 +47,12 @@ namespace Portfolio.Tests
         public void AGroupReceiptMakesOneDocumentForEachCheckedPerson()
         {
             Assert.Empty(Receive("5000", 0, 1));
-            Assert.Equal(2, Value("SELECT COUNT(*) FROM fs_Orders WHERE fs_amnt = 5000 AND fs_who = 1 AND fs_FactorDate = #05/01/2024#"));
-            Assert.Equal("Bank", Value("SELECT fs_Functions FROM fs_Orders WHERE fs_fullname = 'Reza'"));
-            Assert.Equal(Value("SELECT [ID] FROM Person WHERE NameFamily = 'Bank'"), Value("SELECT fs_WhoID FROM fs_Orders WHERE fs_fullname = 'Ali'"));
+            Assert.Equal(2, TestDatabase.Value("SELECT COUNT(*) FROM fs_Orders WHERE fs_amnt = 5000 AND fs_who = 1 AND fs_FactorDate = #05/01/2024#"));
+            Assert.Equal("Bank", TestDatabase.Value("SELECT fs_Functions FROM fs_Orders WHERE fs_fullname = 'Reza'"));
+            Assert.Equal(TestDatabase.Value("SELECT [ID] FROM Person WHERE NameFamily = 'Bank'"), TestDatabase.Value("SELECT fs_WhoID FROM fs_Orders WHERE fs_fullname = 'Ali'"));
             // Receipt numbers run on from the last one.
             Assert.Empty(Receive("700", 1));
-            Assert.Equal(3, Value("SELECT fs_FactorNo FROM fs_Orders WHERE fs_amnt = 700"));
+            Assert.Equal(3, TestDatabase.Value("SELECT fs_FactorNo FROM fs_Orders WHERE fs_amnt = 700"));
         }
 
         [Fact]
@@ -68,7 +60,7 @@ namespace Portfolio.Tests
         {
             Assert.Single(Receive("5000"));
             Assert.Single(Receive("", 0));
-            Assert.Equal(0, Value("SELECT COUNT(*) FROM fs_Orders"));
+            Assert.Equal(0, TestDatabase.Value("SELECT COUNT(*) FROM fs_Orders"));
         }
     }
 }

@@ -31,14 +31,6 @@ namespace Portfolio.Tests
             });
         }
 
-        static object Value(string sql)
-        {
-            Utils.OpenConnection();
-            object value = ConnectionHolder.CmdExecuteScalar(sql);
-            ConnectionHolder.Connection.Close();
-            return value;
-        }
-
         // Fills a document dialog (PayAddForm or ReceiveAddForm) and presses OK; the messages it
         // shows are returned.
         internal static string[] Save(Form form, string person, string amount, string description)
@@ -93,9 +85,9 @@ namespace Portfolio.Tests
                     Assert.Empty(Save(pay, "Sara", (i * 1000).ToString(), "payment " + i));
                     Assert.Equal(DialogResult.OK, pay.DialogResult);
                 });
-            Assert.Equal(3, Value("SELECT COUNT(*) FROM BS_Transaction WHERE Person = 'Sara' AND AccountName = 'Broker' AND Kind = 2"));
-            Assert.Equal(2000.0, Value("SELECT Amount FROM BS_Transaction WHERE Description = 'payment 2'"));
-            Assert.Equal("V-3000", Value("SELECT VoucherNumber FROM BS_Transaction WHERE [ID] = 3"));
+            Assert.Equal(3, TestDatabase.Value("SELECT COUNT(*) FROM BS_Transaction WHERE Person = 'Sara' AND AccountName = 'Broker' AND Kind = 2"));
+            Assert.Equal(2000.0, TestDatabase.Value("SELECT Amount FROM BS_Transaction WHERE Description = 'payment 2'"));
+            Assert.Equal("V-3000", TestDatabase.Value("SELECT VoucherNumber FROM BS_Transaction WHERE [ID] = 3"));
 
             Dialogs.Use<PayAddForm>(() => new PayAddForm(2).ShowDialog(), pay =>
             {
@@ -104,8 +96,8 @@ namespace Portfolio.Tests
                 Assert.Equal("2000", Dialogs.Find(pay, "textAmount").Text);
                 Assert.Empty(Save(pay, "Sara", "2500", "payment 2 edited"));
             });
-            Assert.Equal(2500.0, Value("SELECT Amount FROM BS_Transaction WHERE [ID] = 2"));
-            Assert.Equal(3, Value("SELECT COUNT(*) FROM BS_Transaction"));
+            Assert.Equal(2500.0, TestDatabase.Value("SELECT Amount FROM BS_Transaction WHERE [ID] = 2"));
+            Assert.Equal(3, TestDatabase.Value("SELECT COUNT(*) FROM BS_Transaction"));
 
             Dialogs.Use<PayAddForm>(() => new PayAddForm(0).ShowDialog(), pay =>
             {
@@ -114,7 +106,7 @@ namespace Portfolio.Tests
                 Assert.NotEqual(DialogResult.OK, pay.DialogResult);
                 pay.Close();
             });
-            Assert.Equal(3, Value("SELECT COUNT(*) FROM BS_Transaction"));
+            Assert.Equal(3, TestDatabase.Value("SELECT COUNT(*) FROM BS_Transaction"));
         }
 
         [Fact]
@@ -127,14 +119,14 @@ namespace Portfolio.Tests
                         AddPerson(receive, "Omid", "", false);
                     Assert.Empty(Save(receive, "Omid", (i * 700).ToString(), "receipt " + i));
                 });
-            Assert.Equal(1400.0, Value("SELECT Amount FROM BS_Receive WHERE Description = 'receipt 2' AND Person = 'Omid' AND AccountName = 'سرمایه'"));
+            Assert.Equal(1400.0, TestDatabase.Value("SELECT Amount FROM BS_Receive WHERE Description = 'receipt 2' AND Person = 'Omid' AND AccountName = 'سرمایه'"));
 
             Dialogs.Use<ReceiveAddForm>(() => new ReceiveAddForm(1).ShowDialog(), receive =>
             {
                 Assert.Equal("700", Dialogs.Find(receive, "textAmount").Text);
                 Assert.Empty(Save(receive, "Omid", "750", "receipt 1 edited"));
             });
-            Assert.Equal(750.0, Value("SELECT Amount FROM BS_Receive WHERE [ID] = 1"));
+            Assert.Equal(750.0, TestDatabase.Value("SELECT Amount FROM BS_Receive WHERE [ID] = 1"));
 
             Dialogs.Use<ReceiveAddForm>(() => new ReceiveAddForm(0).ShowDialog(), receive =>
             {
@@ -142,7 +134,7 @@ namespace Portfolio.Tests
                 Assert.Single(Save(receive, "", "100", "no person"));
                 receive.Close();
             });
-            Assert.Equal(2, Value("SELECT COUNT(*) FROM BS_Receive"));
+            Assert.Equal(2, TestDatabase.Value("SELECT COUNT(*) FROM BS_Receive"));
         }
     }
 }

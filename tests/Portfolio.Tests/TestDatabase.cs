@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using AppData;
 using AWLdTHKOwg3g7rbmKq;
+using ValdaLor.Code;
 using B24eRQWRi5B0Insq81;
 using mjH52CCyco8CBNqlGi;
 using ValdaLor.Controls;
@@ -21,6 +23,15 @@ namespace Portfolio.Tests
             string path = Path.Combine(Path.GetTempPath(), "portfolio-test-" + Guid.NewGuid().ToString("N") + ".mdb");
             AppSettings.AsqIzBDWIs = path;
             return path;
+        }
+
+        // A value that the program's connection reads, leaving it closed.
+        public static object Value(string sql)
+        {
+            Utils.OpenConnection();
+            object value = ConnectionHolder.CmdExecuteScalar(sql);
+            ConnectionHolder.Connection.Close();
+            return value;
         }
 
         public static void Create()
