@@ -1,3 +1,5 @@
+using System;
+using System.Data;
 using System.Data.OleDb;
 using ValdaLor.Code;
 
@@ -26,6 +28,18 @@ namespace AppData
         public static string ConnectionString
         {
             get { return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mjH52CCyco8CBNqlGi.AppSettings.AsqIzBDWIs; }
+        }
+
+        // Does work on the connection, opened for it if it is closed, and leaves the connection
+        // open or closed as it was.
+        public static T Run<T>(Func<T> work)
+        {
+            bool wasOpen = Connection.State == ConnectionState.Open;
+            ValdaLor.Code.Utils.OpenConnection();
+            T result = work();
+            if (!wasOpen)
+                Connection.Close();
+            return result;
         }
 
         public static object CmdExecuteScalar(string sql)

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data;
 using System.Data.OleDb;
 using AppData;
 using ValdaLor.Classes;
@@ -36,16 +35,15 @@ namespace AppState
         // Reads the SMS sections from the database, leaving the connection open or closed as it was.
         public static void LoadSmsSections()
         {
-            bool wasOpen = ConnectionHolder.Connection.State == ConnectionState.Open;
-            Utils.OpenConnection();
-            List<SMSSection> sections = new List<SMSSection>();
-            OleDbDataReader reader = new OleDbCommand("SELECT [ID], [AutoSend], [Text] FROM [SmsSections] ORDER BY [ID]", ConnectionHolder.Connection).ExecuteReader();
-            while (reader.Read())
-                sections.Add(new SMSSection((int)reader["ID"], Convert.ToBoolean(reader["AutoSend"]), reader["Text"].ToString()));
-            reader.Close();
-            if (!wasOpen)
-                ConnectionHolder.Connection.Close();
-            smsSections = sections.ToArray();
+            smsSections = ConnectionHolder.Run(() =>
+            {
+                List<SMSSection> sections = new List<SMSSection>();
+                OleDbDataReader reader = new OleDbCommand("SELECT [ID], [AutoSend], [Text] FROM [SmsSections] ORDER BY [ID]", ConnectionHolder.Connection).ExecuteReader();
+                while (reader.Read())
+                    sections.Add(new SMSSection((int)reader["ID"], Convert.ToBoolean(reader["AutoSend"]), reader["Text"].ToString()));
+                reader.Close();
+                return sections.ToArray();
+            });
         }
     }
 }

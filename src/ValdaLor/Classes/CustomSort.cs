@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Data;
 using System.Data.OleDb;
 using AppData;
 using ValdaLor.Code;
@@ -27,15 +26,12 @@ namespace ValdaLor.Classes
         public bool Level2Asc { get; set; }
         public bool UseCustomShow { get; set; }
 
-        // Runs a command on the program's connection, opened for it if it is closed.
-        internal static object Run(OleDbCommand command, bool read)
+        // The rows of a query on the program's connection.
+        internal static List<object[]> Read(OleDbCommand command)
         {
-            bool wasOpen = ConnectionHolder.Connection.State == ConnectionState.Open;
-            Utils.OpenConnection();
-            command.Connection = ConnectionHolder.Connection;
-            object result;
-            if (read)
+            return ConnectionHolder.Run(() =>
             {
+                command.Connection = ConnectionHolder.Connection;
                 OleDbDataReader reader = command.ExecuteReader();
                 List<object[]> rows = new List<object[]>();
                 while (reader.Read())
@@ -46,20 +42,24 @@ namespace ValdaLor.Classes
                     rows.Add(row);
                 }
                 reader.Close();
-                result = rows;
-            }
-            else
-                result = command.ExecuteNonQuery();
-            if (!wasOpen)
-                ConnectionHolder.Connection.Close();
-            return result;
+                return rows;
+            });
+        }
+
+        internal static int Execute(OleDbCommand command)
+        {
+            return ConnectionHolder.Run(() =>
+            {
+                command.Connection = ConnectionHolder.Connection;
+                return command.ExecuteNonQuery();
+            });
         }
 
         public static CustomSort Get(string formName)
         {
             OleDbCommand command = new OleDbCommand("SELECT [ID], Level1Name, Level1Asc, Level2Name, Level2Asc, UseCustomShow FROM CustomSorts WHERE FormName = @FormName", null);
             command.Parameters.AddWithValue("@FormName", formName);
-            List<object[]> rows = (List<object[]>)Run(command, true);
+            List<object[]> rows = Read(command);
             if (rows.Count == 0)
                 return null;
             return new CustomSort((int)rows[0][0], formName) { Level1Name = rows[0][1].ToString(), Level1Asc = (int)rows[0][2] != 0, Level2Name = rows[0][3].ToString(), Level2Asc = (int)rows[0][4] != 0, UseCustomShow = (int)rows[0][5] != 0 };
@@ -67,7 +67,7 @@ namespace ValdaLor.Classes
 
         public static int Insert(CustomSort sort)
         {
-            Run(Command("INSERT INTO CustomSorts (Level1Name, Level1Asc, Level2Name, Level2Asc, UseCustomShow, FormName) VALUES (@Level1Name, @Level1Asc, @Level2Name, @Level2Asc, @UseCustomShow, @FormName)", sort), false);
+            Execute(Command("INSERT INTO CustomSorts (Level1Name, Level1Asc, Level2Name, Level2Asc, UseCustomShow, FormName) VALUES (@Level1Name, @Level1Asc, @Level2Name, @Level2Asc, @UseCustomShow, @FormName)", sort));
             return Get(sort.FormName).ID;
         }
 
@@ -75,7 +75,7 @@ namespace ValdaLor.Classes
         {
             OleDbCommand command = Command("UPDATE CustomSorts SET Level1Name = @Level1Name, Level1Asc = @Level1Asc, Level2Name = @Level2Name, Level2Asc = @Level2Asc, UseCustomShow = @UseCustomShow, FormName = @FormName WHERE [ID] = @ID", sort);
             command.Parameters.AddWithValue("@ID", sort.ID);
-            Run(command, false);
+            Execute(command);
         }
 
         private static OleDbCommand Command(string sql, CustomSort sort)
@@ -104,7 +104,7 @@ namespace ValdaLor.Classes
             OleDbCommand command = new OleDbCommand("SELECT ColumnNameFa FROM CustomShows WHERE FormName = @FormName ORDER BY [ID]", null);
             command.Parameters.AddWithValue("@FormName", formName);
             List<CustomShow> list = new List<CustomShow>();
-            foreach (object[] row in (List<object[]>)CustomSort.Run(command, true))
+            foreach (object[] row in CustomSort.Read(command))
                 list.Add(new CustomShow { FormName = formName, ColumnNameFa = row[0].ToString() });
             return list;
         }
@@ -114,13 +114,13 @@ namespace ValdaLor.Classes
         {
             OleDbCommand command = new OleDbCommand("DELETE FROM CustomShows WHERE FormName = @FormName", null);
             command.Parameters.AddWithValue("@FormName", formName);
-            CustomSort.Run(command, false);
+            CustomSort.Execute(command);
             foreach (CustomShow show in list)
             {
                 command = new OleDbCommand("INSERT INTO CustomShows (FormName, ColumnNameFa) VALUES (@FormName, @ColumnNameFa)", null);
                 command.Parameters.AddWithValue("@FormName", formName);
                 command.Parameters.AddWithValue("@ColumnNameFa", show.ColumnNameFa);
-                CustomSort.Run(command, false);
+                CustomSort.Execute(command);
             }
         }
     }

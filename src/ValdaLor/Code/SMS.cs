@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Specialized;
-using System.Data;
 using System.Data.OleDb;
 using System.Net;
 using System.Text;
@@ -30,26 +29,25 @@ namespace ValdaLor.Code
         public static void SendAutoSectionSMS(int sectionId, string sql, string[] fieldNames, out string status)
         {
             string text = Array.Find(AppState.AppContext.SmsSections, section => section.ID == sectionId).Text;
-            bool wasOpen = ConnectionHolder.Connection.State == ConnectionState.Open;
-            Utils.OpenConnection();
-            object personId = null;
-            OleDbDataReader reader = new OleDbCommand(sql, ConnectionHolder.Connection).ExecuteReader();
-            if (reader.Read())
+            string mobile = ConnectionHolder.Run(() =>
             {
-                for (int i = 0; i < reader.FieldCount; i++)
+                object personId = null;
+                OleDbDataReader reader = new OleDbCommand(sql, ConnectionHolder.Connection).ExecuteReader();
+                if (reader.Read())
                 {
-                    if (Array.IndexOf(fieldNames, reader.GetName(i)) >= 0)
-                        text = text.Replace("%" + reader.GetName(i) + "%", reader[i].ToString());
-                    if (reader.GetName(i) == "PersonID")
-                        personId = reader[i];
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        if (Array.IndexOf(fieldNames, reader.GetName(i)) >= 0)
+                            text = text.Replace("%" + reader.GetName(i) + "%", reader[i].ToString());
+                        if (reader.GetName(i) == "PersonID")
+                            personId = reader[i];
+                    }
                 }
-            }
-            reader.Close();
-            OleDbCommand command = new OleDbCommand("SELECT [Mobile1] FROM [Person] WHERE [ID] = @ID", ConnectionHolder.Connection);
-            command.Parameters.AddWithValue("@ID", personId);
-            string mobile = (command.ExecuteScalar() ?? "").ToString();
-            if (!wasOpen)
-                ConnectionHolder.Connection.Close();
+                reader.Close();
+                OleDbCommand command = new OleDbCommand("SELECT [Mobile1] FROM [Person] WHERE [ID] = @ID", ConnectionHolder.Connection);
+                command.Parameters.AddWithValue("@ID", personId);
+                return (command.ExecuteScalar() ?? "").ToString();
+            });
             if (mobile == "")
             {
                 status = "برای این شخص شماره همراه ثبت نشده است.";
