@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 
 namespace Formatters
@@ -39,19 +40,52 @@ namespace Formatters
             return amount.ToString("#,0.##");
         }
 
+        private static readonly string[] Ones = { "", "یک", "دو", "سه", "چهار", "پنج", "شش", "هفت", "هشت", "نه", "ده", "یازده", "دوازده", "سیزده", "چهارده", "پانزده", "شانزده", "هفده", "هجده", "نوزده" };
+        private static readonly string[] Tens = { "", "", "بیست", "سی", "چهل", "پنجاه", "شصت", "هفتاد", "هشتاد", "نود" };
+        private static readonly string[] Hundreds = { "", "صد", "دویست", "سیصد", "چهارصد", "پانصد", "ششصد", "هفتصد", "هشتصد", "نهصد" };
+        private static readonly long[] ScaleValues = { 1000000000, 1000000, 1000 };
+        private static readonly string[] ScaleNames = { " میلیارد", " میلیون", " هزار" };
+
+        // A whole amount in Persian words, as 2500120: دو میلیون و پانصد هزار و صد و بیست.
         public static string NumberToWords(double amount)
         {
-            return MakeCurrencyString(amount);
+            long number = (long)amount;
+            return number == 0 ? "صفر" : WholeToWords(number);
+        }
+
+        private static string WholeToWords(long number)
+        {
+            List<string> parts = new List<string>();
+            for (int i = 0; i < ScaleValues.Length; i++)
+            {
+                if (number < ScaleValues[i])
+                    continue;
+                parts.Add(WholeToWords(number / ScaleValues[i]) + ScaleNames[i]);
+                number %= ScaleValues[i];
+            }
+            if (number >= 100)
+            {
+                parts.Add(Hundreds[number / 100]);
+                number %= 100;
+            }
+            if (number >= 20)
+            {
+                parts.Add(Tens[number / 10]);
+                number %= 10;
+            }
+            if (number > 0)
+                parts.Add(Ones[number]);
+            return string.Join(" و ", parts);
         }
 
         public static string GetStringNumber(double amount)
         {
-            return MakeCurrencyString(amount);
+            return NumberToWords(amount);
         }
 
         public static string NumberToPersian(double amount)
         {
-            return MakeCurrencyString(amount);
+            return NumberToWords(amount);
         }
 
         // The text of an SMS: trimmed, its lines joined by spaces.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Windows.Forms;
 using AppData;
 using EasyBourse.Financial;
@@ -11,8 +12,10 @@ using Xunit;
 namespace Portfolio.Tests
 {
     // The group receipt, opened as the Received list's group button opens it.
-    public class GroupDocumentTests
+    public class GroupDocumentTests : IDisposable
     {
+        ListWindow window;
+
         public GroupDocumentTests()
         {
             TestDatabase.Create();
@@ -24,12 +27,18 @@ namespace Portfolio.Tests
                     Dialogs.Find(person, "nameTextBox").Text = name;
                     Dialogs.Click(person, "okButton");
                 });
+            window = new ListWindow("ReceiveItem");
         }
 
-        static string[] Receive(string amount, params int[] people)
+        public void Dispose()
+        {
+            window.Dispose();
+        }
+
+        string[] Receive(string amount, params int[] people)
         {
             string[] messages = null;
-            Dialogs.Use<ReceiveAddGroupForm>(() => new ReceiveAddGroupForm().ShowDialog(), form =>
+            Dialogs.Use<ReceiveAddGroupForm>(() => window.Press("groupAddButton"), form =>
             {
                 EasyListCheckedBox list = (EasyListCheckedBox)Dialogs.Find(form, "checkedListBox1");
                 foreach (int person in people)
@@ -61,6 +70,23 @@ namespace Portfolio.Tests
             Assert.Single(Receive("5000"));
             Assert.Single(Receive("", 0));
             Assert.Equal(0, TestDatabase.Value("SELECT COUNT(*) FROM fs_Orders"));
+        }
+
+        [Fact]
+        public void TheAmountTypedIsShownInWords()
+        {
+            List<string> words = new List<string>();
+            Dialogs.Use<ReceiveAddGroupForm>(() => window.Press("groupAddButton"), form =>
+            {
+                // The amount is typed in rials and shown in words as toman, one tenth of it.
+                foreach (string amount in new[] { "0", "150", "300000", "30000150", "25001200" })
+                {
+                    Dialogs.Find(form, "numericTextBoxAmount").Text = amount;
+                    words.Add(Dialogs.Find(form, "labelword").Text);
+                }
+                form.Close();
+            });
+            Assert.Equal(new[] { "صفر تومان", "پانزده تومان", "سی هزار تومان", "سه میلیون و پانزده تومان", "دو میلیون و پانصد هزار و صد و بیست تومان" }, words);
         }
     }
 }

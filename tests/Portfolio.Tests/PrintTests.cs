@@ -62,22 +62,34 @@ namespace Portfolio.Tests
             return form;
         }
 
+        // The document's HTML, as the list's print button of its kind shows it.
+        static string Print(string list, string button)
+        {
+            string html = null;
+            using (ListWindow window = new ListWindow(list))
+            {
+                window.Select(1);
+                Dialogs.Use<FinancialPrintForm>(() => window.Press(button), form =>
+                {
+                    html = ((dynamic)Dialogs.Find(form, "browser")).DocumentText;
+                    form.Close();
+                });
+            }
+            return html;
+        }
+
         [Fact]
         public void DocumentsShowTheirFiguresLaidOutForA5OrThermal()
         {
-            foreach (PrintTypes type in new[] { PrintTypes.A5, PrintTypes.Thermal })
-                using (FinancialPrintForm form = Open(type, DocTypes.Pay))
-                {
-                    string html = ((dynamic)Dialogs.Find(form, "browser")).DocumentText;
-                    foreach (string figure in new[] { "رسید پرداخت", "V-7", "1403/01/01", "Sara", "Broker", "1,250,000 " + CurrencyLabel.Currency, "fee", type == PrintTypes.A5 ? "128mm" : "72mm" })
-                        Assert.Contains(figure, html);
-                }
-            using (FinancialPrintForm form = Open(PrintTypes.A5, DocTypes.Received))
+            foreach (string button in new[] { "printA5Button", "printThermalButton" })
             {
-                string html = ((dynamic)Dialogs.Find(form, "browser")).DocumentText;
-                foreach (string figure in new[] { "رسید دریافت", "R-1", "1403/01/02", "Omid", "سرمایه", "700 " + CurrencyLabel.Currency, "refund" })
+                string html = Print("PayItem", button);
+                foreach (string figure in new[] { "رسید پرداخت", "V-7", "1403/01/01", "Sara", "Broker", "1,250,000 " + CurrencyLabel.Currency, "fee", button == "printA5Button" ? "128mm" : "72mm" })
                     Assert.Contains(figure, html);
             }
+            string receipt = Print("ReceiveItem", "printA5Button");
+            foreach (string figure in new[] { "رسید دریافت", "R-1", "1403/01/02", "Omid", "سرمایه", "700 " + CurrencyLabel.Currency, "refund" })
+                Assert.Contains(figure, receipt);
         }
 
         [Fact]

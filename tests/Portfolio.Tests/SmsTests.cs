@@ -43,16 +43,19 @@ namespace Portfolio.Tests
             SMS.Enable = true;
             try
             {
-                Dialogs.Use<EasyBourse.Financial.PayAddForm>(() => new EasyBourse.Financial.PayAddForm(0).ShowDialog(), pay =>
+                using (ListWindow window = new ListWindow("PayItem"))
                 {
-                    MoneyDocumentTests.AddPerson(pay, "کارگزار", "", true);
-                    MoneyDocumentTests.AddPerson(pay, "علی رضایی", "09121234567", false);
-                    MoneyDocumentTests.AddPerson(pay, "رضا احمدی", "", false);
-                    pay.Close();
-                });
-                foreach (string person in new[] { "علی رضایی", "رضا احمدی" })
-                    Dialogs.Use<EasyBourse.Financial.PayAddForm>(() => new EasyBourse.Financial.PayAddForm(0).ShowDialog(),
-                        pay => Assert.Empty(MoneyDocumentTests.Save(pay, person, "1500000", "اجاره")));
+                    Dialogs.Use<EasyBourse.Financial.PayAddForm>(() => window.Press("addButton"), pay =>
+                    {
+                        MoneyDocumentTests.AddPerson(pay, "کارگزار", "", true);
+                        MoneyDocumentTests.AddPerson(pay, "علی رضایی", "09121234567", false);
+                        MoneyDocumentTests.AddPerson(pay, "رضا احمدی", "", false);
+                        pay.Close();
+                    });
+                    foreach (string person in new[] { "علی رضایی", "رضا احمدی" })
+                        Dialogs.Use<EasyBourse.Financial.PayAddForm>(() => window.Press("addButton"),
+                            pay => Assert.Empty(MoneyDocumentTests.Save(pay, person, "1500000", "اجاره")));
+                }
             }
             finally
             {

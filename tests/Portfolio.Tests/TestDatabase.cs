@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using AppData;
 using AWLdTHKOwg3g7rbmKq;
+using EasyBourse;
+using EasyBourse.Financial;
 using ValdaLor.Code;
 using B24eRQWRi5B0Insq81;
 using mjH52CCyco8CBNqlGi;
@@ -92,6 +95,70 @@ namespace Portfolio.Tests
         public static void Click(Control form, string name)
         {
             ((Button)Find(form, name)).PerformClick();
+        }
+    }
+
+    // The main window with its list of Received or Pay documents (FinancialListForm) opened from
+    // its menu. The list's query is built from hidden strings: it fails each time the list is
+    // activated (Windows Forms hands the error to ThreadException; kept in Errors while this is
+    // open) and each time a saved dialog reloads the list (Press takes that error).
+    sealed class ListWindow : IDisposable
+    {
+        public readonly List<Exception> Errors = new List<Exception>();
+        public readonly FinancialListForm List;
+        readonly MainForm main = new MainForm();
+
+        public ListWindow(string item)
+        {
+            Application.ThreadException += this.Keep;
+            this.main.Show();
+            ((MenuStrip)Dialogs.Find(this.main, "mainMenu")).Items[item].PerformClick();
+            this.List = (FinancialListForm)this.main.MdiChildren.Single();
+            Application.DoEvents();
+        }
+
+        void Keep(object sender, System.Threading.ThreadExceptionEventArgs e)
+        {
+            this.Errors.Add(e.Exception);
+        }
+
+        T Field<T>(string name)
+        {
+            return (T)typeof(FinancialListForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.List);
+        }
+
+        // Puts one row into the list as its hidden query would give it (Tag: the document's ID)
+        // and selects it.
+        public void Select(int id)
+        {
+            ListView view = this.Field<ListView>("listView");
+            view.Items.Clear();
+            view.Items.Add(new ListViewItem(Enumerable.Repeat("", view.Columns.Count).ToArray()) { Tag = id }).Selected = true;
+        }
+
+        // Presses a button of the list's toolbar, as a user does.
+        public void Press(string button)
+        {
+            try
+            {
+                this.Field<ToolStripButton>(button).PerformClick();
+            }
+            catch (Exception error) when (Reloads(error))
+            {
+                // The list reloads after a saved dialog.
+            }
+        }
+
+        // Whether an error is the list's (re)load failing on its hidden query.
+        public static bool Reloads(Exception error)
+        {
+            return error.StackTrace.Contains("FinancialListForm.RetrieveData");
+        }
+
+        public void Dispose()
+        {
+            this.main.Dispose();
+            Application.ThreadException -= this.Keep;
         }
     }
 }

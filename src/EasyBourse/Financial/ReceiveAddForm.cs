@@ -64,6 +64,11 @@ namespace EasyBourse.Financial
             this.validator.ValidatePro += new EventHandler<ValidateProEventArgs>(this.validator_ValidatePro);
             this.comboKind.SelectedIndexChanged += delegate { this.comboAccount.Enabled = this.comboKind.SelectedIndex == 1; };
             this.comboKind.SelectedIndex = 0;
+            this.Load += new EventHandler(this.ReceiveAddForm_Load);
+        }
+
+        private void ReceiveAddForm_Load(object sender, EventArgs e)
+        {
             this.LoadPersons();
             if (this.id != 0)
                 this.LoadDocument();
