@@ -119,9 +119,7 @@ namespace Portfolio.Tests
                 Assert.Equal(System.Drawing.Color.FromArgb(255, 140, 160).ToArgb(), Row(list, "A").BackColor.ToArgb());
 
                 // The time of the last price update, kept in the settings row, shows on the list.
-                AppData.ConnectionHolder.Connection.Open();
-                AppData.ConnectionHolder.CmdExecuteScalar("UPDATE Custom SET Field1 = Field1 & '$1700000000'");
-                AppData.ConnectionHolder.Connection.Close();
+                TestDatabase.Value("UPDATE Custom SET Field1 = Field1 & @Time", "$1700000000");
                 Item(list, "filterToolStrip", "refreshButton").PerformClick();
                 Assert.Equal("بروزآوری قیمت : " + Formatters.Formatting.DateToSolarString(ValdaLor.Code.Zaman.UnixTimeToDateTime(1700000000)), Item(list, "mainToolStrip", "priceUpdateLabel").Text);
                 Assert.StartsWith("بروزآوری قیمت : 1402/08/", Item(list, "mainToolStrip", "priceUpdateLabel").Text);

@@ -59,15 +59,6 @@ namespace Portfolio.Tests
                 writer.Write("<?xml version=\"1.0\" encoding=\"UTF-8\" standalone=\"yes\"?>" + xml);
         }
 
-        static void Execute(string sql, params object[] values)
-        {
-            Utils.OpenConnection();
-            dynamic command = Activator.CreateInstance(typeof(ConnectionHolder).Assembly.GetType("System.Data.OleDb.OleDbCommand"), sql, ConnectionHolder.Connection);
-            foreach (object value in values)
-                command.Parameters.AddWithValue("@p", value);
-            command.ExecuteNonQuery();
-        }
-
         [Fact]
         public void ReceivedDocumentsAreStoredWithRunningNumbersAndEachBadRowShowsItsReason()
         {
@@ -77,9 +68,9 @@ namespace Portfolio.Tests
             Assert.True(DatabaseSession.wu55MxgpGM());
             Utils.InitValues();
             User.CurrentUser = new User(1, "admin");
-            Execute("INSERT INTO [Accounts] ([Id], [Currency]) VALUES (@Id, @Currency)", "1001", "Ali");
-            Execute("INSERT INTO [Accounts] ([Id], [Currency]) VALUES (@Id, @Currency)", "2001", "Bank");
-            Execute("INSERT INTO [" + Received + "] ([" + Received + "No]) VALUES (@No)", 41);
+            TestDatabase.Value("INSERT INTO [Accounts] ([Id], [Currency]) VALUES (@Id, @Currency)", "1001", "Ali");
+            TestDatabase.Value("INSERT INTO [Accounts] ([Id], [Currency]) VALUES (@Id, @Currency)", "2001", "Bank");
+            TestDatabase.Value("INSERT INTO [" + Received + "] ([" + Received + "No]) VALUES (@No)", 41);
             string path = Xlsx(
                 new object[] { "Account", "Date", "Value", "العملة", "حساب التجميع", "البيان", "الرقم المرجعي" },
                 new object[] { 1001.0, "1403/01/15", 1500.0, "فاتح أجنبي", 2001.0, "اجاره", "R1" },
@@ -111,9 +102,9 @@ namespace Portfolio.Tests
             Assert.Equal(3, ConnectionHolder.CmdExecuteScalar("SELECT COUNT(*) FROM [" + Received + "]"));
             string[] columns = { Received + "No", "Date", "AccountNo", "Account", "Currency", "Type", "GroupingNo", "Grouping", "UserId", "Expl" };
             Assert.Equal(new object[] { 42, new DateTime(2024, 4, 3), 1, "Ali", "اجاره", 2, 2, "Bank", 1, "R1" },
-                columns.Select(column => ConnectionHolder.CmdExecuteScalar("SELECT [" + column + "] FROM [" + Received + "] WHERE [Value] = 1500")));
-            Assert.Equal(43, ConnectionHolder.CmdExecuteScalar("SELECT [" + Received + "No] FROM [" + Received + "] WHERE [Value] = 2500"));
-            Assert.Equal(new DateTime(2024, 4, 8), ConnectionHolder.CmdExecuteScalar("SELECT [Date] FROM [" + Received + "] WHERE [Value] = 2500"));
+                columns.Select(column => TestDatabase.Value("SELECT [" + column + "] FROM [" + Received + "] WHERE [Value] = @Value", 1500)));
+            Assert.Equal(43, TestDatabase.Value("SELECT [" + Received + "No] FROM [" + Received + "] WHERE [Value] = @Value", 2500));
+            Assert.Equal(new DateTime(2024, 4, 8), TestDatabase.Value("SELECT [Date] FROM [" + Received + "] WHERE [Value] = @Value", 2500));
             ConnectionHolder.Connection.Close();
         }
 

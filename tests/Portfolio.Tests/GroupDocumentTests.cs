@@ -56,12 +56,12 @@ namespace Portfolio.Tests
         public void AGroupReceiptMakesOneDocumentForEachCheckedPerson()
         {
             Assert.Empty(Receive("5000", 0, 1));
-            Assert.Equal(2, TestDatabase.Value("SELECT COUNT(*) FROM fs_Orders WHERE fs_amnt = 5000 AND fs_who = 1 AND fs_FactorDate = #05/01/2024#"));
-            Assert.Equal("Bank", TestDatabase.Value("SELECT fs_Functions FROM fs_Orders WHERE fs_fullname = 'Reza'"));
-            Assert.Equal(TestDatabase.Value("SELECT [ID] FROM Person WHERE NameFamily = 'Bank'"), TestDatabase.Value("SELECT fs_WhoID FROM fs_Orders WHERE fs_fullname = 'Ali'"));
+            Assert.Equal(2, TestDatabase.Value("SELECT COUNT(*) FROM fs_Orders WHERE fs_amnt = @Amount AND fs_who = @Who AND fs_FactorDate = @FactorDate", 5000, 1, new DateTime(2024, 5, 1)));
+            Assert.Equal("Bank", TestDatabase.Value("SELECT fs_Functions FROM fs_Orders WHERE fs_fullname = @Name", "Reza"));
+            Assert.Equal(TestDatabase.Value("SELECT [ID] FROM Person WHERE NameFamily = @Name", "Bank"), TestDatabase.Value("SELECT fs_WhoID FROM fs_Orders WHERE fs_fullname = @Name", "Ali"));
             // Receipt numbers run on from the last one.
             Assert.Empty(Receive("700", 1));
-            Assert.Equal(3, TestDatabase.Value("SELECT fs_FactorNo FROM fs_Orders WHERE fs_amnt = 700"));
+            Assert.Equal(3, TestDatabase.Value("SELECT fs_FactorNo FROM fs_Orders WHERE fs_amnt = @Amount", 700));
         }
 
         [Fact]

@@ -69,9 +69,9 @@ namespace Portfolio.Tests
                         Assert.Empty(Save(pay, "Sara", (i * 1000).ToString(), "payment " + i));
                         Assert.Equal(DialogResult.OK, pay.DialogResult);
                     });
-                Assert.Equal(3, TestDatabase.Value("SELECT COUNT(*) FROM BS_Transaction WHERE Person = 'Sara' AND AccountName = 'Broker' AND Kind = 2"));
-                Assert.Equal(2000.0, TestDatabase.Value("SELECT Amount FROM BS_Transaction WHERE Description = 'payment 2'"));
-                Assert.Equal("V-3000", TestDatabase.Value("SELECT VoucherNumber FROM BS_Transaction WHERE [ID] = 3"));
+                Assert.Equal(3, TestDatabase.Value("SELECT COUNT(*) FROM BS_Transaction WHERE Person = @Person AND AccountName = @AccountName AND Kind = @Kind", "Sara", "Broker", 2));
+                Assert.Equal(2000.0, TestDatabase.Value("SELECT Amount FROM BS_Transaction WHERE Description = @Description", "payment 2"));
+                Assert.Equal("V-3000", TestDatabase.Value("SELECT VoucherNumber FROM BS_Transaction WHERE [ID] = @ID", 3));
 
                 // No receipt is in the database: the edit opens the payment alone.
                 window.Select(2);
@@ -82,7 +82,7 @@ namespace Portfolio.Tests
                     Assert.Equal("2000", Dialogs.Find(pay, "textAmount").Text);
                     Assert.Empty(Save(pay, "Sara", "2500", "payment 2 edited"));
                 });
-                Assert.Equal(2500.0, TestDatabase.Value("SELECT Amount FROM BS_Transaction WHERE [ID] = 2"));
+                Assert.Equal(2500.0, TestDatabase.Value("SELECT Amount FROM BS_Transaction WHERE [ID] = @ID", 2));
                 Assert.Equal(3, TestDatabase.Value("SELECT COUNT(*) FROM BS_Transaction"));
 
                 Dialogs.Use<PayAddForm>(() => window.Press("addButton"), pay =>
@@ -108,7 +108,7 @@ namespace Portfolio.Tests
                             AddPerson(receive, "Omid", "", false);
                         Assert.Empty(Save(receive, "Omid", (i * 700).ToString(), "receipt " + i));
                     });
-                Assert.Equal(1400.0, TestDatabase.Value("SELECT Amount FROM BS_Receive WHERE Description = 'receipt 2' AND Person = 'Omid' AND AccountName = 'سرمایه'"));
+                Assert.Equal(1400.0, TestDatabase.Value("SELECT Amount FROM BS_Receive WHERE Description = @Description AND Person = @Person AND AccountName = @AccountName", "receipt 2", "Omid", "سرمایه"));
 
                 window.Select(1);
                 Dialogs.Use<ReceiveAddForm>(() => window.Press("editButton"), receive =>
@@ -116,7 +116,7 @@ namespace Portfolio.Tests
                     Assert.Equal("700", Dialogs.Find(receive, "textAmount").Text);
                     Assert.Empty(Save(receive, "Omid", "750", "receipt 1 edited"));
                 });
-                Assert.Equal(750.0, TestDatabase.Value("SELECT Amount FROM BS_Receive WHERE [ID] = 1"));
+                Assert.Equal(750.0, TestDatabase.Value("SELECT Amount FROM BS_Receive WHERE [ID] = @ID", 1));
 
                 Dialogs.Use<ReceiveAddForm>(() => window.Press("addButton"), receive =>
                 {

@@ -45,7 +45,7 @@ namespace Portfolio.Tests
             site = Process.Start(new ProcessStartInfo("python3", "\"" + script + "\" \"" + data + "\"") { UseShellExecute = false, RedirectStandardOutput = true });
             AppSettings.PriceSite = "http://127.0.0.1:" + site.StandardOutput.ReadLine();
             foreach (string code in codes)
-                ConnectionHolder.CmdExecuteScalar("INSERT INTO Symbols ([InsCode]) VALUES ('" + code + "')");
+                TestDatabase.Value("INSERT INTO Symbols ([InsCode]) VALUES (@InsCode)", code);
         }
 
         static string[] Update(PriceUpdatingForm form)
@@ -55,21 +55,16 @@ namespace Portfolio.Tests
             return messages;
         }
 
-        static object Value(string sql)
-        {
-            return ConnectionHolder.CmdExecuteScalar(sql);
-        }
-
         [Fact]
         public void ThePricesAreSavedAndTheUpdateTimeStamped()
         {
             Serve("111", "222", "333");
             long before = Zaman.GetUnixTime();
             Assert.Equal(new[] { Resources.msgPUSuccessful }, Update(new PriceUpdatingForm()));
-            Assert.Equal(2000.0, Value("SELECT [PriceLast] FROM Symbols WHERE [InsCode] = '222'"));
-            Assert.Equal(6000.0, Value("SELECT SUM([PriceLast]) FROM Symbols"));
-            Assert.Equal(3, Value("SELECT COUNT(*) FROM Symbols WHERE [TradesValue] = 31584000000 AND [PriceMax] = 10000 AND [LastPriceUpdateBy] = 1"));
-            string[] settings = ((string)Value("SELECT [RealPriceColor] FROM Config WHERE [ID] = 1")).Split('$');
+            Assert.Equal(2000.0, TestDatabase.Value("SELECT [PriceLast] FROM Symbols WHERE [InsCode] = @InsCode", "222"));
+            Assert.Equal(6000.0, TestDatabase.Value("SELECT SUM([PriceLast]) FROM Symbols"));
+            Assert.Equal(3, TestDatabase.Value("SELECT COUNT(*) FROM Symbols WHERE [TradesValue] = @TradesValue AND [PriceMax] = @PriceMax AND [LastPriceUpdateBy] = @LastPriceUpdateBy", 31584000000, 10000, 1));
+            string[] settings = ((string)TestDatabase.Value("SELECT [RealPriceColor] FROM Config WHERE [ID] = @ID", 1)).Split('$');
             Assert.Equal(new[] { "False", "0", "0", "0", "0" }, settings.Take(5));
             Assert.InRange(long.Parse(settings[5]), before, Zaman.GetUnixTime());
         }
@@ -81,8 +76,8 @@ namespace Portfolio.Tests
             site.Kill();
             site.WaitForExit();
             Assert.Equal(new[] { Resources.msgNoInternetAccess }, Update(new PriceUpdatingForm()));
-            Assert.Equal(0, Value("SELECT COUNT(*) FROM Symbols WHERE [PriceLast] IS NOT NULL"));
-            Assert.Equal("False$0$0$0$0", Value("SELECT [Field1] FROM Custom WHERE [ID] = 1"));
+            Assert.Equal(0, TestDatabase.Value("SELECT COUNT(*) FROM Symbols WHERE [PriceLast] IS NOT NULL"));
+            Assert.Equal("False$0$0$0$0", TestDatabase.Value("SELECT [Field1] FROM Custom WHERE [ID] = @ID", 1));
         }
 
         [Fact]
@@ -107,13 +102,13 @@ namespace Portfolio.Tests
                 user.Start();
                 Assert.Empty(Update(form));
             }
-            Assert.Equal(DBNull.Value, Value("SELECT [PriceLast] FROM Symbols"));
-            Assert.Equal("False$0$0$0$0", Value("SELECT [Field1] FROM Custom WHERE [ID] = 1"));
+            Assert.Equal(DBNull.Value, TestDatabase.Value("SELECT [PriceLast] FROM Symbols"));
+            Assert.Equal("False$0$0$0$0", TestDatabase.Value("SELECT [Field1] FROM Custom WHERE [ID] = @ID", 1));
 
             silent.Stop();
             AppSettings.PriceSite = served;
             Assert.Equal(new[] { Resources.msgPUSuccessful }, Update(new PriceUpdatingForm()));
-            Assert.Equal(1000.0, Value("SELECT [PriceLast] FROM Symbols"));
+            Assert.Equal(1000.0, TestDatabase.Value("SELECT [PriceLast] FROM Symbols"));
         }
     }
 }

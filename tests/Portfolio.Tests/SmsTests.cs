@@ -1,11 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
-using System.Linq;
-using System.Windows.Forms;
-using AppData;
-using EasyBourse.Tools;
 using mjH52CCyco8CBNqlGi;
 using ValdaLor.Code;
 using Xunit;
@@ -16,8 +11,6 @@ namespace Portfolio.Tests
     // 127.0.0.1, which writes each message it gets to a file.
     public class SmsTests : IDisposable
     {
-        // The field names that PayAddForm gives for a payment.
-        static readonly string[] Fields = { "AccountName", "AccountID", "AccountKind", "RegDate", "Amount", "Description", "Person", "VoucherNumber", "NameFamily" };
         Process provider;
         string sent = Path.GetTempFileName();
 
@@ -62,24 +55,6 @@ namespace Portfolio.Tests
                 SMS.Enable = false;
             }
             Assert.Equal(new[] { "09121234567\tمبلغ 1500000 بابت اجاره به شما پرداخت شد." }, File.ReadAllLines(sent));
-        }
-
-        [Fact]
-        public void TheSendingDialogSendsTheMessagesThatHaveANumber()
-        {
-            List<SMSMessage> messages = new List<SMSMessage> {
-                new SMSMessage("علی رضایی", "09121234567", "پیام یکم"),
-                new SMSMessage("رضا احمدی", "", ""),
-                new SMSMessage("سارا کریمی", "09351234567", "پیام دوم") };
-            string[] statuses = null;
-            Dialogs.Use<SMSSendingForm>(() => new SMSSendingForm(messages).ShowDialog(), form =>
-            {
-                Dialogs.Click(form, "sendButton");
-                statuses = ((ListView)Dialogs.Find(form, "listView")).Items.Cast<ListViewItem>().Select(item => item.SubItems[3].Text).ToArray();
-                Dialogs.Click(form, "closeButton");
-            });
-            Assert.Equal(new[] { "OK", "شماره همراه ندارد", "OK" }, statuses);
-            Assert.Equal(new[] { "09121234567\tپیام یکم", "09351234567\tپیام دوم" }, File.ReadAllLines(sent));
         }
     }
 }

@@ -28,13 +28,15 @@ namespace Portfolio.Tests
             return path;
         }
 
-        // A value that the program's connection reads, leaving it closed.
-        public static object Value(string sql)
+        // A value that the program's connection reads (or a command that it runs), its values bound
+        // as parameters, leaving the connection as it was. The stand-in's command class is not
+        // named here, since System.Data has one of the same name.
+        public static object Value(string sql, params object[] values)
         {
-            Utils.OpenConnection();
-            object value = ConnectionHolder.CmdExecuteScalar(sql);
-            ConnectionHolder.Connection.Close();
-            return value;
+            dynamic command = Activator.CreateInstance(typeof(ConnectionHolder).Assembly.GetType("System.Data.OleDb.OleDbCommand"), sql, ConnectionHolder.Connection);
+            foreach (object value in values)
+                command.Parameters.AddWithValue("@p", value);
+            return ConnectionHolder.Run<object>(() => command.ExecuteScalar());
         }
 
         public static void Create()

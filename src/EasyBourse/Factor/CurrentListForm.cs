@@ -831,7 +831,7 @@ namespace EasyBourse.Factor
 				int num = int.Parse(this.listView.SelectedItems[0].Name);
 				string val = "";
 				Utils.OpenConnection();
-				// The row's IDCell Tag is used here as an IDGroup for the BuyGroups lookup. If no
+				// The row's Name holds its IDGroup, used here for the BuyGroups lookup. If no
 				// row is found, the link suffix stays empty.
 				string cmdText = "SELECT * FROM BuyGroups Where IDGroup=" + num.ToString();
 				OleDbCommand oleDbCommand = new OleDbCommand(cmdText, AppData.ConnectionHolder.Connection);

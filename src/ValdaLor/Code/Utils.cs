@@ -146,11 +146,10 @@ namespace ValdaLor.Code
             MiniExcel.SaveAs(fileName, sheet, printHeader: false, excelType: ExcelType.XLSX, overwriteFile: true);
         }
 
-        // A PDF of the browser's document as it shows it (the stand-in shows it as plain text, in
-        // its one child), to a file chosen in a save dialog: A4 pages of its lines, right-aligned,
-        // in DejaVu Sans (Debian's fonts-dejavu-core). PDF text runs left to right, so each line is
-        // written reversed, with its brackets turned and its runs of digits and Latin letters put
-        // back in order; Persian letters stand unjoined.
+        // A PDF of the browser's document as text (its tags taken out), to a file chosen in a save
+        // dialog: A4 pages of its lines, right-aligned, in DejaVu Sans (Debian's fonts-dejavu-core).
+        // PDF text runs left to right, so each line is written reversed, with its brackets turned
+        // and its runs of digits and Latin letters put back in order; Persian letters stand unjoined.
         public static void ExportPdf(WebBrowser browser)
         {
             SaveFileDialog dialog = new SaveFileDialog { Filter = "pdf files (*.pdf)|*.pdf" };
@@ -160,14 +159,18 @@ namespace ValdaLor.Code
             PdfDocumentBuilder.AddedFont font = builder.AddTrueTypeFont(File.ReadAllBytes("/usr/share/fonts/truetype/dejavu/DejaVuSans.ttf"));
             PdfPageBuilder page = null;
             double y = 0;
-            foreach (string line in browser.Controls[0].Text.Split(new string[] { "\r\n" }, StringSplitOptions.None))
+            // The document's text: styles and tags taken out, cells apart, a line for each row,
+            // paragraph or break.
+            string document = Regex.Replace(browser.DocumentText, @"<(script|style)\b.*?</\1\s*>|\s+", " ", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+            document = Regex.Replace(Regex.Replace(document, @"</t[dh]\s*>", "\t", RegexOptions.IgnoreCase), @"<br\s*/?>|</(tr|p|div|li|h\d)\s*>", "\n", RegexOptions.IgnoreCase);
+            foreach (string line in System.Net.WebUtility.HtmlDecode(Regex.Replace(document, "<[^>]*>", "")).Split('\n'))
             {
                 if (y < 40)
                 {
                     page = builder.AddPage(PageSize.A4);
                     y = page.PageSize.Height - 50;
                 }
-                string text = new string(line.Replace("\t", "    ").Reverse().Select(c => c == '(' ? ')' : c == ')' ? '(' : c).ToArray());
+                string text = new string(line.Trim().Replace("\t", "    ").Reverse().Select(c => c == '(' ? ')' : c == ')' ? '(' : c).ToArray());
                 text = Regex.Replace(text, @"[0-9A-Za-z][0-9A-Za-z.,:/ -]*[0-9A-Za-z]|[0-9A-Za-z]", run => new string(run.Value.Reverse().ToArray()));
                 IReadOnlyList<Letter> letters = page.MeasureText(text, 10, new PdfPoint(0, y), font);
                 page.AddText(text, 10, new PdfPoint(page.PageSize.Width - 40 - (letters.Count == 0 ? 0 : letters[letters.Count - 1].EndBaseLine.X), y), font);
