@@ -107,7 +107,7 @@ namespace Portfolio.Tests
     sealed class ListWindow : IDisposable
     {
         public readonly List<Exception> Errors = new List<Exception>();
-        public readonly FinancialListForm List;
+        readonly FinancialListForm list;
         readonly MainForm main = new MainForm();
 
         public ListWindow(string item)
@@ -115,7 +115,7 @@ namespace Portfolio.Tests
             Application.ThreadException += this.Keep;
             this.main.Show();
             ((MenuStrip)Dialogs.Find(this.main, "mainMenu")).Items[item].PerformClick();
-            this.List = (FinancialListForm)this.main.MdiChildren.Single();
+            this.list = (FinancialListForm)this.main.MdiChildren.Single();
             Application.DoEvents();
         }
 
@@ -126,7 +126,7 @@ namespace Portfolio.Tests
 
         T Field<T>(string name)
         {
-            return (T)typeof(FinancialListForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.List);
+            return (T)typeof(FinancialListForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(this.list);
         }
 
         // Puts one row into the list as its hidden query would give it (Tag: the document's ID)
