@@ -91,14 +91,16 @@ namespace Portfolio.Tests
             {
                 Assert.Equal(2, Rows(list).Items.Count);
                 ListViewItem a = Row(list, "A");
-                // First in: 10 for 1000, then 5 of the 10 for 1200; profit is the sale's total less
-                // the cost, as the list works it out.
+                // First in: 10 for 1000, then 5 of the 10 for 1200; profit is the sale's value (15 at
+                // 130) less the cost.
                 Assert.Equal("Ali", a.SubItems[1].Text);
+                Assert.Equal("1,950", a.SubItems[10].Text);
                 Assert.Equal("1,600", a.SubItems[11].Text);
-                Assert.Equal("-1,585", a.SubItems[12].Text);
-                Assert.Equal((-1585.0 / 1600 * 100).ToString("0.0#"), a.SubItems[13].Text);
+                Assert.Equal("350", a.SubItems[12].Text);
+                Assert.Equal("21.88", a.SubItems[13].Text);
                 Assert.Equal("250", Row(list, "B").SubItems[11].Text);
                 string[] totals = ((StatusStrip)Dialogs.Find(list, "statusStrip")).Items.Cast<ToolStripItem>().Select(item => item.Text).ToArray();
+                Assert.Contains("2,250 " + CurrencyLabel.Currency, totals);
                 Assert.Contains("1,850 " + CurrencyLabel.Currency, totals);
                 Assert.Contains("20 " + CurrencyLabel.Currency, totals);
 
@@ -108,7 +110,8 @@ namespace Portfolio.Tests
                 Assert.Equal("1,700", Row(list, "A").SubItems[11].Text);
                 Assert.Equal(System.Drawing.Color.White.ToArgb(), Row(list, "A").BackColor.ToArgb());
 
-                // With the colours on, a loss past one and a half times the lower percentage is dark red.
+                // With the colours on, a profit (last in: 1950 less 1700) past the upper percentage,
+                // short of one and a half times it, is light green.
                 Dialogs.Use<CalcSettingForm>(Item(list, "mainToolStrip", "calcSettingButton").PerformClick, setting =>
                 {
                     ((CheckBox)Dialogs.Find(setting, "colorCheckBox")).Checked = true;
@@ -116,13 +119,31 @@ namespace Portfolio.Tests
                     Dialogs.Find(setting, "lowerTextBox").Text = "-10";
                     Dialogs.Click(setting, "okButton");
                 });
-                Assert.Equal(System.Drawing.Color.FromArgb(255, 140, 160).ToArgb(), Row(list, "A").BackColor.ToArgb());
+                Assert.Equal(System.Drawing.Color.FromArgb(144, 255, 144).ToArgb(), Row(list, "A").BackColor.ToArgb());
 
                 // The time of the last price update, kept in the settings row, shows on the list.
                 TestDatabase.Value("UPDATE Custom SET Field1 = Field1 & @Time", "$1700000000");
                 Item(list, "filterToolStrip", "refreshButton").PerformClick();
                 Assert.Equal("بروزآوری قیمت : " + Formatters.Formatting.DateToSolarString(ValdaLor.Code.Zaman.UnixTimeToDateTime(1700000000)), Item(list, "mainToolStrip", "priceUpdateLabel").Text);
                 Assert.StartsWith("بروزآوری قیمت : 1402/08/", Item(list, "mainToolStrip", "priceUpdateLabel").Text);
+
+                // In toman, with the percentages of the final amount, the buy's percentage over the
+                // symbol's price is the same as in rial.
+                Dialogs.Use<CalcSettingForm>(Item(list, "mainToolStrip", "calcSettingButton").PerformClick, setting =>
+                {
+                    ((ComboBox)Dialogs.Find(setting, "symtComboBox")).SelectedIndex = 1;
+                    Dialogs.Click(setting, "okButton");
+                });
+                CurrencyLabel.Currency = "تومان";
+                try
+                {
+                    Item(list, "filterToolStrip", "refreshButton").PerformClick();
+                    Assert.Equal("-20.0", Row(list, "A").SubItems[8].Text);
+                }
+                finally
+                {
+                    CurrencyLabel.Currency = "ریال";
+                }
             }
         }
 
@@ -168,7 +189,11 @@ namespace Portfolio.Tests
                 Assert.Single(Rows(list).Items);
                 sells.SelectedIndex = 0;
 
+                // Two more sales of A, one of each buy slip: the grouped list sums the sales of a
+                // buy slip into one row, the plain list shows each sale.
+                Sell(list, "A", 0, 5, 140, Day3);
                 Sell(list, "A", 1, 5, 140, Day3);
+                Assert.Equal(4, Rows(list).Items.Count);
                 ((ToolStripCheckBox)Item(list, "filterToolStrip", "groupedCheckBox")).Checked = true;
                 Item(list, "filterToolStrip", "refreshButton").PerformClick();
                 Assert.Equal(new[] { "A", "A", "B" }, Rows(list).Items.Cast<ListViewItem>().Select(row => row.SubItems[2].Text).OrderBy(t => t));
@@ -178,7 +203,7 @@ namespace Portfolio.Tests
                 Item(list, "filterToolStrip", "searchTextBox").Text = "Reza";
                 Assert.Equal("B", Rows(list).Items.Cast<ListViewItem>().Single().SubItems[2].Text);
                 Item(list, "filterToolStrip", "searchTextBox").Text = "";
-                Assert.Equal(3, Rows(list).Items.Count);
+                Assert.Equal(4, Rows(list).Items.Count);
             }
         }
 

@@ -192,7 +192,7 @@ namespace EasyBourse.Factor
 			// Drivers now. The cost methods depend on this list's order: first-in walks it
 			// forwards and last-in walks it backwards.
 			this.list.Clear();
-			string cmdText = "select * from Drivers";
+			string cmdText = "select * from Drivers order by BuyDate";
 			OleDbCommand oleDbCommand = new OleDbCommand(cmdText, AppData.ConnectionHolder.Connection);
 			OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
 			while (oleDbDataReader.Read())
@@ -463,7 +463,7 @@ namespace EasyBourse.Factor
 		/// </summary>
 		private string BuildQuery(string filter)
 		{
-			string text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost as EasyBourse,a.Date as BuyDate,a.Price as BuyPrice,c.Date as CellDate,c.NumberEBs as CellEBNumber,c.EBPrice as CellEBPrice,c.Cost as CellFinalCost,c.NumberEBs as NewTotal";
+			string text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost as EasyBourse,a.Date as BuyDate,a.Price as BuyPrice,c.Date as CellDate,c.NumberEBs as CellEBNumber,c.EBPrice as CellEBPrice,c.Cost as CellFinalCost,c.NumberEBs*c.EBPrice as NewTotal";
 			if (this.Symt == 0)
 			{
 				text += " ,Round((c.EBPrice / b.RealPrice - 1) * 100,2) as CellExpense, Round((a.Price / b.RealPrice - 1) * 100,2) as BuyExpense";
@@ -474,14 +474,14 @@ namespace EasyBourse.Factor
 			}
 			if (CurrencyLabel.Currency == "تومان")
 			{
-				text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,a.Price/10 as BuyPrice,c.Date as CellDate,c.NumberEBs as CellEBNumber,c.EBPrice/10 as CellEBPrice,c.Cost/10 as CellFinalCost,c.NumberEBs as NewTotal";
+				text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,a.Price/10 as BuyPrice,c.Date as CellDate,c.NumberEBs as CellEBNumber,c.EBPrice/10 as CellEBPrice,c.Cost/10 as CellFinalCost,c.NumberEBs*c.EBPrice as NewTotal";
 				if (this.Symt == 0)
 				{
 					text += " ,Round((c.EBPrice / b.RealPrice - 1) * 100,2) as CellExpense, Round((a.Price / b.RealPrice - 1) * 100,2) as BuyExpense";
 				}
 				else
 				{
-					text += " ,Round((c.Cost/10 / c.NumberEBs / b.RealPrice - 1) * 100,2) as CellExpense, Round((a.Price /10 / b.RealPrice - 1) * 100,2) as BuyExpense";
+					text += " ,Round((c.Cost / c.NumberEBs / b.RealPrice - 1) * 100,2) as CellExpense, Round((a.Price / b.RealPrice - 1) * 100,2) as BuyExpense";
 				}
 			}
 			string str = text + " FROM BuyFEs as a,CellEBs as c,BuyGroups as b where a.IDBuy=c.IDBuy and b.IDGroup=c.IDGroup ";
@@ -489,7 +489,7 @@ namespace EasyBourse.Factor
 			{
 				// Each grouped price is a weighted average. For example, 10 at 100 and 30 at 200
 				// give (1000 + 6000) / 40 = 175.
-				text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number) as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs) as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost),null) as CellFinalCost,Sum(c.NumberEBs) as NewTotal";
+				text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number) as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs) as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost),null) as CellFinalCost,Sum(c.NumberEBs*c.EBPrice) as NewTotal";
 				if (this.Symt == 0)
 				{
 					text += " ,Round((iif(c.IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
@@ -500,22 +500,22 @@ namespace EasyBourse.Factor
 				}
 				if (CurrencyLabel.Currency == "تومان")
 				{
-					text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number)/10 as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs)/10 as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost)/10,null) as CellFinalCost,Sum(c.NumberEBs) as NewTotal";
+					text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number)/10 as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs)/10 as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost)/10,null) as CellFinalCost,Sum(c.NumberEBs*c.EBPrice) as NewTotal";
 					if (this.Symt == 0)
 					{
-						text += " ,Round((iif(c.IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/10/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
+						text += " ,Round((iif(c.IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
 					}
 					else
 					{
-						text += " ,Round((iif(c.IDBuy>0,Sum(c.Cost)/10 , null) / Sum(c.NumberEBs) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) /10 / b.RealPrice - 1) * 100,2) as BuyExpense";
+						text += " ,Round((iif(c.IDBuy>0,Sum(c.Cost) , null) / Sum(c.NumberEBs) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
 					}
 				}
 				str = text + " FROM BuyFEs as a,CellEBs as c,BuyGroups as b where a.IDBuy=c.IDBuy and b.IDGroup=c.IDGroup ";
 			}
-			if (this.Symt == 0)
+			if (this.groupedCheckBox.Checked)
 			{
-				// With Symt 0 the rows are grouped on these columns. Any other value only orders
-				// them by group.
+				// The grouped list sums the sales of each buy slip into one row; the plain list
+				// only orders its rows by group.
 				str = str + filter +" GROUP BY c.IDGroup,c.IDBuy,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost,a.Date,a.Price";
 			}
 			else
@@ -715,11 +715,11 @@ namespace EasyBourse.Factor
 			{
 				this.LoadList();
 			}
-			else if (e.Control && e.KeyCode == Keys.B)
+			else if (e.Control && e.KeyCode == Keys.B && this.newBuyButton.Enabled)
 			{
 				this.newBuyButton_Click(sender, e);
 			}
-			else if (e.Control && e.KeyCode == Keys.S)
+			else if (e.Control && e.KeyCode == Keys.S && this.addSellButton.Enabled)
 			{
 				this.addSellButton_Click(sender, e);
 			}

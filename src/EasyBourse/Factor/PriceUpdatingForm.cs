@@ -17,9 +17,9 @@ namespace EasyBourse.Factor {
 
     private delegate void ParsePriceDelegate(WebBrowser ctrl, string insCode);
     WebBrowser browser = new WebBrowser();
-    private bool documentLoaded = false;
+    private volatile bool documentLoaded = false;
     private List<Symbols> prices = new List<Symbols>();
-    private bool stopRequested = false;
+    private volatile bool stopRequested = false;
 
     public PriceUpdatingForm() {
       InitializeComponent();

@@ -193,23 +193,23 @@ namespace EasyBourse.Factor
             }
 
             string listFilter = "";
-            string totalsFilter = "";
+            string totalsFilter = "(SELECT BourseItemID FROM BourseItem)";
             if (factorFilter != "" || batchFilter != "" || saleMethodFilter != "" || differenceFilter != "")
             {
-                listFilter += " AND (BourseItem.BourseItemID IN (";
-                totalsFilter = " AND (BourseItem.BourseItemID IN (";
+                listFilter += " WHERE (BourseItem.BourseItemID IN (SELECT BourseItem.BourseItemID FROM BourseItem INNER JOIN BourseFactor ON BourseItem.BourseFactorID = BourseFactor.BourseFactorID WHERE 1 = 1";
+                totalsFilter = "(SELECT BourseItem.BourseItemID FROM BourseItem INNER JOIN BourseFactor ON BourseItem.BourseFactorID = BourseFactor.BourseFactorID WHERE 1 = 1";
                 if (factorFilter != "")
                 {
                     listFilter += factorFilter;
-                    // The totals queries take the factor and batch conditions without their " AND
-                    // " joiners. Sale method and difference are left out here, which is why those
-                    // two filters hide summaryStatusStrip instead.
-                    totalsFilter += factorFilter.Replace(" AND ", "");
+                    // The totals queries take the factor and batch conditions. Sale method and
+                    // difference are left out here, which is why those two filters hide
+                    // summaryStatusStrip instead.
+                    totalsFilter += factorFilter;
                 }
                 if (batchFilter != "")
                 {
                     listFilter += batchFilter;
-                    totalsFilter += batchFilter.Replace(" AND ", "");
+                    totalsFilter += batchFilter;
                 }
                 if (saleMethodFilter != "")
                 {
@@ -219,12 +219,9 @@ namespace EasyBourse.Factor
                 {
                     listFilter += differenceFilter;
                 }
-                // Strips the trailing characters of the last appended " AND " piece so the built
-                // text ends after a filter condition. Each filter string is built with a leading
-                // and a trailing space, so every branch above must keep that shape or this cut
-                // removes the wrong characters.
-                listFilter = listFilter.Remove(listFilter.Length - 4);
-                totalsFilter = totalsFilter.Remove(totalsFilter.Length - 4);
+                // Closes the subquery, and in the list's filter the bracket opened before it.
+                listFilter += "))";
+                totalsFilter += ")";
             }
             sql = BuildListQuery(listFilter);
             command = new OleDbCommand(sql, AppData.ConnectionHolder.Connection);
@@ -300,9 +297,9 @@ namespace EasyBourse.Factor
                 }
 
                 ListViewItem item = new ListViewItem(values);
-                // The Tag holds SaleID read from the row, and the delete, sell, edit and lookup
+                // The Tag holds the row's BourseItemID, and the delete, sell, edit and lookup
                 // handlers cast it back to int as the item id.
-                item.Tag = (int)reader["SaleID"];
+                item.Tag = (int)reader["BourseItemID"];
 
                 allItems.Add(item);
                 // Only rows with a formatted quantity of "0" are colored. A "-" percent
@@ -438,7 +435,7 @@ namespace EasyBourse.Factor
         /// </summary>
         private string BuildListQuery(string a)
         {
-            string c = "SELECT BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
+            string c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
                        "BourseItem.Quantity, BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                        "BourseItem.BUY_pre * 100 / 1 AS BUY_value, " +
                        "BourseItem.SELL_pre * 100 / 1 AS SELL_value, " +
@@ -449,7 +446,7 @@ namespace EasyBourse.Factor
             // Only the divisor and multiplier differ from the default select: 7 here where the
             // default uses 1.
             if (CurrencyLabel.Currency == "﷼")
-                c = "SELECT BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
+                c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
                     "BourseItem.Quantity, BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                     "BourseItem.BUY_pre * 100 / 7 AS BUY_value, " +
                     "BourseItem.SELL_pre * 100 / 7 AS SELL_value, " +
@@ -466,7 +463,7 @@ namespace EasyBourse.Factor
             // therefore writes "-" into column 0 rather than reading Title.
             if (ignoreFactorCheckBox.Checked)
             {
-                c = "SELECT BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
+                c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
                     "BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                     "BourseItem.BUY_pre * 100 / 1 AS BUY_value, " +
                     "BourseItem.SELL_pre * 100 / 1 AS SELL_value, " +
@@ -475,7 +472,7 @@ namespace EasyBourse.Factor
                     "BourseItem.PRICE_DIFF, BourseItem.PRICE_DIFFP * 1 AS PRICE_DIFFP, " +
                     "BourseItem.VALUE_DIFF * 100 / 1 AS VALUE_DIFF ";
                 if (CurrencyLabel.Currency == "﷼")
-                    c = "SELECT BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
+                    c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
                         "BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                         "BourseItem.BUY_pre * 100 / 7 AS BUY_value, " +
                         "BourseItem.SELL_pre * 100 / 7 AS SELL_value, " +
@@ -519,7 +516,7 @@ namespace EasyBourse.Factor
 
         /// <summary>
         /// Asks for confirmation, then deletes the selected item through the zBourseItem_Del
-        /// procedure and reloads. The fields read from the row beforehand are not used afterwards.
+        /// procedure and reloads.
         /// </summary>
         private void deleteItem_Click(object sender, EventArgs e)
         {
@@ -534,11 +531,6 @@ namespace EasyBourse.Factor
                 OleDbCommand cmd = new OleDbCommand(strSQL, AppData.ConnectionHolder.Connection);
                 OleDbDataReader rdr = cmd.ExecuteReader();
                 rdr.Read();
-                int batchId = int.Parse(rdr["BatchID"].ToString());
-                DateTime date = DateTime.Parse(rdr["DateMiladi"].ToString());
-                double quantity = double.Parse(rdr["Quantity"].ToString());
-                int saleMethodId = int.Parse(rdr["SaleMethodID"].ToString());
-                int factorId = int.Parse(rdr["FactorID"].ToString());
                 rdr.Close();
 
                 strSQL = "EXEC zBourseItem_Del " + BourseItemID.ToString();
@@ -563,9 +555,9 @@ namespace EasyBourse.Factor
         {
             if (e.KeyCode == Keys.F5)
                 Load_List();
-            else if (e.Control && e.KeyCode == Keys.B)
+            else if (e.Control && e.KeyCode == Keys.B && buyButton.Enabled)
                 buyButton_Click(sender, e);
-            else if (e.Control && e.KeyCode == Keys.S)
+            else if (e.Control && e.KeyCode == Keys.S && sellButton.Enabled)
                 sellButton_Click(sender, e);
             else if (e.Control && e.KeyCode == Keys.L)
                 updatePricesButton_Click(sender, e);
