@@ -65,6 +65,29 @@ namespace Portfolio.Tests
         }
 
         [Fact]
+        public void TheSmsOfAGroupReceiptListsThePeopleJustSaved()
+        {
+            // Nobody has a mobile: a message's text would be filled from a hidden column name.
+            Assert.Empty(Receive("5000", 0));
+            List<string> names = new List<string>();
+            SMS.Enable = true;
+            try
+            {
+                Dialogs.Use<EasyBourse.Tools.SMSSendingForm>(() => Receive("700", 0, 1), sms =>
+                {
+                    foreach (ListViewItem item in ((ListView)Dialogs.Find(sms, "listView")).Items)
+                        names.Add(item.Text);
+                    sms.Close();
+                });
+            }
+            finally
+            {
+                SMS.Enable = false;
+            }
+            Assert.Equal(new[] { "Ali", "Reza" }, names);
+        }
+
+        [Fact]
         public void AGroupReceiptWithNobodyCheckedOrNoAmountIsRefused()
         {
             Assert.Single(Receive("5000"));

@@ -226,7 +226,7 @@ namespace EasyBourse.Financial
                     cmm.ExecuteNonQuery();
                     // This collects one WHERE fragment per saved receipt. SendSMS later uses them
                     // to select the rows that were just inserted, so it must run before SendSMS.
-                    Saveidplus += sCol + "عدد دریافتی شماره " + RpID.ToString() + ", ";
+                    Saveidplus += sCol + "Orders." + sCol + "FactorNo=" + RpID.ToString() + " and " + sCol + "Orders." + sCol + "who=1 or ";
                 }
             }
             AppData.ConnectionHolder.Connection.Close();
@@ -245,7 +245,7 @@ namespace EasyBourse.Financial
             // The message template is the SMS section whose ID matches this form's document type.
             ValdaLor.Code.SMSSection sms = Array.Find(AppState.AppContext.SMSSections, x => x.ID == (int)AppData.ConnectionHolder.ConvertDocType(Ydb));
             Smses.Clear();
-            // The tail of the collected fragment text is cut off before it is placed after WHERE.
+            // The last fragment's trailing "or " is cut off before the text is placed after WHERE.
             Saveidplus = Saveidplus.Substring(0, Saveidplus.Length - 3);
             ValdaLor.Code.Utils.OpenConnection();
             string sqlsms = "SELECT " + sCol + "Orders.*," + sCol + "Persons." + sCol + "Mobile," + sCol + "CAccounts." + sCol + "Name " +
