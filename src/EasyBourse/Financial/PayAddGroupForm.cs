@@ -185,9 +185,8 @@ namespace EasyBourse.Financial
             reader.Close();
 
             ConnectionHolder.Connection.Close();
-            // This reads the first fund row and throws when the fund table returns no rows; when
-            // that row's Id is not 0, fund payment is preselected.
-            if (this.ItemsWallet[0].Id != 0)
+            // When the first fund row's Id is not 0, fund payment is preselected.
+            if (this.ItemsWallet.Count > 0 && this.ItemsWallet[0].Id != 0)
             {
                 this.VoucherType.SelectedIndex = 1;
                 this.VoucherItems.Text = this.ItemsWallet[0].Label;
@@ -290,7 +289,7 @@ namespace EasyBourse.Financial
                     oleDbCommand.ExecuteNonQuery();
                     // Each inserted number is added as a SELECT fragment followed by a comma;
                     // SendMessageHelper joins these fragments into its lookup query and strips the
-                    // trailing characters.
+                    // trailing comma.
                     this.ItemInsertString = this.ItemInsertString + this.BreakItem + " SELECT " + num2.ToString() + ",";
                 }
             }
@@ -312,9 +311,8 @@ namespace EasyBourse.Financial
             // document kind.
             SMSSection section = Array.Find(AppState.AppContext.SMSSections, (SMSSection a) => a.ID == (int)ConnectionHolder.ChangeKindDoc(this.DocKind));
             this.MessagesList.Clear();
-            // This cuts the last three characters off the built fragment string; the fragments
-            // must end in a form that allows this cut.
-            this.ItemInsertString = this.ItemInsertString.Substring(0, this.ItemInsertString.Length - 3);
+            // This cuts the comma that ends the last fragment.
+            this.ItemInsertString = this.ItemInsertString.Substring(0, this.ItemInsertString.Length - 1);
             Utils.OpenConnection();
             string query = StringTable.Get(678224) + this.BreakItem + StringTable.Get(157834) + this.BreakItem + StringTable.Get(157888) + this.BreakItem + StringTable.Get(680692) + this.BreakItem + StringTable.Get(582796) + this.BreakItem + StringTable.Get(582854) + this.BreakItem + StringTable.Get(678820) + this.ItemInsertString;
             if (this.DocKind == DocTypes.Creditor || this.DocKind == DocTypes.Debtor)
