@@ -49,7 +49,7 @@ CREATE VIEW fs_CAccounts AS SELECT 0 AS fs_AccountId, 'صندوق' AS fs_Name, 1
 CREATE TABLE fs_Orders ([fs_OrderID] COUNTER PRIMARY KEY, [fs_FactorNo] LONG, [fs_FactorDate] DATETIME, [fs_persons] LONG, [fs_fullname] TEXT(100), [fs_amnt] DOUBLE, [fs_memo] MEMO, [fs_who] LONG, [fs_Activity] LONG, [fs_WhoID] LONG, [fs_Functions] TEXT(100), [fs_UserID] LONG);
 CREATE VIEW Settings AS SELECT 'RpID' AS [Name], MAX(fs_FactorNo) AS [Value] FROM fs_Orders WHERE fs_who = 1;
 CREATE TABLE Tbl_Doc_Types ([ID] COUNTER PRIMARY KEY, [Title] TEXT(50), [RawStatus] LONG);
-CREATE VIEW Tbl_Personel AS SELECT [ID], NameFamily AS FirstName, Surname AS LastName, Mobile1 AS MobileNo, '' AS AccountNumber, 0 AS Status FROM Person WHERE IsSaham = 0;
+CREATE VIEW Tbl_Personel AS SELECT [ID], NameFamily AS FirstName, Surname AS LastName, Mobile1 AS MobileNo, '' AS AccountNumber, 0 AS Status, 0 AS DocTypeID FROM Person WHERE IsSaham = 0;
 CREATE VIEW Tbl_DocPersonWithoutAccount AS SELECT 0 AS [ID], 'تنخواهگردان' AS FirstName, '' AS LastName, 0 AS Status FROM DBInfo UNION ALL SELECT [ID], NameFamily, Surname, 0 FROM Person WHERE IsSaham = 1;
 CREATE TABLE Tbl_Doc ([ID] COUNTER PRIMARY KEY, [DocNumber] LONG, [DocDate] DATETIME, [DocPerson] LONG, [DocPersonTitle] TEXT(100), [Amount] DOUBLE, [Description] MEMO, [Type] LONG, [Kind] LONG, [Personage] TEXT(100), [CreateUserID] LONG);
 

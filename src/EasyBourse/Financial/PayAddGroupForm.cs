@@ -147,7 +147,7 @@ namespace EasyBourse.Financial
             }
             reader.Close();
 
-            sql = "SELECT ID, [LastName] & '-' & [FirstName] AS DocTitle, AccountNumber, MobileNo FROM Tbl_Personel WHERE (((Tbl_Personel.Status) = 0)) ORDER BY ID";
+            sql = "SELECT ID, [LastName] & '-' & [FirstName] AS DocTitle, AccountNumber, MobileNo, DocTypeID FROM Tbl_Personel WHERE (((Tbl_Personel.Status) = 0)) ORDER BY ID";
             command = new OleDbCommand(sql, ConnectionHolder.Connection);
             reader = command.ExecuteReader();
             while (reader.Read())
@@ -159,9 +159,9 @@ namespace EasyBourse.Financial
                 {
                     item3.Label += " - " + reader["MobileNo"].ToString();
                 }
-                // FilterId is set to the person's own ID, so choosing a filter shows only the
-                // person whose ID matches the selected document type's ID.
-                item3.FilterId = (int)reader["ID"];
+                // FilterId is the person's document type, so choosing a filter shows that type's
+                // people.
+                item3.FilterId = (int)reader["DocTypeID"];
                 this.ItemsAll.Add(item3);
             }
             reader.Close();
