@@ -130,7 +130,7 @@ namespace EasyBourse.Financial
             // Accounts are ordered by name. If the first one has a nonzero Id, the form switches
             // to bank and preselects that account. Otherwise it picks the first entry in the bank
             // list, if there is one.
-            if (jietj2[0].Id != 0)
+            if (jietj2.Count > 0 && jietj2[0].Id != 0)
             {
                 comboBox1.SelectedIndex = 1;
                 comboBox3.Text = jietj2[0].Name;
