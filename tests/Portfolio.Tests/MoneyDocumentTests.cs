@@ -59,6 +59,7 @@ namespace Portfolio.Tests
                 Dialogs.Use<PayAddForm>(() => window.Press("addButton"), pay =>
                 {
                     AddPerson(pay, "Broker", "", true);
+                    AddPerson(pay, "Fund", "", true);
                     pay.Close();
                 });
                 for (int i = 1; i <= 3; i++)
@@ -73,7 +74,8 @@ namespace Portfolio.Tests
                 Assert.Equal(2000.0, TestDatabase.Value("SELECT Amount FROM BS_Transaction WHERE Description = @Description", "payment 2"));
                 Assert.Equal("V-3000", TestDatabase.Value("SELECT VoucherNumber FROM BS_Transaction WHERE [ID] = @ID", 3));
 
-                // No receipt is in the database: the edit opens the payment alone.
+                // No receipt is in the database: the edit opens the payment alone, with its person
+                // and account, whose IDs (Sara 3, Broker 1) are not its own.
                 window.Select(2);
                 Dialogs.Use<PayAddForm>(() => window.Press("editButton"), pay =>
                 {
