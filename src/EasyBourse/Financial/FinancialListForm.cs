@@ -479,10 +479,10 @@ namespace EasyBourse.Financial
         }
         private void RefreshButton_Click(object sender, EventArgs e)
         {
-            RetrieveData();
-            // The box is cleared after the reload, so the clear fires TextChanged and may filter
-            // again. With empty text that restores the full cached list.
+            // The box is cleared before the reload, as F5 does, so the reload shows the whole list
+            // however many rows it has.
             searchTextBox.Text = "";
+            RetrieveData();
         }
         private void PeriodComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
