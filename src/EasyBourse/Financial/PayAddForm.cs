@@ -523,6 +523,7 @@ namespace EasyBourse.Financial
 
         if (Utils.DisplayData.ShowMobile == 2 && Reader["Mobile1"].ToString() != "")
           type.PersonName += "-" + Reader["Mobile1"].ToString();
+        type.SMSPhone = Reader["Mobile1"].ToString();
 
         // Appended to both collections together to keep comboPerson and m_personList
         // index-aligned.
