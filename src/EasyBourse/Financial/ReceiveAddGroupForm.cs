@@ -130,7 +130,7 @@ namespace EasyBourse.Financial
             // Accounts are ordered by name. If the first one has a nonzero Id, the form switches
             // to bank and preselects that account. Otherwise it picks the first entry in the bank
             // list, if there is one.
-            if (jietj2[0].Id != 0)
+            if (jietj2.Count > 0 && jietj2[0].Id != 0)
             {
                 comboBox1.SelectedIndex = 1;
                 comboBox3.Text = jietj2[0].Name;
@@ -226,7 +226,7 @@ namespace EasyBourse.Financial
                     cmm.ExecuteNonQuery();
                     // This collects one WHERE fragment per saved receipt. SendSMS later uses them
                     // to select the rows that were just inserted, so it must run before SendSMS.
-                    Saveidplus += sCol + "عدد دریافتی شماره " + RpID.ToString() + ", ";
+                    Saveidplus += sCol + "Orders." + sCol + "FactorNo=" + RpID.ToString() + " and " + sCol + "Orders." + sCol + "who=1 or ";
                 }
             }
             AppData.ConnectionHolder.Connection.Close();
@@ -245,7 +245,7 @@ namespace EasyBourse.Financial
             // The message template is the SMS section whose ID matches this form's document type.
             ValdaLor.Code.SMSSection sms = Array.Find(AppState.AppContext.SMSSections, x => x.ID == (int)AppData.ConnectionHolder.ConvertDocType(Ydb));
             Smses.Clear();
-            // The tail of the collected fragment text is cut off before it is placed after WHERE.
+            // The last fragment's trailing "or " is cut off before the text is placed after WHERE.
             Saveidplus = Saveidplus.Substring(0, Saveidplus.Length - 3);
             ValdaLor.Code.Utils.OpenConnection();
             string sqlsms = "SELECT " + sCol + "Orders.*," + sCol + "Persons." + sCol + "Mobile," + sCol + "CAccounts." + sCol + "Name " +
