@@ -54,7 +54,6 @@ namespace EasyBourse.Products
         {
             string q1 = "INSERT INTO products(product_name, product_fullname, product_subid, product_inscode, product_instrumentid, product_latinsymbol, product_latinname, product_companycode, product_cisin, product_deven, product_flow, product_lsoc30, product_cgdsval, product_cgrvalcot, product_ymarnsc, product_ccomval, product_csosecval, product_yval, user_id, priority) values(@product_name, @product_fullname, @product_subid, @product_inscode, @product_instrumentid, @product_latinsymbol, @product_latinname, @product_companycode, @product_cisin, @product_deven, @product_flow, @product_lsoc30, @product_cgdsval, @product_cgrvalcot, @product_ymarnsc, @product_ccomval, @product_csosecval, @product_yval, @user_id, @priority)";
             OleDbCommand ocmd = new OleDbCommand(q1, ConnectionHolder.Connection);
-            ocmd.Parameters.AddWithValue("@priority", MainPriority);
             ocmd.Parameters.AddWithValue("@product_name", Product.ProductName);
             ocmd.Parameters.AddWithValue("@product_fullname", Product.ProductFullName);
             ocmd.Parameters.AddWithValue("@product_subid", Product.ProductSubID);
@@ -74,6 +73,7 @@ namespace EasyBourse.Products
             ocmd.Parameters.AddWithValue("@product_csosecval", Product.ProductCSoSecVal);
             ocmd.Parameters.AddWithValue("@product_yval", Product.ProductYVal);
             ocmd.Parameters.AddWithValue("@user_id", User.CurrentUser.ID);
+            ocmd.Parameters.AddWithValue("@priority", MainPriority);
             ocmd.ExecuteNonQuery();
         }
 
@@ -88,6 +88,7 @@ namespace EasyBourse.Products
             ocmd.Parameters.AddWithValue("@product_name", Product.ProductName);
             ocmd.Parameters.AddWithValue("@product_fullname", Product.ProductFullName);
             ocmd.Parameters.AddWithValue("@product_subid", Product.ProductSubID);
+            ocmd.Parameters.AddWithValue("@product_inscode", Product.ProductInsCode);
             ocmd.Parameters.AddWithValue("@product_instrumentid", Product.ProductInstrumentID);
             ocmd.Parameters.AddWithValue("@product_latinsymbol", Product.ProductLatinSymbol);
             ocmd.Parameters.AddWithValue("@product_latinname", Product.ProductLatinName);
@@ -103,7 +104,6 @@ namespace EasyBourse.Products
             ocmd.Parameters.AddWithValue("@product_csosecval", Product.ProductCSoSecVal);
             ocmd.Parameters.AddWithValue("@product_yval", Product.ProductYVal);
             ocmd.Parameters.AddWithValue("@user_id", User.CurrentUser.ID);
-            ocmd.Parameters.AddWithValue("@product_inscode", Product.ProductInsCode);
             ocmd.ExecuteNonQuery();
         }
 
