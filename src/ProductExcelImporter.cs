@@ -120,13 +120,14 @@ class ProductExcelImporter
                 // This is incremented before the insert, so a row that fails after this point
                 // still uses up a number.
                 sectorCode++;
-                sql = "INSERT INTO Products (SubID,CodeA,IDGrp,DateCours,Prix,Volume,InstrumentID,UserID,Type) " +
-                "VALUES (" + ImportDTable + ",@code,@grp,@date,@prix,@volume,@ins,@c,'CMP')";
+                sql = "INSERT INTO Products (SubID,CodeA,IDGrp,LibGrp,DateCours,Prix,Volume,InstrumentID,UserID,Type) " +
+                "VALUES (" + ImportDTable + ",@code,@grp,@lib,@date,@prix,@volume,@ins,@c,'CMP')";
                 // OleDb binds parameters by position, not by name. Values must be added in the
                 // same order as the placeholders.
                 cmd = new OleDbCommand(sql, AppData.ConnectionHolder.Connection);
                 cmd.Parameters.AddWithValue("@code", sectorCode);
                 cmd.Parameters.AddWithValue("@grp", groupId);
+                cmd.Parameters.AddWithValue("@lib", groupName);
                 cmd.Parameters.AddWithValue("@date", (DateTime)rows[j].Values[2]);
                 cmd.Parameters.AddWithValue("@prix", (double)rows[j].Values[5]);
                 cmd.Parameters.AddWithValue("@volume", (string)rows[j].Values[6]);

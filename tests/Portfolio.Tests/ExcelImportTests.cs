@@ -108,6 +108,34 @@ namespace Portfolio.Tests
             ConnectionHolder.Connection.Close();
         }
 
+        // The product import (ProductExcelImporter, of another version: nothing here opens it), on
+        // its tables as its SQL names them. Importing again replaces the rows of the first import.
+        [Fact]
+        public void ProductsImportedAgainReplaceTheFirstImport()
+        {
+            TestDatabase.Create();
+            User.CurrentUser = new User(1, "admin");
+            TestDatabase.Value("CREATE TABLE Products ([ProductID] COUNTER PRIMARY KEY, [SubID] LONG, [CodeA] TEXT(50), [CodeParent] LONG, [IDGrp] LONG, [LibGrp] TEXT(50), [LibA] LONG, [DateCours] DATETIME, [Prix] DOUBLE, [Volume] TEXT(50), [R] DOUBLE, [Ratio] DOUBLE, [InstrumentID] LONG, [UserID] LONG, [Type] TEXT(10))");
+            TestDatabase.Value("CREATE TABLE ProdGrp ([IDGrp] COUNTER PRIMARY KEY, [LibGrp] TEXT(50), [symbole] TEXT(50))");
+            TestDatabase.Value("CREATE TABLE Instruments ([InsID] COUNTER PRIMARY KEY, [symbole] TEXT(50))");
+            TestDatabase.Value("INSERT INTO ProdGrp ([LibGrp], [symbole]) VALUES (@LibGrp, @symbole)", "SECTEUR BANQUES", "BQ");
+            TestDatabase.Value("INSERT INTO Instruments ([symbole]) VALUES (@symbole)", "Action");
+            TestDatabase.Value("INSERT INTO Products ([CodeA], [Type]) VALUES (@CodeA, @Type)", "ATW", "CMP");
+            string path = Xlsx(
+                new object[] { "Symbole", "Lib_fr", "Date", "Libelle", "R", "Prix", "Volume" },
+                new object[] { "BQ", "Action", "2024-04-05", "atw", 100.0, 120.0, "10" });
+
+            for (int run = 0; run < 2; run++)
+                Dialogs.Use<ExcelImportWizardForm>(() => ProductExcelImporter.ShowImportWizard("1"), wizard =>
+                {
+                    wizard.Import(path);
+                    wizard.Close();
+                });
+
+            Assert.Equal(2, TestDatabase.Value("SELECT COUNT(*) FROM Products WHERE [SubID] = @SubID", 1));
+            Assert.Equal("SECTEUR BANQUES", TestDatabase.Value("SELECT [LibGrp] FROM Products WHERE [IDGrp] = @IDGrp", 1));
+        }
+
         [Fact]
         public void CellsAreConvertedToTheFieldTypesAndABadOrMissingCellMakesTheRowInvalid()
         {
