@@ -25,8 +25,8 @@ class ProductExcelImporter
         excelData.Fields.Add(new ExcelField("R", false, "", null, ExcelDataType.Double, ""));
         excelData.Fields.Add(new ExcelField("Prix", false, "", null, ExcelDataType.Double, ""));
         excelData.Fields.Add(new ExcelField("Volume", true, "", null, ExcelDataType.String, ""));
-        ExcelImportWizardForm wizard = new ExcelImportWizardForm(excelData, false);
-        wizard.ShowDialog();
+        using (ExcelImportWizardForm wizard = new ExcelImportWizardForm(excelData, false))
+            wizard.ShowDialog();
     }
     private static bool ImportRows(List<ExcelRow> rows, bool confirmed)
     {

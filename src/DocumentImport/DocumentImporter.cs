@@ -48,8 +48,8 @@ namespace DocumentImport
                 edScheme.Fields.Add(new ExcelField("البيان", true, "", null, ValdaLor.Forms.ExcelDataType.String, ""));
                 edScheme.Fields.Add(new ExcelField("الرقم المرجعي", true, "", null, ValdaLor.Forms.ExcelDataType.String, ""));
             }
-            ExcelImportWizardForm f = new ExcelImportWizardForm(edScheme, false);
-            f.ShowDialog();
+            using (ExcelImportWizardForm f = new ExcelImportWizardForm(edScheme, false))
+                f.ShowDialog();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -275,8 +275,8 @@ namespace DocumentImport
             edScheme.Fields.Add(new ExcelField("التاريخ", false, "تاريخ السند", null, ValdaLor.Forms.ExcelDataType.Date, ""));
             edScheme.Fields.Add(new ExcelField("القيمة", false, "القيمة", null, ValdaLor.Forms.ExcelDataType.Double, ""));
             edScheme.Fields.Add(new ExcelField("البيان", true, "", null, ValdaLor.Forms.ExcelDataType.String, ""));
-            ExcelImportWizardForm f = new ExcelImportWizardForm(edScheme, false);
-            f.ShowDialog();
+            using (ExcelImportWizardForm f = new ExcelImportWizardForm(edScheme, false))
+                f.ShowDialog();
         }
 
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
