@@ -149,6 +149,7 @@ namespace EasyBourse.Products
             {
                 if (UserCancelled)
                 {
+                    ConnectionHolder.Connection.Close();
                     ControlHelper.MBThreadExit(this);
                     return;
                 }
@@ -164,6 +165,7 @@ namespace EasyBourse.Products
                     {
                         if (UserCancelled)
                         {
+                            ConnectionHolder.Connection.Close();
                             ControlHelper.MBThreadExit(this);
                             return;
                         }
@@ -185,6 +187,7 @@ namespace EasyBourse.Products
                 {
                     if (UserCancelled)
                     {
+                        ConnectionHolder.Connection.Close();
                         ControlHelper.MBThreadExit(this);
                         return;
                     }
@@ -233,6 +236,7 @@ namespace EasyBourse.Products
                 {
                     MessageBoxFa.Show("ارتباط با اینترنت برقرار نیست", "پشتیبانی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 }
+                ConnectionHolder.Connection.Close();
                 ControlHelper.MBThreadExit(this);
                 return;
             }
