@@ -513,9 +513,9 @@ namespace EasyBourse.Report
                 // Drops the last four characters, the joiner left after the final fragment. Every
                 // fragment appended above must therefore end with a joiner of exactly that length.
                 WHERE = WHERE.Remove(WHERE.Length - 4);
-                // Same trim for the side-total clause; it is only reached when at least one
-                // fragment was appended.
-                WHERE_CarName = WHERE_CarName.Remove(WHERE_CarName.Length - 4);
+                // Same trim for the side-total clause when a partner or brand fragment was
+                // appended; with only a car or state filter the side totals take no clause.
+                WHERE_CarName = (WHERE1 != "" || WHERE2 != "") ? WHERE_CarName.Remove(WHERE_CarName.Length - 4) : "";
             }
             // The "$" currency uses the T variants of the sort fields and queries, which name
             // different columns for some sort keys.
