@@ -170,12 +170,12 @@ namespace EasyBourse.Report
             int num = filed1.IndexOf(" (");
             if (num > 0)
             {
-                filed1 = filed1.Substring(0, num - 1);
+                filed1 = filed1.Substring(0, num);
             }
             num = filed2.IndexOf(" (");
             if (num > 0)
             {
-                filed2 = filed2.Substring(0, num - 1);
+                filed2 = filed2.Substring(0, num);
             }
             string filed1filed = this.GetFiled(filed1);
             string filed2filed = this.GetFiled(filed2);
@@ -217,12 +217,12 @@ namespace EasyBourse.Report
             int num = filed1.IndexOf(" (");
             if (num > 0)
             {
-                filed1 = filed1.Substring(0, num - 1);
+                filed1 = filed1.Substring(0, num);
             }
             num = filed2.IndexOf(" (");
             if (num > 0)
             {
-                filed2 = filed2.Substring(0, num - 1);
+                filed2 = filed2.Substring(0, num);
             }
             string filed1filed = this.GetFiledT(filed1);
             string filed2filed = this.GetFiledT(filed2);
