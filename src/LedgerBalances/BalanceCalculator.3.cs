@@ -35,7 +35,7 @@ namespace LedgerBalances
             if (b)
             {
                 vCmdText = StringTable.VF7CvGO9iDF(389896) + Discount;
-                vCmdText += StringTable.VF7CvGO9iDF(390144) + VouType + StringTable.VF7CvGO9iDF(393740);
+                vCmdText += StringTable.VF7CvGO9iDF(390144) + AccDebit + StringTable.VF7CvGO9iDF(393740);
                 // This clause holds for Accounting, AccountingPlus and Check, and also for AS. The
                 // negation reads as "current edition is one of these", so changing one operator
                 // changes which editions get this term.
