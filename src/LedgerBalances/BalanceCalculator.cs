@@ -264,8 +264,10 @@ namespace LedgerBalances {
                         + StringTable.GetString(104068) + pi.ToString());
             OleDbCommand AOD = new OleDbCommand(SQL, AppData.ConnectionHolder.Connection);
             OleDbDataReader TA = AOD.ExecuteReader();
-            // When the reader has no row, DebitTotal and CreditTotal are not assigned here and
-            // keep the values from the previous call. The comparison then uses those values.
+            // When the reader has no row, DebitTotal and CreditTotal stay 0, so the comparison
+            // never uses the totals of a previous call.
+            DebitTotal = 0;
+            CreditTotal = 0;
             if (TA.HasRows) {
                 TA.Read();
                 // double.Parse throws on an empty or non-numeric value. If it throws, the reader
