@@ -268,17 +268,22 @@ namespace LedgerBalances {
             // never uses the totals of a previous call.
             DebitTotal = 0;
             CreditTotal = 0;
-            if (TA.HasRows) {
-                TA.Read();
-                // double.Parse throws on an empty or non-numeric value. If it throws, the reader
-                // and connection below are not closed.
-                DebitTotal = double.Parse(TA[StringTable.GetString(104310)].ToString());
-                CreditTotal = double.Parse(TA[StringTable.GetString(104322)].ToString());
+            try {
+                if (TA.HasRows) {
+                    TA.Read();
+                    // double.Parse throws on an empty or non-numeric value. The reader and
+                    // connection are still closed below.
+                    DebitTotal = double.Parse(TA[StringTable.GetString(104310)].ToString());
+                    CreditTotal = double.Parse(TA[StringTable.GetString(104322)].ToString());
+                }
             }
-            // The reader is closed before the shared connection, and both are closed before the
-            // method returns. Every call opens the connection again through OpenConnection.
-            TA.Close();
-            AppData.ConnectionHolder.Connection.Close();
+            finally {
+                // The reader is closed before the shared connection, and both are closed before
+                // the method returns or throws. Every call opens the connection again through
+                // OpenConnection.
+                TA.Close();
+                AppData.ConnectionHolder.Connection.Close();
+            }
             if (((DebitTotal - CreditTotal) 
                         < amount)) {
                 return true;
