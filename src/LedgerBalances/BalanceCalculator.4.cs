@@ -15,22 +15,29 @@ namespace LedgerBalances
             OleDbCommand command = new OleDbCommand(sql, Connection);
             command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
-            while (reader.Read())
+            try
             {
-                SalesRow row;
-                row = default(SalesRow);
-                // A DBNull value turns into an empty string here, and int.Parse then throws. One
-                // bad row therefore aborts the whole method before anything is written.
-                row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                // double.Parse uses the current culture, so the decimal separator has to match the
-                // way the value was turned into text.
-                row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                rows.Add(row);
+                while (reader.Read())
+                {
+                    SalesRow row;
+                    row = default(SalesRow);
+                    // A DBNull value turns into an empty string here, and int.Parse then throws.
+                    // One bad row therefore aborts the whole method before anything is written.
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
+                    // double.Parse uses the current culture, so the decimal separator has to match
+                    // the way the value was turned into text.
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
+                    rows.Add(row);
+                }
             }
-            // The reader is drained into the list and closed before any insert runs, so no reader
-            // is still open on this shared connection while the later commands execute.
-            reader.Close();
+            finally
+            {
+                // The reader is drained into the list and closed before any insert runs, also when
+                // a parse throws, so no reader is still open on this shared connection while later
+                // commands execute.
+                reader.Close();
+            }
             int nextId = 0;
             // Any exception from the lookup leaves nextId at 0, so the first new entry gets id 1.
             // Each row then takes the next integer: with a current value of 40 and three rows, the
@@ -71,17 +78,23 @@ namespace LedgerBalances
             OleDbCommand command = new OleDbCommand(sql, Connection);
             command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
-            while (reader.Read())
+            try
             {
-                SalesRow row;
-                row = default(SalesRow);
-                row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                row.XUBC7PoWxpP = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(406032)].ToString());
-                row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                rows.Add(row);
+                while (reader.Read())
+                {
+                    SalesRow row;
+                    row = default(SalesRow);
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
+                    row.XUBC7PoWxpP = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(406032)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
+                    rows.Add(row);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             int nextId = 0;
             try
             {
@@ -116,18 +129,24 @@ namespace LedgerBalances
             OleDbCommand command = new OleDbCommand(sql, Connection);
             command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
-            while (reader.Read())
+            try
             {
-                SalesRow row;
-                row = default(SalesRow);
-                row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
-                row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
-                rows.Add(row);
+                while (reader.Read())
+                {
+                    SalesRow row;
+                    row = default(SalesRow);
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
+                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
+                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
+                    rows.Add(row);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             int nextId = 0;
             try
             {
@@ -192,18 +211,24 @@ namespace LedgerBalances
             OleDbCommand command = new OleDbCommand(sql, Connection);
             command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
-            while (reader.Read())
+            try
             {
-                SalesRow row;
-                row = default(SalesRow);
-                row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
-                row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
-                rows.Add(row);
+                while (reader.Read())
+                {
+                    SalesRow row;
+                    row = default(SalesRow);
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
+                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
+                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
+                    rows.Add(row);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             int nextId = 0;
             try
             {
@@ -262,20 +287,26 @@ namespace LedgerBalances
             OleDbCommand command = new OleDbCommand(sql, Connection);
             command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
-            while (reader.Read())
+            try
             {
-                SalesRow row;
-                row = default(SalesRow);
-                row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
-                row.FxhC7ekn32x = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91220)].ToString());
-                row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
-                row.pObC7YMu2nj = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91272)].ToString());
-                rows.Add(row);
+                while (reader.Read())
+                {
+                    SalesRow row;
+                    row = default(SalesRow);
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
+                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
+                    row.FxhC7ekn32x = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91220)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
+                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
+                    row.pObC7YMu2nj = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91272)].ToString());
+                    rows.Add(row);
+                }
             }
-            reader.Close();
+            finally
+            {
+                reader.Close();
+            }
             int nextId = 0;
             try
             {
