@@ -761,7 +761,7 @@ namespace EasyBourse.Report
                     break;
                 // Unit cost is the total cost over the total quantity of every matching lot,
                 // scaled to tedad. Example: the same lots give 1600 / 150 × 120 = 1280. If no lot
-                // matches, tedad1 stays 0 and the division is done on zero.
+                // matches, tedad1 stays 0 and the cost is 0, as with the other two methods.
                 case 1:
                     foreach (var item in _subcategoryIsicIds)
                     {
@@ -771,7 +771,7 @@ namespace EasyBourse.Report
                             amount += item.Cost;
                         }
                     }
-                    var rr = amount / tedad1;
+                    var rr = tedad1 != 0 ? amount / tedad1 : 0;
                     amount = rr * tedad;
                     break;
                 // This is the same proportional rule as case 0, but walking from the last lot
@@ -844,7 +844,7 @@ namespace EasyBourse.Report
                         }
                     }
                     // Average unit cost over the pooled lots, applied to tedad.
-                    var nisbat = amount / tedad1;
+                    var nisbat = tedad1 != 0 ? amount / tedad1 : 0;
                     amount = nisbat * tedad;
                     break;
                 case 2:
