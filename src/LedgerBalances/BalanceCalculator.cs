@@ -264,19 +264,26 @@ namespace LedgerBalances {
                         + StringTable.GetString(104068) + pi.ToString());
             OleDbCommand AOD = new OleDbCommand(SQL, AppData.ConnectionHolder.Connection);
             OleDbDataReader TA = AOD.ExecuteReader();
-            // When the reader has no row, DebitTotal and CreditTotal are not assigned here and
-            // keep the values from the previous call. The comparison then uses those values.
-            if (TA.HasRows) {
-                TA.Read();
-                // double.Parse throws on an empty or non-numeric value. If it throws, the reader
-                // and connection below are not closed.
-                DebitTotal = double.Parse(TA[StringTable.GetString(104310)].ToString());
-                CreditTotal = double.Parse(TA[StringTable.GetString(104322)].ToString());
+            // When the reader has no row, DebitTotal and CreditTotal stay 0, so the comparison
+            // never uses the totals of a previous call.
+            DebitTotal = 0;
+            CreditTotal = 0;
+            try {
+                if (TA.HasRows) {
+                    TA.Read();
+                    // double.Parse throws on an empty or non-numeric value. The reader and
+                    // connection are still closed below.
+                    DebitTotal = double.Parse(TA[StringTable.GetString(104310)].ToString());
+                    CreditTotal = double.Parse(TA[StringTable.GetString(104322)].ToString());
+                }
             }
-            // The reader is closed before the shared connection, and both are closed before the
-            // method returns. Every call opens the connection again through OpenConnection.
-            TA.Close();
-            AppData.ConnectionHolder.Connection.Close();
+            finally {
+                // The reader is closed before the shared connection, and both are closed before
+                // the method returns or throws. Every call opens the connection again through
+                // OpenConnection.
+                TA.Close();
+                AppData.ConnectionHolder.Connection.Close();
+            }
             if (((DebitTotal - CreditTotal) 
                         < amount)) {
                 return true;

@@ -170,12 +170,12 @@ namespace EasyBourse.Report
             int num = filed1.IndexOf(" (");
             if (num > 0)
             {
-                filed1 = filed1.Substring(0, num - 1);
+                filed1 = filed1.Substring(0, num);
             }
             num = filed2.IndexOf(" (");
             if (num > 0)
             {
-                filed2 = filed2.Substring(0, num - 1);
+                filed2 = filed2.Substring(0, num);
             }
             string filed1filed = this.GetFiled(filed1);
             string filed2filed = this.GetFiled(filed2);
@@ -217,12 +217,12 @@ namespace EasyBourse.Report
             int num = filed1.IndexOf(" (");
             if (num > 0)
             {
-                filed1 = filed1.Substring(0, num - 1);
+                filed1 = filed1.Substring(0, num);
             }
             num = filed2.IndexOf(" (");
             if (num > 0)
             {
-                filed2 = filed2.Substring(0, num - 1);
+                filed2 = filed2.Substring(0, num);
             }
             string filed1filed = this.GetFiledT(filed1);
             string filed2filed = this.GetFiledT(filed2);
@@ -513,9 +513,9 @@ namespace EasyBourse.Report
                 // Drops the last four characters, the joiner left after the final fragment. Every
                 // fragment appended above must therefore end with a joiner of exactly that length.
                 WHERE = WHERE.Remove(WHERE.Length - 4);
-                // Same trim for the side-total clause; it is only reached when at least one
-                // fragment was appended.
-                WHERE_CarName = WHERE_CarName.Remove(WHERE_CarName.Length - 4);
+                // Same trim for the side-total clause when a partner or brand fragment was
+                // appended; with only a car or state filter the side totals take no clause.
+                WHERE_CarName = (WHERE1 != "" || WHERE2 != "") ? WHERE_CarName.Remove(WHERE_CarName.Length - 4) : "";
             }
             // The "$" currency uses the T variants of the sort fields and queries, which name
             // different columns for some sort keys.
