@@ -153,12 +153,15 @@ namespace Portfolio.Tests
             using (CurrentListForm list = OpenList())
             {
                 Sell(list, "A", 1, 25, 130, Day3);
-                Func<string> cost = () => Rows(list).Items.Cast<ListViewItem>().Single(row => row.SubItems[3].Text == "25").SubItems[11].Text;
-                Assert.Equal("2,200", cost());
+                // A sale dated before its symbol's buys has no lots, and costs nothing.
+                Sell(list, "B", 0, 2, 60, Day1.AddDays(-1));
+                Func<string, string> cost = number => Rows(list).Items.Cast<ListViewItem>().Single(row => row.SubItems[3].Text == number).SubItems[11].Text;
+                Assert.Equal("2,200", cost("25"));
                 SetMethod(list, 1);
-                Assert.Equal("2,750", cost());
+                Assert.Equal("2,750", cost("25"));
+                Assert.Equal("0", cost("2"));
                 SetMethod(list, 2);
-                Assert.Equal("2,200", cost());
+                Assert.Equal("2,200", cost("25"));
             }
         }
 

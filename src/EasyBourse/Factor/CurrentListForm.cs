@@ -528,7 +528,7 @@ namespace EasyBourse.Factor
 		/// <summary>
 		/// Cost of selling quantity units from the lots matching all three ids. bMethod 0 is
 		/// first-in, 1 is average, 2 is last-in. Any other value returns 0. With no matching lot,
-		/// methods 0 and 2 return 0 and method 1 returns NaN (0/0).
+		/// every method returns 0.
 		/// </summary>
 		private double CalculateCost(int portfolioId, int productId, int marketId, double quantity)
 		{
@@ -575,7 +575,7 @@ namespace EasyBourse.Factor
 					}
 					// The average is over all matching lots, whatever quantity is sold. With the
 					// same lots, (2200 / 20) * 15 = 1650.
-					double average = num / num2;
+					double average = num2 != 0.0 ? num / num2 : 0.0;
 					num = average * quantity;
 					break;
 				case 2:
@@ -648,7 +648,7 @@ namespace EasyBourse.Factor
 							num += current.Cost;
 						}
 					}
-					double average = num / num2;
+					double average = num2 != 0.0 ? num / num2 : 0.0;
 					num = average * quantity;
 					break;
 				case 2:

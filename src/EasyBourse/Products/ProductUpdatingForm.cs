@@ -19,8 +19,8 @@ namespace EasyBourse.Products
     {
         private delegate void ReadDocumentTextDelegate(WebBrowser ctrl);
         private WebBrowser webProductUpdate = new WebBrowser();
-        private bool DocumentCompleted = false;
-        private bool UserCancelled = false;
+        private volatile bool DocumentCompleted = false;
+        private volatile bool UserCancelled = false;
         private string _ResultHTML = "";
 
         private System.ComponentModel.IContainer components = null;
