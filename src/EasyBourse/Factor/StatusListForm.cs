@@ -527,14 +527,8 @@ namespace EasyBourse.Factor
                 int BourseItemID = (int)itemsListView.SelectedItems[0].Tag;
 
                 Utils.OpenConnection();
-                string strSQL = "SELECT * FROM BourseItem WHERE BourseItemID = " + BourseItemID.ToString();
+                string strSQL = "EXEC zBourseItem_Del " + BourseItemID.ToString();
                 OleDbCommand cmd = new OleDbCommand(strSQL, AppData.ConnectionHolder.Connection);
-                OleDbDataReader rdr = cmd.ExecuteReader();
-                rdr.Read();
-                rdr.Close();
-
-                strSQL = "EXEC zBourseItem_Del " + BourseItemID.ToString();
-                cmd = new OleDbCommand(strSQL, AppData.ConnectionHolder.Connection);
                 cmd.ExecuteNonQuery();
 
                 AppData.ConnectionHolder.Connection.Close();
