@@ -36,13 +36,13 @@ class ProductExcelImporter
         int sectorCode = 0;
         try
         {
-            sectorCode = (int)AppData.ConnectionHolder.CmdExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportDTable + " AND LibGrp like 'SECTEUR%'");
+            sectorCode = (int)AppData.ConnectionHolder.ExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportDTable + " AND LibGrp like 'SECTEUR%'");
         }
         catch { }
         int allCode = 0;
         try
         {
-            allCode = (int)AppData.ConnectionHolder.CmdExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportDTable + " AND LibGrp = 'ALL'");
+            allCode = (int)AppData.ConnectionHolder.ExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportDTable + " AND LibGrp = 'ALL'");
         }
         catch { }
         int rowCount = rows.Count;

@@ -27,7 +27,7 @@ namespace AppData
 
         public static string ConnectionString
         {
-            get { return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + mjH52CCyco8CBNqlGi.AppSettings.AsqIzBDWIs; }
+            get { return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + AppState.AppSettings.DatabasePath; }
         }
 
         // Does work on the connection, opened for it if it is closed, and leaves the connection
@@ -42,35 +42,15 @@ namespace AppData
             return result;
         }
 
-        public static object CmdExecuteScalar(string sql)
-        {
-            return new OleDbCommand(sql, Connection).ExecuteScalar();
-        }
-
         public static object ExecuteScalar(string sql)
         {
-            return CmdExecuteScalar(sql);
-        }
-
-        public static object GetValue(string sql)
-        {
-            return CmdExecuteScalar(sql);
+            return new OleDbCommand(sql, Connection).ExecuteScalar();
         }
     
         // Readies the database for an action: every action works on the open connection.
         public static void Perform(DbAction action)
         {
             ValdaLor.Code.Utils.OpenConnection();
-        }
-
-        public static void GetNextIDExec(DbAction action)
-        {
-            Perform(action);
-        }
-
-        public static void EnterLimit(DbAction action)
-        {
-            Perform(action);
         }
 
         // The SMS section of a kind of document: 1 of payments, 2 of receipts; the other kinds have none.
@@ -83,25 +63,10 @@ namespace AppData
             return 0;
         }
 
-        public static int ChangeKindDoc(DocTypes docType)
-        {
-            return GetSmsSectionId(docType);
-        }
-
-        public static int ConvertDocType(DocTypes docType)
-        {
-            return GetSmsSectionId(docType);
-        }
-
         // Runs an UPDATE, INSERT or DELETE on the open connection.
-        public static int Executesql(string sql)
-        {
-            return new OleDbCommand(sql, Connection).ExecuteNonQuery();
-        }
-
         public static int ExecuteCommand(string sql)
         {
-            return Executesql(sql);
+            return new OleDbCommand(sql, Connection).ExecuteNonQuery();
         }
 
         // A value of table Settings, or null where it has none.

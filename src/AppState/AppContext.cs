@@ -27,11 +27,6 @@ namespace AppState
             }
         }
 
-        public static SMSSection[] SMSSections
-        {
-            get { return SmsSections; }
-        }
-
         // Reads the SMS sections from the database, leaving the connection open or closed as it was.
         public static void LoadSmsSections()
         {

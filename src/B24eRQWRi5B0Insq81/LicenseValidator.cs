@@ -4,8 +4,8 @@ using System.Data.OleDb;
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.RegularExpressions;
-using AWLdTHKOwg3g7rbmKq;
-using mjH52CCyco8CBNqlGi;
+using AppData;
+using AppState;
 using ValdaLor.Controls;
 
 namespace B24eRQWRi5B0Insq81
@@ -42,12 +42,12 @@ namespace B24eRQWRi5B0Insq81
                 // Not base 64, or not a signature of this key's length: no licence.
             }
             if (!valid)
-                MessageBoxFa.Show("مجوز معتبری برای این برنامه ثبت نشده است.", AppSettings.otNEB2dtrM, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                MessageBoxFa.Show("مجوز معتبری برای این برنامه ثبت نشده است.", AppSettings.Title, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
             return valid;
         }
 
         // Creates the tables and views of Schema.sql that the database lacks, with their first rows.
-        public static bool h4mGlKn57D(OleDbConnection connection, int version)
+        public static bool CreateMissingTables(OleDbConnection connection, int version)
         {
             List<string> created = new List<string>();
             try
@@ -63,7 +63,7 @@ namespace B24eRQWRi5B0Insq81
             }
             catch (Exception ex)
             {
-                MessageBoxFa.Show("جدول‌های پایگاه داده ساخته نشدند:\n" + ex.Message, AppSettings.otNEB2dtrM, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                MessageBoxFa.Show("جدول‌های پایگاه داده ساخته نشدند:\n" + ex.Message, AppSettings.Title, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return false;
             }
             return true;

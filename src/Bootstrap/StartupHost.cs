@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using System.Windows.Forms.Design;
 using System.Windows.Forms;
 using System;
-using xCucNEkLXUK4KiuqxY;
 using EasyBourse;
 
 namespace Bootstrap {
@@ -17,7 +16,7 @@ namespace Bootstrap {
     /// the single-instance check; ProfileData groups six string fields.
     /// </summary>
     internal class StartupHost :
-        xCucNEkLXUK4KiuqxY.ApplicationBase  {
+        ApplicationBase  {
         
         private struct ProfileData {
             public String Value1;
@@ -32,7 +31,7 @@ namespace Bootstrap {
         /// The bootstrapper call runs whenever an instance is constructed.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] public StartupHost() {
-            Ly9WfvoFkgmXEBf4u2p.Bootstrapper.n2xfnRSzUHbN7();
+            Bootstrapper.ShareCulture();
         }
     }
 }

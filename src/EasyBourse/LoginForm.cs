@@ -22,7 +22,7 @@ namespace EasyBourse
 
         public LoginForm()
         {
-            this.Text = mjH52CCyco8CBNqlGi.AppSettings.otNEB2dtrM;
+            this.Text = AppState.AppSettings.Title;
             this.RightToLeftLayout = true;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;
             this.StartPosition = FormStartPosition.CenterScreen;

@@ -15,7 +15,7 @@ namespace EasyBourse
 
         public MainForm()
         {
-            this.Text = mjH52CCyco8CBNqlGi.AppSettings.otNEB2dtrM;
+            this.Text = AppState.AppSettings.Title;
             this.RightToLeft = RightToLeft.Yes;
             this.RightToLeftLayout = true;
             this.IsMdiContainer = true;

@@ -35,31 +35,6 @@ namespace FormHelpers
             Run(owner, delegate { browser.Navigate(url); });
         }
 
-        public static void dlgProgressButton(Button button, bool enabled)
-        {
-            SetEnabled(button, enabled);
-        }
-
-        public static void dlgProgressLength(ProgressBar progressBar, int maximum)
-        {
-            SetMaximum(progressBar, maximum);
-        }
-
-        public static void dlgProgressPB(ProgressBar progressBar)
-        {
-            StepProgressBar(progressBar);
-        }
-
-        public static void LoadHtmlTimeOut(Form owner, WebBrowser browser, string url)
-        {
-            NavigateToUrl(owner, browser, url);
-        }
-
-        public static void MBThreadExit(Form form)
-        {
-            CloseForm(form);
-        }
-
         private static void Run(Control control, MethodInvoker action)
         {
             try

@@ -20,8 +20,8 @@ namespace Launcher {
         public static MainForm MainWindow;
         
         [MethodImpl(MethodImplOptions.NoInlining)] static Program() {
-            oEYsI7To9UhU90oWOej.EnvironmentSetup.kLjw4iIsCLsZtxc4lksN0j();
-            Validator = new B24eRQWRi5B0Insq81.LicenseValidator(mjH52CCyco8CBNqlGi.AppSettings.SbQIOHUtiu());
+            App.Startup.EnvironmentSetup.SetCurrentDirectory();
+            Validator = new B24eRQWRi5B0Insq81.LicenseValidator(AppState.AppSettings.SbQIOHUtiu());
         }
         
         /// <summary>
@@ -29,24 +29,24 @@ namespace Launcher {
         /// update argument, the database, the licence and the schema, and finally login.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)] [STAThread] static void Main(string[] args) {
-            oEYsI7To9UhU90oWOej.EnvironmentSetup.kLjw4iIsCLsZtxc4lksN0j();
+            App.Startup.EnvironmentSetup.SetCurrentDirectory();
             
             // Set Format for Read-->Float-->string
-            CultureInfo objCultInfo = new CultureInfo(wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(433818));
+            CultureInfo objCultInfo = new CultureInfo(StringResources.LocalizedStrings.GetString(433818));
             // Currency, number and percent formats share the same separators and group in threes,
             // so parsing and display of floats stay consistent on every machine.
             NumberFormatInfo numInfo;
             numInfo = new NumberFormatInfo();
-            numInfo.CurrencyDecimalSeparator = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(67146);
-            numInfo.CurrencyGroupSeparator = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(67152);
+            numInfo.CurrencyDecimalSeparator = StringResources.LocalizedStrings.GetString(67146);
+            numInfo.CurrencyGroupSeparator = StringResources.LocalizedStrings.GetString(67152);
             numInfo.CurrencyGroupSizes = new Int32[] { 3 };
-            numInfo.NumberDecimalSeparator = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(67146);
-            numInfo.NumberGroupSeparator = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(67152);
+            numInfo.NumberDecimalSeparator = StringResources.LocalizedStrings.GetString(67146);
+            numInfo.NumberGroupSeparator = StringResources.LocalizedStrings.GetString(67152);
             numInfo.NumberGroupSizes    = new Int32[] { 3 };
             // Pattern 1 writes negatives with a leading minus sign, as in -1234.
             numInfo.NumberNegativePattern = 1;
-            numInfo.PercentDecimalSeparator = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(67146);
-            numInfo.PercentGroupSeparator = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(67152);
+            numInfo.PercentDecimalSeparator = StringResources.LocalizedStrings.GetString(67146);
+            numInfo.PercentGroupSeparator = StringResources.LocalizedStrings.GetString(67152);
             numInfo.PercentGroupSizes = new Int32[] { 3 };      
             objCultInfo.NumberFormat = numInfo;
             // This is set before any form is created, so every form formats with it.
@@ -56,11 +56,11 @@ namespace Launcher {
             Application.EnableVisualStyles();
             // Must run before any window is created, or Windows Forms throws.
             Application.SetCompatibleTextRenderingDefault(false);
-			Ly9WfvoFkgmXEBf4u2p.Bootstrapper.n2xfnRSzUHbN7();
+			Bootstrap.Bootstrapper.ShareCulture();
 
 			// The mutex name includes a setting with backslashes replaced by underscores, because
 			// a backslash in a mutex name is read as a namespace separator.
-			using (Mutex objMutex = new Mutex(false, wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(433832) + mjH52CCyco8CBNqlGi.AppSettings.AsqIzBDWIs.Replace('\\', '_')))
+			using (Mutex objMutex = new Mutex(false, StringResources.LocalizedStrings.GetString(433832) + AppState.AppSettings.DatabasePath.Replace('\\', '_')))
 			{
 
                 // Evite l'exécution de plusieurs instances de l'application
@@ -71,39 +71,39 @@ namespace Launcher {
                 if (CheckIfUpdateBDD(args) == true) return;
                 Utils.InitSoftwareFonts();
                 // Try about DB and open it
-                if (AWLdTHKOwg3g7rbmKq.DatabaseSession.TIh587CC4d() == false) return;
+                if (AppData.DatabaseSession.Open() == false) return;
 
-                TTrRNaQfOSgp8Fxxwe.StartupTasks.su1jOBhMPw();
+                App.Startup.StartupTasks.BackUpDatabase();
                 
                 
                 // Check If Admin
                 if (Validator.okvGoEsGao(
-                   AWLdTHKOwg3g7rbmKq.DatabaseSession.bZF5pjjkoH
+                   AppData.DatabaseSession.bZF5pjjkoH
                    ) == false) return;
                 // On failure the session is closed before leaving, so no connection stays open.
-                if (!AWLdTHKOwg3g7rbmKq.DatabaseSession.wga5tDXrLO())
+                if (!AppData.DatabaseSession.IsVersionSupported())
                 {
-                    AWLdTHKOwg3g7rbmKq.DatabaseSession.Dch5HM9dvP();
+                    AppData.DatabaseSession.Close();
                     return;
                 }
 
                 // Add tables that not exist
                 if (
-                  AWLdTHKOwg3g7rbmKq.DatabaseSession.giv5hC5hqJ == true)
+                  AppData.DatabaseSession.SchemaIsOlder == true)
                 {
                     // This check runs only when the session flag is set, and it must pass before
                     // missing columns are added.
                     if (
-                       B24eRQWRi5B0Insq81.LicenseValidator.h4mGlKn57D(AWLdTHKOwg3g7rbmKq.DatabaseSession.Vsq51BfWJY, mjH52CCyco8CBNqlGi.AppSettings.n2VE641def) == false)
+                       B24eRQWRi5B0Insq81.LicenseValidator.CreateMissingTables(AppData.DatabaseSession.Connection, AppState.AppSettings.SchemaVersion) == false)
                     {
-                        AWLdTHKOwg3g7rbmKq.DatabaseSession.Dch5HM9dvP();
+                        AppData.DatabaseSession.Close();
                         return;
                     }
 
                     // Add columns that not exists
-                    if (AWLdTHKOwg3g7rbmKq.DatabaseSession.wu55MxgpGM() == false)
+                    if (AppData.DatabaseSession.AddMissingColumns() == false)
                     {
-                        AWLdTHKOwg3g7rbmKq.DatabaseSession.Dch5HM9dvP();
+                        AppData.DatabaseSession.Close();
                         return;
                     }
                 }
@@ -142,12 +142,12 @@ namespace Launcher {
             {
                 if (args.Length > 0)
                 {
-                    if (args[0].Trim().ToLower() == wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(433850))
+                    if (args[0].Trim().ToLower() == StringResources.LocalizedStrings.GetString(433850))
                     {
                         Utils.OpenConnection();
                         bool bIsAdmin = false;
-                        string strSQL = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(433870);
-                        OleDbCommand objCommande = new OleDbCommand(strSQL,AWLdTHKOwg3g7rbmKq.DatabaseSession.Vsq51BfWJY);
+                        string strSQL = StringResources.LocalizedStrings.GetString(433870);
+                        OleDbCommand objCommande = new OleDbCommand(strSQL,AppData.DatabaseSession.Connection);
                         // Only whether rows exist matters, not their content.
                         OleDbDataReader objReader = objCommande.ExecuteReader();
                         if (objReader.HasRows)
@@ -157,15 +157,15 @@ namespace Launcher {
                         objReader.Close();
                         // The connection is closed here so that later database opening starts
                         // fresh.
-                        AWLdTHKOwg3g7rbmKq.DatabaseSession.Vsq51BfWJY.Close();
+                        AppData.DatabaseSession.Connection.Close();
 
 
                         if (bIsAdmin == true)
                         {
-                            String sResults = wP3kNMouShPVuSuO2dj.LocalizedStrings.Gh6VsYhQtP5(434148);
+                            String sResults = StringResources.LocalizedStrings.GetString(434148);
                             if (ValdaLor.Controls.MessageBoxFa.Show(
                                sResults,
-                               mjH52CCyco8CBNqlGi.AppSettings.otNEB2dtrM,
+                               AppState.AppSettings.Title,
                                ValdaLor.Controls.MessageBoxFaButtons.YesNo,
                                ValdaLor.Controls.MessageBoxFaIcon.Question
                                ) == ValdaLor.Controls.MBFDialogResult.Yes)

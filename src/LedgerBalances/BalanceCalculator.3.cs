@@ -8,13 +8,13 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static double ComputeBalance(int n, bool b)
         {
-            string nn = StringTable.VF7CvGO9iDF(66416);
+            string nn = StringTable.GetString(66416);
             // n == -1 swaps the name separator for a different one and resets n to 0, so the
             // suffix on every column name becomes "0". The nn value is compared again further
             // down, so the two cases must keep different strings.
             if (n == -1)
             {
-                nn = StringTable.VF7CvGO9iDF(83432);
+                nn = StringTable.GetString(83432);
                 n = 0;
             }
             string AccDebit = ""; string AccCredit = ""; string VouType = ""; string Amount = ""; string Discount = "";
@@ -23,19 +23,19 @@ namespace LedgerBalances
             // throwing here.
             try
             {
-                AccDebit = StringTable.VF7CvGO9iDF(83440) + nn + n.ToString();
-                AccCredit = StringTable.VF7CvGO9iDF(83468) + nn + n.ToString();
-                VouType = StringTable.VF7CvGO9iDF(83490) + nn + n.ToString();
-                Amount = StringTable.VF7CvGO9iDF(83512) + nn + n.ToString();
-                Discount = StringTable.VF7CvGO9iDF(83532) + nn + n.ToString();
+                AccDebit = StringTable.GetString(83440) + nn + n.ToString();
+                AccCredit = StringTable.GetString(83468) + nn + n.ToString();
+                VouType = StringTable.GetString(83490) + nn + n.ToString();
+                Amount = StringTable.GetString(83512) + nn + n.ToString();
+                Discount = StringTable.GetString(83532) + nn + n.ToString();
             }
             catch { }
             double perbalance = 0;
             string vCmdText = "";
             if (b)
             {
-                vCmdText = StringTable.VF7CvGO9iDF(389896) + Discount;
-                vCmdText += StringTable.VF7CvGO9iDF(390144) + AccDebit + StringTable.VF7CvGO9iDF(393740);
+                vCmdText = StringTable.GetString(389896) + Discount;
+                vCmdText += StringTable.GetString(390144) + AccDebit + StringTable.GetString(393740);
                 // This clause holds for Accounting, AccountingPlus and Check, and also for AS. The
                 // negation reads as "current edition is one of these", so changing one operator
                 // changes which editions get this term.
@@ -44,7 +44,7 @@ namespace LedgerBalances
                     AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Check) || 
                     AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS)
                 {
-                    vCmdText += StringTable.VF7CvGO9iDF(393790) + Amount + StringTable.VF7CvGO9iDF(394158);
+                    vCmdText += StringTable.GetString(393790) + Amount + StringTable.GetString(394158);
                 }
                 // This clause holds for Accounting, AccountingPlus, Finance and Loan, and also for
                 // AS. It is a different edition set from the clause above, so an edition can get
@@ -55,28 +55,28 @@ namespace LedgerBalances
                     AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Loan) || 
                     AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS)
                 {
-                    vCmdText += StringTable.VF7CvGO9iDF(390920) + Amount + StringTable.VF7CvGO9iDF(394216) + Amount + StringTable.VF7CvGO9iDF(394478) + Amount + StringTable.VF7CvGO9iDF(394158);
+                    vCmdText += StringTable.GetString(390920) + Amount + StringTable.GetString(394216) + Amount + StringTable.GetString(394478) + Amount + StringTable.GetString(394158);
                 }
                 // This term is added only for Loan or AS, and only when nn still holds its default
                 // value, that is, when n was not -1.
-                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && nn == StringTable.VF7CvGO9iDF(66416))
+                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && nn == StringTable.GetString(66416))
                 {
-                    vCmdText += StringTable.VF7CvGO9iDF(394748) + Amount + StringTable.VF7CvGO9iDF(395008);
+                    vCmdText += StringTable.GetString(394748) + Amount + StringTable.GetString(395008);
                 }
                 // The closing fragment is appended last in both branches, after all optional
                 // terms, so any new term has to go before it.
-                vCmdText += StringTable.VF7CvGO9iDF(86902);
+                vCmdText += StringTable.GetString(86902);
             }
             else
             {
-                vCmdText = StringTable.VF7CvGO9iDF(391992);
-                vCmdText += StringTable.VF7CvGO9iDF(392202) + AccCredit + StringTable.VF7CvGO9iDF(393740);
+                vCmdText = StringTable.GetString(391992);
+                vCmdText += StringTable.GetString(392202) + AccCredit + StringTable.GetString(393740);
                 if (!(AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Accounting &&
                     AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.AccountingPlus &&
                     AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Check) ||
                     AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS)
                 {
-                    vCmdText += StringTable.VF7CvGO9iDF(395118) + Amount + StringTable.VF7CvGO9iDF(394158);
+                    vCmdText += StringTable.GetString(395118) + Amount + StringTable.GetString(394158);
                 }
                 if (!(AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Accounting && 
                     AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.AccountingPlus &&
@@ -84,15 +84,15 @@ namespace LedgerBalances
                     AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Loan) || 
                     AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS)
                 {
-                    vCmdText += StringTable.VF7CvGO9iDF(85268) + Amount + StringTable.VF7CvGO9iDF(395498) + Amount + StringTable.VF7CvGO9iDF(395784) + Amount + StringTable.VF7CvGO9iDF(394158);
+                    vCmdText += StringTable.GetString(85268) + Amount + StringTable.GetString(395498) + Amount + StringTable.GetString(395784) + Amount + StringTable.GetString(394158);
                 }
                 // This uses the same edition and nn test as the debit branch, so both sides of the
                 // balance include or skip the term together.
-                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && nn == StringTable.VF7CvGO9iDF(66416))
+                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && nn == StringTable.GetString(66416))
                 {
-                    vCmdText += StringTable.VF7CvGO9iDF(393258) + Amount + StringTable.VF7CvGO9iDF(394158);
+                    vCmdText += StringTable.GetString(393258) + Amount + StringTable.GetString(394158);
                 }
-                vCmdText += StringTable.VF7CvGO9iDF(86902);
+                vCmdText += StringTable.GetString(86902);
             }
 
             System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
@@ -104,9 +104,9 @@ namespace LedgerBalances
                 reader.Read();
                 // A non-empty value that is not a number in the current culture makes double.Parse
                 // throw. The reader is then left open because Close is not in a finally.
-                if (reader[StringTable.VF7CvGO9iDF(86944)].ToString() != "")
+                if (reader[StringTable.GetString(86944)].ToString() != "")
                 {
-                    perbalance = double.Parse(reader[StringTable.VF7CvGO9iDF(86944)].ToString());
+                    perbalance = double.Parse(reader[StringTable.GetString(86944)].ToString());
                 }
             }
             reader.Close();
@@ -126,30 +126,30 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double SumTransactions(bool isDebit, DateTime? dateFrom, DateTime? dateEnd, bool isKong)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(396058);
+            string vCmdText = StringTable.GetString(396058);
             // Here & is the non-short-circuit AND on bools. It gives the same result as && because
             // both sides are plain reads.
             if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Accounting || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AccountingPlus || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) & isKong)
             {
-                vCmdText += StringTable.VF7CvGO9iDF(397242);
+                vCmdText += StringTable.GetString(397242);
             }
             if (AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS)
             {
-                vCmdText += StringTable.VF7CvGO9iDF(398758);
+                vCmdText += StringTable.GetString(398758);
             }
-            vCmdText += StringTable.VF7CvGO9iDF(400566);
+            vCmdText += StringTable.GetString(400566);
             // The date filter is built by GetDateCmd from this query and the given column part.
             // The null handling of dateFrom and dateEnd follows that helper.
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(400832), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(400832), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             double outDebit = 0;
             double inCredit = 0;
             while (reader.Read())
             {
                 double perbalance = 0;
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    perbalance = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    perbalance = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
                 // A zero amount falls into the else branch. It adds nothing to either total, so
                 // the split is unaffected.
@@ -177,17 +177,17 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodAmount(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(400866);
+            string vCmdText = StringTable.GetString(400866);
             double d = 0;
 
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(400982), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(400982), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -197,17 +197,17 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodTotal(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(401002);
+            string vCmdText = StringTable.GetString(401002);
             double d = 0;
 
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(401130), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(401130), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -217,17 +217,17 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodValue(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(401156);
+            string vCmdText = StringTable.GetString(401156);
             double d = 0;
 
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(401272), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(401272), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -237,16 +237,16 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodNet(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(401292);
+            string vCmdText = StringTable.GetString(401292);
             double d = 0;
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(401416), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(401416), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -256,16 +256,16 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodSubtotal(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(401440);
+            string vCmdText = StringTable.GetString(401440);
             double d = 0;
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(401646), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(401646), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -275,16 +275,16 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodReserve(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(401670);
+            string vCmdText = StringTable.GetString(401670);
             double d = 0;
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(402034), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(402034), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -294,17 +294,17 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodAdjustment(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(402066);
+            string vCmdText = StringTable.GetString(402066);
             double d = 0;
 
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(402236), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(402236), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -314,19 +314,19 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetPeriodOffset(DateTime? dateFrom, DateTime? dateEnd)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(402258);
+            string vCmdText = StringTable.GetString(402258);
             double d = 0;
 
             // This uses the same date column part as GetPeriodAdjustment, so both filter on one
             // column while reading different queries.
-            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.VF7CvGO9iDF(402236), dateFrom, dateEnd);
+            System.Data.OleDb.OleDbCommand cmd = ValdaLor.Code.Utils.GetDateCmd(vCmdText, StringTable.GetString(402236), dateFrom, dateEnd);
             System.Data.OleDb.OleDbDataReader reader = cmd.ExecuteReader();
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -336,7 +336,7 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static double GetSingleAmount()
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(121254);
+            string vCmdText = StringTable.GetString(121254);
             double d = 0;
 
             System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
@@ -344,9 +344,9 @@ namespace LedgerBalances
             if (reader.HasRows)
             {
                 reader.Read();
-                if (reader[StringTable.VF7CvGO9iDF(119662)].ToString() != "")
+                if (reader[StringTable.GetString(119662)].ToString() != "")
                 {
-                    d = double.Parse(reader[StringTable.VF7CvGO9iDF(119662)].ToString());
+                    d = double.Parse(reader[StringTable.GetString(119662)].ToString());
                 }
             }
             reader.Close();
@@ -357,25 +357,25 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public static void RunDateUpdates(DateTime vDate)
         {
-            string vCmdText = StringTable.VF7CvGO9iDF(121430);
+            string vCmdText = StringTable.GetString(121430);
             System.Data.OleDb.OleDbCommand cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
             // A new command is created for each statement, so the parameter is added once per
             // command. OLE DB binds parameters by position, so each statement text is expected to
             // have a single placeholder.
-            cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+            cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
             cmd.ExecuteNonQuery();
 
-            vCmdText = StringTable.VF7CvGO9iDF(121518);
+            vCmdText = StringTable.GetString(121518);
             cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-            cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+            cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
             cmd.ExecuteNonQuery();
 
             // Every edition except Coin runs this third update.
             if (AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Coin)
             {
-                vCmdText = StringTable.VF7CvGO9iDF(121622);
+                vCmdText = StringTable.GetString(121622);
                 cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-                cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+                cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
                 cmd.ExecuteNonQuery();
             }
 
@@ -383,38 +383,38 @@ namespace LedgerBalances
             // in this order.
             if (AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Bourse&&AppState.AppContext.CurrentSoftware != ValdaLor.Classes.Constants.Softwares.Coin)
             {
-                vCmdText = StringTable.VF7CvGO9iDF(121722);
+                vCmdText = StringTable.GetString(121722);
                 cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-                cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+                cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
                 cmd.ExecuteNonQuery();
 
-                vCmdText = StringTable.VF7CvGO9iDF(121814);
+                vCmdText = StringTable.GetString(121814);
                 cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-                cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+                cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
                 cmd.ExecuteNonQuery();
 
-                vCmdText = StringTable.VF7CvGO9iDF(121918);
+                vCmdText = StringTable.GetString(121918);
                 cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-                cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+                cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
                 cmd.ExecuteNonQuery();
 
-                vCmdText = StringTable.VF7CvGO9iDF(122010);
+                vCmdText = StringTable.GetString(122010);
                 cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-                cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+                cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
                 cmd.ExecuteNonQuery();
 
-                vCmdText = StringTable.VF7CvGO9iDF(122118);
+                vCmdText = StringTable.GetString(122118);
                 cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-                cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+                cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
                 cmd.ExecuteNonQuery();
             }
 
             // Only AS runs this last update, after all the others.
             if (AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS)
             {
-                vCmdText = StringTable.VF7CvGO9iDF(122218);
+                vCmdText = StringTable.GetString(122218);
                 cmd = new System.Data.OleDb.OleDbCommand(vCmdText, Connection);
-                cmd.Parameters.AddWithValue(StringTable.VF7CvGO9iDF(82800), vDate);
+                cmd.Parameters.AddWithValue(StringTable.GetString(82800), vDate);
                 cmd.ExecuteNonQuery();
             }
         }

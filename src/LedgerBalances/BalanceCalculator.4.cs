@@ -11,9 +11,9 @@ namespace LedgerBalances
         public static void WriteBasicStats(DateTime date)
         {
             List<SalesRow> rows = new List<SalesRow>();
-            string sql = StringResources.StringTable.VF7CvGO9iDF(89814);
+            string sql = StringResources.StringTable.GetString(89814);
             OleDbCommand command = new OleDbCommand(sql, Connection);
-            command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
+            command.Parameters.AddWithValue(StringResources.StringTable.GetString(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
             try
             {
@@ -23,11 +23,11 @@ namespace LedgerBalances
                     row = default(SalesRow);
                     // A DBNull value turns into an empty string here, and int.Parse then throws.
                     // One bad row therefore aborts the whole method before anything is written.
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
                     // double.Parse uses the current culture, so the decimal separator has to match
                     // the way the value was turned into text.
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
                     rows.Add(row);
                 }
             }
@@ -44,7 +44,7 @@ namespace LedgerBalances
             // ids are 41, 42 and 43.
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.VF7CvGO9iDF(90148));
+                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(90148));
             }
             catch
             {
@@ -52,18 +52,18 @@ namespace LedgerBalances
             for (int i = 0; i < rows.Count; i++)
             {
                 nextId++;
-                sql = StringResources.StringTable.VF7CvGO9iDF(90212);
+                sql = StringResources.StringTable.GetString(90212);
                 command = new OleDbCommand(sql, Connection);
                 // OleDb binds parameters by position, not by name, so the order of these
                 // AddWithValue calls must match the order of the placeholders in the SQL text.
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(90542), nextId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(90542), nextId);
                 // Entries are dated the day after the closed day, so a close on 31 December writes
                 // 1 January. AddDays also keeps the time-of-day part of date.
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(90558), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(89704), rows[i].V1UC7g6udMo);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(90578), rows[i].OXPC7Jv7TmI);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(90600), StringResources.StringTable.VF7CvGO9iDF(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(90558), date.AddDays(1.0));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(90578), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(90600), StringResources.StringTable.GetString(89784));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
                 // Each row is inserted as its own command. If a later insert throws, the rows
                 // already inserted in this loop stay written and the ids after it are not used.
                 command.ExecuteNonQuery();
@@ -74,9 +74,9 @@ namespace LedgerBalances
         public static void WriteCodedStats(DateTime date)
         {
             List<SalesRow> rows = new List<SalesRow>();
-            string sql = StringResources.StringTable.VF7CvGO9iDF(405624);
+            string sql = StringResources.StringTable.GetString(405624);
             OleDbCommand command = new OleDbCommand(sql, Connection);
-            command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
+            command.Parameters.AddWithValue(StringResources.StringTable.GetString(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
             try
             {
@@ -84,10 +84,10 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                    row.XUBC7PoWxpP = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(406032)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.XUBC7PoWxpP = int.Parse(reader[StringResources.StringTable.GetString(406032)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
                     rows.Add(row);
                 }
             }
@@ -98,7 +98,7 @@ namespace LedgerBalances
             int nextId = 0;
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.VF7CvGO9iDF(406060));
+                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(406060));
             }
             catch
             {
@@ -106,17 +106,17 @@ namespace LedgerBalances
             for (int i = 0; i < rows.Count; i++)
             {
                 nextId++;
-                sql = StringResources.StringTable.VF7CvGO9iDF(406136);
+                sql = StringResources.StringTable.GetString(406136);
                 command = new OleDbCommand(sql, Connection);
                 // This order differs from the other methods, and it must follow this SQL's own
                 // placeholder order, because OleDb binds parameters by position.
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(406644), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(406666), rows[i].XUBC7PoWxpP);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(406696), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(406722), rows[i].OXPC7Jv7TmI);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(406750), StringResources.StringTable.VF7CvGO9iDF(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(83414), rows[i].RwdC7QyL45D);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406644), nextId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406666), rows[i].XUBC7PoWxpP);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406696), date.AddDays(1.0));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406722), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406750), StringResources.StringTable.GetString(89784));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
                 command.ExecuteNonQuery();
             }
         }
@@ -125,9 +125,9 @@ namespace LedgerBalances
         public static void WriteRatioStats(DateTime date)
         {
             List<SalesRow> rows = new List<SalesRow>();
-            string sql = StringResources.StringTable.VF7CvGO9iDF(406776);
+            string sql = StringResources.StringTable.GetString(406776);
             OleDbCommand command = new OleDbCommand(sql, Connection);
-            command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
+            command.Parameters.AddWithValue(StringResources.StringTable.GetString(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
             try
             {
@@ -135,11 +135,11 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
-                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
+                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
                     rows.Add(row);
                 }
             }
@@ -150,7 +150,7 @@ namespace LedgerBalances
             int nextId = 0;
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.VF7CvGO9iDF(91302));
+                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(91302));
             }
             catch
             {
@@ -160,7 +160,7 @@ namespace LedgerBalances
             int nextDetailId = 0;
             try
             {
-                nextDetailId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.VF7CvGO9iDF(407348));
+                nextDetailId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(407348));
             }
             catch
             {
@@ -176,29 +176,29 @@ namespace LedgerBalances
                     ratio = rows[i].OXPC7Jv7TmI / rows[i].JNKC71Ujb9s;
                 }
                 nextId++;
-                sql = StringResources.StringTable.VF7CvGO9iDF(407436);
+                sql = StringResources.StringTable.GetString(407436);
                 command = new OleDbCommand(sql, Connection);
                 // The parameter order must match this statement's placeholders, since OleDb
                 // ignores the names when binding.
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91928), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(89704), rows[i].V1UC7g6udMo);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91944), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91964), rows[i].OXPC7Jv7TmI);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91986), StringResources.StringTable.VF7CvGO9iDF(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91928), nextId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91944), date.AddDays(1.0));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91964), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91986), StringResources.StringTable.GetString(89784));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
                 command.ExecuteNonQuery();
 
                 nextDetailId++;
-                sql = StringResources.StringTable.VF7CvGO9iDF(407850);
+                sql = StringResources.StringTable.GetString(407850);
                 command = new OleDbCommand(sql, Connection);
                 // The detail row carries the nextId that was just used for the entry above. The
                 // entry must therefore be written first in the same iteration, and both counters
                 // advance together once per row.
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(408184), nextDetailId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91928), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92006), rows[i].EXFC77blFhH);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92030), rows[i].JNKC71Ujb9s);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(158658), ratio);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(408184), nextDetailId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91928), nextId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].EXFC77blFhH);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].JNKC71Ujb9s);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(158658), ratio);
                 command.ExecuteNonQuery();
             }
         }
@@ -207,9 +207,9 @@ namespace LedgerBalances
         public static void WriteRatioStatsByRegion(DateTime date)
         {
             List<SalesRow> rows = new List<SalesRow>();
-            string sql = StringResources.StringTable.VF7CvGO9iDF(408212);
+            string sql = StringResources.StringTable.GetString(408212);
             OleDbCommand command = new OleDbCommand(sql, Connection);
-            command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
+            command.Parameters.AddWithValue(StringResources.StringTable.GetString(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
             try
             {
@@ -217,11 +217,11 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
-                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
+                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
                     rows.Add(row);
                 }
             }
@@ -232,7 +232,7 @@ namespace LedgerBalances
             int nextId = 0;
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.VF7CvGO9iDF(92710));
+                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(92710));
             }
             catch
             {
@@ -240,7 +240,7 @@ namespace LedgerBalances
             int nextDetailId = 0;
             try
             {
-                nextDetailId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.VF7CvGO9iDF(408800));
+                nextDetailId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(408800));
             }
             catch
             {
@@ -255,26 +255,26 @@ namespace LedgerBalances
                     ratio = rows[i].OXPC7Jv7TmI / rows[i].JNKC71Ujb9s;
                 }
                 nextId++;
-                sql = StringResources.StringTable.VF7CvGO9iDF(408892);
+                sql = StringResources.StringTable.GetString(408892);
                 command = new OleDbCommand(sql, Connection);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(93360), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(89704), rows[i].V1UC7g6udMo);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(93378), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(93400), rows[i].OXPC7Jv7TmI);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(93424), StringResources.StringTable.VF7CvGO9iDF(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(93360), nextId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(93378), date.AddDays(1.0));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(93400), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(93424), StringResources.StringTable.GetString(89784));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
                 command.ExecuteNonQuery();
 
                 nextDetailId++;
-                sql = StringResources.StringTable.VF7CvGO9iDF(409332);
+                sql = StringResources.StringTable.GetString(409332);
                 command = new OleDbCommand(sql, Connection);
                 // The detail row points at the entry written just above through nextId, so the two
                 // inserts stay paired and in this order.
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(409676), nextDetailId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(93360), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92006), rows[i].EXFC77blFhH);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92030), rows[i].JNKC71Ujb9s);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(158658), ratio);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(409676), nextDetailId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(93360), nextId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].EXFC77blFhH);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].JNKC71Ujb9s);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(158658), ratio);
                 command.ExecuteNonQuery();
             }
         }
@@ -283,9 +283,9 @@ namespace LedgerBalances
         public static void WriteFullStats(DateTime date)
         {
             List<SalesRow> rows = new List<SalesRow>();
-            string sql = StringResources.StringTable.VF7CvGO9iDF(90620);
+            string sql = StringResources.StringTable.GetString(90620);
             OleDbCommand command = new OleDbCommand(sql, Connection);
-            command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(82800), date);
+            command.Parameters.AddWithValue(StringResources.StringTable.GetString(82800), date);
             OleDbDataReader reader = command.ExecuteReader();
             try
             {
@@ -293,13 +293,13 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(83204)].ToString());
-                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91198)].ToString());
-                    row.FxhC7ekn32x = int.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91220)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(89138)].ToString());
-                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91248)].ToString());
-                    row.pObC7YMu2nj = double.Parse(reader[StringResources.StringTable.VF7CvGO9iDF(91272)].ToString());
+                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
+                    row.FxhC7ekn32x = int.Parse(reader[StringResources.StringTable.GetString(91220)].ToString());
+                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
+                    row.pObC7YMu2nj = double.Parse(reader[StringResources.StringTable.GetString(91272)].ToString());
                     rows.Add(row);
                 }
             }
@@ -312,7 +312,7 @@ namespace LedgerBalances
             {
                 // This uses the same counter argument as WriteRatioStats, so both methods continue
                 // one shared id sequence.
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.VF7CvGO9iDF(91302));
+                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(91302));
             }
             catch
             {
@@ -320,18 +320,18 @@ namespace LedgerBalances
             for (int i = 0; i < rows.Count; i++)
             {
                 nextId++;
-                sql = StringResources.StringTable.VF7CvGO9iDF(91366);
+                sql = StringResources.StringTable.GetString(91366);
                 command = new OleDbCommand(sql, Connection);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91928), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(89704), rows[i].V1UC7g6udMo);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91944), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91964), rows[i].OXPC7Jv7TmI);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(91986), StringResources.StringTable.VF7CvGO9iDF(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(83414), rows[i].RwdC7QyL45D);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92006), rows[i].EXFC77blFhH);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92030), rows[i].JNKC71Ujb9s);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92060), rows[i].FxhC7ekn32x);
-                command.Parameters.AddWithValue(StringResources.StringTable.VF7CvGO9iDF(92090), rows[i].pObC7YMu2nj);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91928), nextId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91944), date.AddDays(1.0));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91964), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91986), StringResources.StringTable.GetString(89784));
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].EXFC77blFhH);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].JNKC71Ujb9s);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92060), rows[i].FxhC7ekn32x);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92090), rows[i].pObC7YMu2nj);
                 command.ExecuteNonQuery();
             }
         }

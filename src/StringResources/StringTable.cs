@@ -15,10 +15,5 @@ namespace StringResources
         {
             return GetString(id);
         }
-
-        public static string VF7CvGO9iDF(int id)
-        {
-            return GetString(id);
-        }
     }
 }

@@ -1,7 +1,7 @@
 using AppData;
-using AWLdTHKOwg3g7rbmKq;
+using AppData;
 using B24eRQWRi5B0Insq81;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using Xunit;
 
 namespace Portfolio.Tests
@@ -13,31 +13,31 @@ namespace Portfolio.Tests
         public void AnOlderDatabaseGetsItsMissingColumnsAndTheVersionStamp()
         {
             TestDatabase.NewPath();
-            Assert.True(DatabaseSession.TIh587CC4d());
-            ConnectionHolder.CmdExecuteScalar("CREATE TABLE DBInfo ([Version] LONG, [Licence] MEMO)");
+            Assert.True(DatabaseSession.Open());
+            ConnectionHolder.ExecuteScalar("CREATE TABLE DBInfo ([Version] LONG, [Licence] MEMO)");
             TestDatabase.Value("INSERT INTO DBInfo ([Version], [Licence]) VALUES (@Version, @Licence)", 0, "kept");
-            ConnectionHolder.CmdExecuteScalar("CREATE TABLE Users ([ID] COUNTER PRIMARY KEY, [UserName] TEXT(50))");
+            ConnectionHolder.ExecuteScalar("CREATE TABLE Users ([ID] COUNTER PRIMARY KEY, [UserName] TEXT(50))");
             TestDatabase.Value("INSERT INTO Users ([UserName]) VALUES (@UserName)", "old");
 
-            Assert.True(DatabaseSession.TIh587CC4d());
-            Assert.True(DatabaseSession.giv5hC5hqJ);
+            Assert.True(DatabaseSession.Open());
+            Assert.True(DatabaseSession.SchemaIsOlder);
             Assert.Equal("kept", DatabaseSession.bZF5pjjkoH);
-            Assert.True(DatabaseSession.wga5tDXrLO());
-            Assert.True(LicenseValidator.h4mGlKn57D(DatabaseSession.Vsq51BfWJY, AppSettings.n2VE641def));
-            Assert.True(DatabaseSession.wu55MxgpGM());
+            Assert.True(DatabaseSession.IsVersionSupported());
+            Assert.True(LicenseValidator.CreateMissingTables(DatabaseSession.Connection, AppSettings.SchemaVersion));
+            Assert.True(DatabaseSession.AddMissingColumns());
             // The existing table keeps its rows (no seed user added) and gets the new column.
-            Assert.Equal(1, ConnectionHolder.CmdExecuteScalar("SELECT COUNT(*) FROM Users WHERE [Password] IS NULL"));
-            Assert.Equal(AppSettings.n2VE641def, ConnectionHolder.CmdExecuteScalar("SELECT [Version] FROM DBInfo"));
+            Assert.Equal(1, ConnectionHolder.ExecuteScalar("SELECT COUNT(*) FROM Users WHERE [Password] IS NULL"));
+            Assert.Equal(AppSettings.SchemaVersion, ConnectionHolder.ExecuteScalar("SELECT [Version] FROM DBInfo"));
         }
 
         [Fact]
         public void ADatabaseOfANewerProgramIsRefused()
         {
             TestDatabase.Create();
-            TestDatabase.Value("UPDATE DBInfo SET [Version] = @Version", AppSettings.n2VE641def + 1);
-            Assert.True(DatabaseSession.TIh587CC4d());
-            Assert.False(DatabaseSession.giv5hC5hqJ);
-            Assert.Single(Dialogs.Answer(() => Assert.False(DatabaseSession.wga5tDXrLO())));
+            TestDatabase.Value("UPDATE DBInfo SET [Version] = @Version", AppSettings.SchemaVersion + 1);
+            Assert.True(DatabaseSession.Open());
+            Assert.False(DatabaseSession.SchemaIsOlder);
+            Assert.Single(Dialogs.Answer(() => Assert.False(DatabaseSession.IsVersionSupported())));
         }
     }
 }

@@ -7,10 +7,10 @@ using System.Security;
 using System.Text;
 using System.Windows.Forms;
 using AppData;
-using AWLdTHKOwg3g7rbmKq;
+using AppData;
 using B24eRQWRi5B0Insq81;
 using DocumentImport;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Forms;
@@ -64,8 +64,8 @@ namespace Portfolio.Tests
         {
             TestDatabase.Create();
             // An upgraded database keeps its document tables: the schema steps run again on it.
-            Assert.True(LicenseValidator.h4mGlKn57D(DatabaseSession.Vsq51BfWJY, AppSettings.n2VE641def));
-            Assert.True(DatabaseSession.wu55MxgpGM());
+            Assert.True(LicenseValidator.CreateMissingTables(DatabaseSession.Connection, AppSettings.SchemaVersion));
+            Assert.True(DatabaseSession.AddMissingColumns());
             Utils.InitValues();
             User.CurrentUser = new User(1, "admin");
             TestDatabase.Value("INSERT INTO [Accounts] ([Id], [Currency]) VALUES (@Id, @Currency)", "1001", "Ali");
@@ -99,7 +99,7 @@ namespace Portfolio.Tests
             Assert.Equal("ثبت شده: 2    ثبت نشده: 2    نامعتبر: 1", counts);
 
             Utils.OpenConnection();
-            Assert.Equal(3, ConnectionHolder.CmdExecuteScalar("SELECT COUNT(*) FROM [" + Received + "]"));
+            Assert.Equal(3, ConnectionHolder.ExecuteScalar("SELECT COUNT(*) FROM [" + Received + "]"));
             string[] columns = { Received + "No", "Date", "AccountNo", "Account", "Currency", "Type", "GroupingNo", "Grouping", "UserId", "Expl" };
             Assert.Equal(new object[] { 42, new DateTime(2024, 4, 3), 1, "Ali", "اجاره", 2, 2, "Bank", 1, "R1" },
                 columns.Select(column => TestDatabase.Value("SELECT [" + column + "] FROM [" + Received + "] WHERE [Value] = @Value", 1500)));

@@ -7,7 +7,7 @@ using System.Net.Sockets;
 using System.Windows.Forms;
 using AppData;
 using EasyBourse.Factor;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using ValdaLor.Properties;

@@ -1,7 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using ValdaLor.Code;
 using Xunit;
 

@@ -2,10 +2,10 @@ using System;
 using System.IO;
 using System.Windows.Forms;
 using AppData;
-using AWLdTHKOwg3g7rbmKq;
+using AppData;
 using B24eRQWRi5B0Insq81;
 using EasyBourse;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using ValdaLor.Classes;
 using ValdaLor.Code;
 using Xunit;
@@ -19,23 +19,23 @@ namespace Portfolio.Tests
         public void AnEmptyDatabaseFileGetsItsTables()
         {
             string path = TestDatabase.NewPath();
-            Assert.True(DatabaseSession.TIh587CC4d());
+            Assert.True(DatabaseSession.Open());
             Assert.True(File.Exists(path));
-            Assert.True(DatabaseSession.giv5hC5hqJ);
-            Assert.True(LicenseValidator.h4mGlKn57D(DatabaseSession.Vsq51BfWJY, AppSettings.n2VE641def));
-            Assert.True(DatabaseSession.wu55MxgpGM());
-            Assert.Equal(1, ConnectionHolder.CmdExecuteScalar("SELECT COUNT(*) FROM Users"));
-            DatabaseSession.Dch5HM9dvP();
+            Assert.True(DatabaseSession.SchemaIsOlder);
+            Assert.True(LicenseValidator.CreateMissingTables(DatabaseSession.Connection, AppSettings.SchemaVersion));
+            Assert.True(DatabaseSession.AddMissingColumns());
+            Assert.Equal(1, ConnectionHolder.ExecuteScalar("SELECT COUNT(*) FROM Users"));
+            DatabaseSession.Close();
 
-            Assert.True(DatabaseSession.TIh587CC4d());
-            Assert.False(DatabaseSession.giv5hC5hqJ);
+            Assert.True(DatabaseSession.Open());
+            Assert.False(DatabaseSession.SchemaIsOlder);
         }
 
         [Fact]
         public void TheLicenceCheckRefusesWithItsMessage()
         {
             TestDatabase.Create();
-            Assert.True(DatabaseSession.TIh587CC4d());
+            Assert.True(DatabaseSession.Open());
             Assert.Equal("", DatabaseSession.bZF5pjjkoH);
             Assert.Single(Dialogs.Answer(() => Assert.False(Launcher.Program.Validator.okvGoEsGao(DatabaseSession.bZF5pjjkoH))));
             // A licence of the right form that the program's key did not sign.

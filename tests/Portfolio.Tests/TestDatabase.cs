@@ -5,12 +5,12 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AppData;
-using AWLdTHKOwg3g7rbmKq;
+using AppData;
 using EasyBourse;
 using EasyBourse.Financial;
 using ValdaLor.Code;
 using B24eRQWRi5B0Insq81;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using ValdaLor.Controls;
 using Xunit;
 
@@ -24,7 +24,7 @@ namespace Portfolio.Tests
         public static string NewPath()
         {
             string path = Path.Combine(Path.GetTempPath(), "portfolio-test-" + Guid.NewGuid().ToString("N") + ".mdb");
-            AppSettings.AsqIzBDWIs = path;
+            AppSettings.DatabasePath = path;
             return path;
         }
 
@@ -42,9 +42,9 @@ namespace Portfolio.Tests
         public static void Create()
         {
             NewPath();
-            Assert.True(DatabaseSession.TIh587CC4d());
-            Assert.True(LicenseValidator.h4mGlKn57D(DatabaseSession.Vsq51BfWJY, AppSettings.n2VE641def));
-            Assert.True(DatabaseSession.wu55MxgpGM());
+            Assert.True(DatabaseSession.Open());
+            Assert.True(LicenseValidator.CreateMissingTables(DatabaseSession.Connection, AppSettings.SchemaVersion));
+            Assert.True(DatabaseSession.AddMissingColumns());
         }
     }
 

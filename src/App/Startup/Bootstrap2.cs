@@ -1,8 +1,7 @@
 namespace App.Startup
 {
-    using Ly9WfvoFkgmXEBf4u2p;
+    using Bootstrap;
     using System.Runtime.CompilerServices;
-    using xCucNEkLXUK4KiuqxY;
     
     
     internal partial class Bootstrap2 : ApplicationBase
@@ -14,7 +13,7 @@ namespace App.Startup
         public Bootstrap2()
         {
             // Shared initialisation runs before ApplicationBase startup continues.
-            Bootstrapper.n2xfnRSzUHbN7();
+            Bootstrapper.ShareCulture();
         }
     }
 }

@@ -108,7 +108,7 @@ namespace EasyBourse.Factor {
           // Reset before navigating so that a completion from an earlier page does not end the
           // wait.
           documentLoaded = false;
-          var u = mjH52CCyco8CBNqlGi.AppSettings.PriceSite + "/tsev2/chart/data/Financial.aspx?i=" + s+ "&t=ph&a=1";
+          var u = AppState.AppSettings.PriceSite + "/tsev2/chart/data/Financial.aspx?i=" + s+ "&t=ph&a=1";
           ControlHelper.NavigateToUrl(this, browser, u);
           while (!documentLoaded) {
             if (stopRequested) {

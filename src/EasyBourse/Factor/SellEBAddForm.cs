@@ -111,7 +111,7 @@ namespace EasyBourse.Factor
             command.Parameters.AddWithValue("@EBPrice", price);
             command.Parameters.AddWithValue("@Cost", cost);
             command.ExecuteNonQuery();
-            int cell = (int)ConnectionHolder.CmdExecuteScalar("SELECT MAX(IDCell) FROM CellEBs");
+            int cell = (int)ConnectionHolder.ExecuteScalar("SELECT MAX(IDCell) FROM CellEBs");
             command = new OleDbCommand("INSERT INTO Drivers (IDGroup, IDBuy, IDCell, BuyDate, NumberEBs, EBPrice) SELECT @IDGroup, @IDBuy, @IDCell, [Date], [Number], [Number] * Price FROM BuyFEs WHERE IDGroup = @Group AND [Date] <= @Date ORDER BY [Date], IDBuy", ConnectionHolder.Connection);
             command.Parameters.AddWithValue("@IDGroup", group);
             command.Parameters.AddWithValue("@IDBuy", buy);

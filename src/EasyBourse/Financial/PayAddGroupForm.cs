@@ -231,7 +231,7 @@ namespace EasyBourse.Financial
             }
 
             // The next voucher ID is requested before the connection is opened here.
-            ConnectionHolder.GetNextIDExec(ConnectionHolder.DbAction.Voucher);
+            ConnectionHolder.Perform(ConnectionHolder.DbAction.Voucher);
 
             Utils.OpenConnection();
             int num = -1;
@@ -253,7 +253,7 @@ namespace EasyBourse.Financial
             // When the query fails, the numbering starts at 1, since num2 stays 0.
             try
             {
-                num2 = (int)ConnectionHolder.GetValue("SELECT MAX(DocNumber) AS M FROM Tbl_Doc");
+                num2 = (int)ConnectionHolder.ExecuteScalar("SELECT MAX(DocNumber) AS M FROM Tbl_Doc");
             }
             catch
             {
@@ -309,7 +309,7 @@ namespace EasyBourse.Financial
             }
             // The message template is taken from the SMS section whose ID matches this form's
             // document kind.
-            SMSSection section = Array.Find(AppState.AppContext.SMSSections, (SMSSection a) => a.ID == (int)ConnectionHolder.ChangeKindDoc(this.DocKind));
+            SMSSection section = Array.Find(AppState.AppContext.SmsSections, (SMSSection a) => a.ID == (int)ConnectionHolder.GetSmsSectionId(this.DocKind));
             this.MessagesList.Clear();
             // This cuts the comma that ends the last fragment.
             this.ItemInsertString = this.ItemInsertString.Substring(0, this.ItemInsertString.Length - 1);

@@ -168,7 +168,7 @@ namespace EasyBourse.Financial
                     return;
             }
             // The limit check runs before the connection opens and before any receipt is written.
-            AppData.ConnectionHolder.EnterLimit(AppData.ConnectionHolder.DbAction.ReceiveAddGroup);
+            AppData.ConnectionHolder.Perform(AppData.ConnectionHolder.DbAction.ReceiveAddGroup);
             ValdaLor.Code.Utils.OpenConnection();
             int strid = -1;
             string strkol = "";
@@ -243,7 +243,7 @@ namespace EasyBourse.Financial
                 return;
 
             // The message template is the SMS section whose ID matches this form's document type.
-            ValdaLor.Code.SMSSection sms = Array.Find(AppState.AppContext.SMSSections, x => x.ID == (int)AppData.ConnectionHolder.ConvertDocType(Ydb));
+            ValdaLor.Code.SMSSection sms = Array.Find(AppState.AppContext.SmsSections, x => x.ID == (int)AppData.ConnectionHolder.GetSmsSectionId(Ydb));
             Smses.Clear();
             // The last fragment's trailing "or " is cut off before the text is placed after WHERE.
             Saveidplus = Saveidplus.Substring(0, Saveidplus.Length - 3);

@@ -141,7 +141,7 @@ namespace EasyBourse.Products
         {
             // The Stop button starts disabled in the designer and is enabled only once the worker
             // is running.
-            ControlHelper.dlgProgressButton(btnStop, true);
+            ControlHelper.SetEnabled(btnStop, true);
             List<Symbols> NewProductCollection = new List<Symbols>();
             List<Symbols> DefaultProductCollection = new List<Symbols>();
             string q1;
@@ -150,14 +150,14 @@ namespace EasyBourse.Products
                 if (UserCancelled)
                 {
                     ConnectionHolder.Connection.Close();
-                    ControlHelper.MBThreadExit(this);
+                    ControlHelper.CloseForm(this);
                     return;
                 }
                 try
                 {
                     DocumentCompleted = false;
                     string URL = "http://tadbirrlc.com/Content.aspx?PartID=Symbol";
-                    ControlHelper.LoadHtmlTimeOut(this, webProductUpdate, URL);
+                    ControlHelper.NavigateToUrl(this, webProductUpdate, URL);
                     // Spins on this worker thread until Reader_DocumentCompleted sets the flag on
                     // the UI thread. Cancellation is checked on every pass, so Stop works even if
                     // the page never completes.
@@ -166,7 +166,7 @@ namespace EasyBourse.Products
                         if (UserCancelled)
                         {
                             ConnectionHolder.Connection.Close();
-                            ControlHelper.MBThreadExit(this);
+                            ControlHelper.CloseForm(this);
                             return;
                         }
                     }
@@ -181,14 +181,14 @@ namespace EasyBourse.Products
                 // the first '@' is parsed, and its rows are separated by ';'.
                 string[] productCollection = result[0].Replace('ي', 'ی').Replace('ك', 'ک').Split(';');
                 // The bar's length is the total row count, including rows that will be skipped.
-                ControlHelper.dlgProgressLength(progPostUpdateProduct, productCollection.Length);
+                ControlHelper.SetMaximum(progPostUpdateProduct, productCollection.Length);
 
                 foreach (string fst in productCollection)
                 {
                     if (UserCancelled)
                     {
                         ConnectionHolder.Connection.Close();
-                        ControlHelper.MBThreadExit(this);
+                        ControlHelper.CloseForm(this);
                         return;
                     }
                     // Fields are read by fixed position up to index 17. A row with fewer than 18
@@ -200,7 +200,7 @@ namespace EasyBourse.Products
                     // moves it exactly once across the two loops.
                     if (data[13] != "I")
                     {
-                        ControlHelper.dlgProgressPB(progPostUpdateProduct);
+                        ControlHelper.StepProgressBar(progPostUpdateProduct);
                         continue;
                     }
                     Symbols S = new Symbols();
@@ -237,7 +237,7 @@ namespace EasyBourse.Products
                     MessageBoxFa.Show("ارتباط با اینترنت برقرار نیست", "پشتیبانی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 }
                 ConnectionHolder.Connection.Close();
-                ControlHelper.MBThreadExit(this);
+                ControlHelper.CloseForm(this);
                 return;
             }
             Utils.OpenConnection();
@@ -259,11 +259,11 @@ namespace EasyBourse.Products
                 if (UserCancelled)
                 {
                     ConnectionHolder.Connection.Close();
-                    ControlHelper.MBThreadExit(this);
+                    ControlHelper.CloseForm(this);
                     return;
                 }
 
-                ControlHelper.dlgProgressPB(progPostUpdateProduct);
+                ControlHelper.StepProgressBar(progPostUpdateProduct);
 
                 // OleDb binds parameters by position, not by name. The order of the AddWithValue
                 // calls must match the order of the placeholders in the SQL text, whatever names
@@ -308,7 +308,7 @@ namespace EasyBourse.Products
             }
             ConnectionHolder.Connection.Close();
             MessageBoxFa.Show("عملیات ثبت نماد ها به پایان رسید" + Environment.NewLine + "لازم است دفتر نمادها را بسته و مجددا باز کنید", "پشتیبانی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
-            ControlHelper.MBThreadExit(this);
+            ControlHelper.CloseForm(this);
         }
 
         /// <summary>
@@ -344,12 +344,12 @@ namespace EasyBourse.Products
                 // the products row is updated first.
                 string query = "update defaultProducts set product_inscode = '" + rowID.ToString()
                             + "' where id = " + rowName.ToString();
-                ConnectionHolder.Executesql(query);
+                ConnectionHolder.ExecuteCommand(query);
                 string query2 = "update products set product_inscode = '" + rowID.ToString()
                             + "' where id = " + rowName.ToString();
-                ConnectionHolder.Executesql(query2);
+                ConnectionHolder.ExecuteCommand(query2);
                 string query3 = "delete from defaultProducts where id = " + rowName.ToString();
-                ConnectionHolder.Executesql(query3);
+                ConnectionHolder.ExecuteCommand(query3);
             }
         }
 

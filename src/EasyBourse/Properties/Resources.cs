@@ -70,22 +70,6 @@ namespace EasyBourse.Properties
         internal static Bitmap F_save { get { return Blank(); } }
         internal static Bitmap F_lock { get { return Blank(); } }
 
-        internal static Image cnnqUpM9KA() { return F_print; }
-        internal static Image RS1qd1RDEh() { return F_camera; }
-        internal static Image PwOqOGknCG() { return F_pdf; }
-        internal static Image MsDdlYDZ5k() { return F_next; }
-        internal static Image hd5UsmlmCT() { return F_excel; }
-        internal static Image voaqimk78S() { return F_PC; }
-        internal static Image v6xdnC17vH() { return asc; }
-        internal static Image eg2UE2to5Q() { return desc; }
-        internal static Image jcudREcQI2() { return F_right; }
-        internal static Image WiOqwpb4vG() { return F_left; }
-        internal static Image rAEdcOu6OH() { return F_checkAll; }
-        internal static Image TOkSO4lymQ() { return F_unCheckAll; }
-        internal static Image tFZdMa2K4P() { return F_custom; }
-        internal static Image X9cdfWjYsc() { return F_save; }
-        internal static Image OR3dxFWlqZ() { return F_lock; }
-
         internal static Image RefreshImage() { return Refresh; }
         internal static Image HelpImage() { return Help; }
         internal static Image CollapseImage() { return Compress; }

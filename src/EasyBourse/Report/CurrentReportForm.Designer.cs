@@ -91,7 +91,7 @@ namespace EasyBourse.Report
             // 
             // pbPageSetup
             // 
-            this.pbPageSetup.Image = global::EasyBourse.Properties.Resources.PwOqOGknCG();
+            this.pbPageSetup.Image = global::EasyBourse.Properties.Resources.F_pdf;
             this.pbPageSetup.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbPageSetup.Name = "pbPageSetup";
             this.pbPageSetup.Size = new System.Drawing.Size(101, 22);
@@ -100,7 +100,7 @@ namespace EasyBourse.Report
             // 
             // pbPrintPreview
             // 
-            this.pbPrintPreview.Image = global::EasyBourse.Properties.Resources.RS1qd1RDEh();
+            this.pbPrintPreview.Image = global::EasyBourse.Properties.Resources.F_camera;
             this.pbPrintPreview.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbPrintPreview.Name = "pbPrintPreview";
             this.pbPrintPreview.Size = new System.Drawing.Size(87, 22);
@@ -110,7 +110,7 @@ namespace EasyBourse.Report
             // 
             // pbPrint
             // 
-            this.pbPrint.Image = global::EasyBourse.Properties.Resources.cnnqUpM9KA();
+            this.pbPrint.Image = global::EasyBourse.Properties.Resources.F_print;
             this.pbPrint.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbPrint.Name = "pbPrint";
             this.pbPrint.Size = new System.Drawing.Size(49, 22);
@@ -155,7 +155,7 @@ namespace EasyBourse.Report
             // 
             // pbToHtml
             // 
-            this.pbToHtml.Image = global::EasyBourse.Properties.Resources.MsDdlYDZ5k();
+            this.pbToHtml.Image = global::EasyBourse.Properties.Resources.F_next;
             this.pbToHtml.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbToHtml.Name = "pbToHtml";
             this.pbToHtml.Size = new System.Drawing.Size(60, 22);
@@ -165,7 +165,7 @@ namespace EasyBourse.Report
             // 
             // pbToExcel
             // 
-            this.pbToExcel.Image = global::EasyBourse.Properties.Resources.hd5UsmlmCT();
+            this.pbToExcel.Image = global::EasyBourse.Properties.Resources.F_excel;
             this.pbToExcel.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbToExcel.Name = "pbToExcel";
             this.pbToExcel.Size = new System.Drawing.Size(102, 22);
@@ -175,7 +175,7 @@ namespace EasyBourse.Report
             // 
             // pbToPdf
             // 
-            this.pbToPdf.Image = global::EasyBourse.Properties.Resources.voaqimk78S();
+            this.pbToPdf.Image = global::EasyBourse.Properties.Resources.F_PC;
             this.pbToPdf.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbToPdf.Name = "pbToPdf";
             this.pbToPdf.Size = new System.Drawing.Size(92, 22);
@@ -210,7 +210,7 @@ namespace EasyBourse.Report
             // pbFilter
             // 
             this.pbFilter.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.pbFilter.Image = global::EasyBourse.Properties.Resources.jcudREcQI2();
+            this.pbFilter.Image = global::EasyBourse.Properties.Resources.F_right;
             this.pbFilter.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbFilter.Name = "pbFilter";
             this.pbFilter.Size = new System.Drawing.Size(23, 22);
@@ -379,7 +379,7 @@ namespace EasyBourse.Report
             // pictureButton2
             // 
             this.pictureButton2.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureButton2.Image = global::EasyBourse.Properties.Resources.v6xdnC17vH();
+            this.pictureButton2.Image = global::EasyBourse.Properties.Resources.asc;
             this.pictureButton2.Location = new System.Drawing.Point(1, 59);
             this.pictureButton2.Margin = new System.Windows.Forms.Padding(1);
             this.pictureButton2.Name = "pictureButton2";
@@ -418,7 +418,7 @@ namespace EasyBourse.Report
             // pictureButton1
             // 
             this.pictureButton1.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.pictureButton1.Image = global::EasyBourse.Properties.Resources.v6xdnC17vH();
+            this.pictureButton1.Image = global::EasyBourse.Properties.Resources.asc;
             this.pictureButton1.Location = new System.Drawing.Point(1, 29);
             this.pictureButton1.Margin = new System.Windows.Forms.Padding(1);
             this.pictureButton1.Name = "pictureButton1";
@@ -452,7 +452,7 @@ namespace EasyBourse.Report
             // wayCompute
             // 
             this.wayCompute.Dock = System.Windows.Forms.DockStyle.Top;
-            this.wayCompute.Image = global::EasyBourse.Properties.Resources.OR3dxFWlqZ();
+            this.wayCompute.Image = global::EasyBourse.Properties.Resources.F_lock;
             this.wayCompute.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.wayCompute.Location = new System.Drawing.Point(0, 0);
             this.wayCompute.Name = "wayCompute";
@@ -479,7 +479,7 @@ namespace EasyBourse.Report
             // SelectAllbut
             // 
             this.SelectAllbut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.SelectAllbut.Image = global::EasyBourse.Properties.Resources.rAEdcOu6OH();
+            this.SelectAllbut.Image = global::EasyBourse.Properties.Resources.F_checkAll;
             this.SelectAllbut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.SelectAllbut.Name = "SelectAllbut";
             this.SelectAllbut.Size = new System.Drawing.Size(23, 20);
@@ -489,7 +489,7 @@ namespace EasyBourse.Report
             // NoneSelectbut
             // 
             this.NoneSelectbut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.NoneSelectbut.Image = global::EasyBourse.Properties.Resources.TOkSO4lymQ();
+            this.NoneSelectbut.Image = global::EasyBourse.Properties.Resources.F_unCheckAll;
             this.NoneSelectbut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.NoneSelectbut.Name = "NoneSelectbut";
             this.NoneSelectbut.Size = new System.Drawing.Size(23, 20);
@@ -499,7 +499,7 @@ namespace EasyBourse.Report
             // CustomSelectbut
             // 
             this.CustomSelectbut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.CustomSelectbut.Image = global::EasyBourse.Properties.Resources.tFZdMa2K4P();
+            this.CustomSelectbut.Image = global::EasyBourse.Properties.Resources.F_custom;
             this.CustomSelectbut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.CustomSelectbut.Name = "CustomSelectbut";
             this.CustomSelectbut.Size = new System.Drawing.Size(23, 20);
@@ -510,7 +510,7 @@ namespace EasyBourse.Report
             // 
             this.CustomSortbut.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.CustomSortbut.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.CustomSortbut.Image = global::EasyBourse.Properties.Resources.X9cdfWjYsc();
+            this.CustomSortbut.Image = global::EasyBourse.Properties.Resources.F_save;
             this.CustomSortbut.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.CustomSortbut.Name = "CustomSortbut";
             this.CustomSortbut.Size = new System.Drawing.Size(23, 20);
@@ -521,7 +521,7 @@ namespace EasyBourse.Report
             // 
             this.pictureButton3.Alignment = System.Windows.Forms.ToolStripItemAlignment.Right;
             this.pictureButton3.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            this.pictureButton3.Image = global::EasyBourse.Properties.Resources.v6xdnC17vH();
+            this.pictureButton3.Image = global::EasyBourse.Properties.Resources.asc;
             this.pictureButton3.ImageScaling = System.Windows.Forms.ToolStripItemImageScaling.None;
             this.pictureButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pictureButton3.Name = "pictureButton3";

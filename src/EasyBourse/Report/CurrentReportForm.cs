@@ -11,7 +11,7 @@ using ValdaLor.Code;
 using ValdaLor.Controls;
 using ValdaLor.Forms;
 using StringResources;
-using z3ja2dNfGyV1r5IL6P;
+using ReportRendering;
 
 #endregion
 
@@ -30,16 +30,16 @@ namespace EasyBourse.Report
         private int _tableType;
         private int _useClose;
         private readonly string[] _waymat1 = {
-            StringTable.VF7CvGO9iDF(540762),
-            StringTable.VF7CvGO9iDF(540794),
-            StringTable.VF7CvGO9iDF(362010),
-            StringTable.VF7CvGO9iDF(540830),
-            StringTable.VF7CvGO9iDF(533126), StringTable.VF7CvGO9iDF(533196), StringTable.VF7CvGO9iDF(533256), StringTable.VF7CvGO9iDF(540880)
+            StringTable.GetString(540762),
+            StringTable.GetString(540794),
+            StringTable.GetString(362010),
+            StringTable.GetString(540830),
+            StringTable.GetString(533126), StringTable.GetString(533196), StringTable.GetString(533256), StringTable.GetString(540880)
         };
         private readonly string[] _waymat2 = {
-            StringTable.VF7CvGO9iDF(540762),
-            StringTable.VF7CvGO9iDF(540794), StringTable.VF7CvGO9iDF(362010),
-            StringTable.VF7CvGO9iDF(540830), StringTable.VF7CvGO9iDF(533646), StringTable.VF7CvGO9iDF(533734), StringTable.VF7CvGO9iDF(533812), StringTable.VF7CvGO9iDF(540988)
+            StringTable.GetString(540762),
+            StringTable.GetString(540794), StringTable.GetString(362010),
+            StringTable.GetString(540830), StringTable.GetString(533646), StringTable.GetString(533734), StringTable.GetString(533812), StringTable.GetString(540988)
         };
 
         public CurrentReportForm()
@@ -61,8 +61,8 @@ namespace EasyBourse.Report
             set
             {
                 _sort1 = value;
-                pictureButton1.Image = value ? Resources.v6xdnC17vH() : Resources.eg2UE2to5Q();
-                toolTip1.SetToolTip(pictureButton1, value ? StringTable.VF7CvGO9iDF(33382) : StringTable.VF7CvGO9iDF(33396));
+                pictureButton1.Image = value ? Resources.asc : Resources.desc;
+                toolTip1.SetToolTip(pictureButton1, value ? StringTable.GetString(33382) : StringTable.GetString(33396));
             }
         }
 
@@ -76,8 +76,8 @@ namespace EasyBourse.Report
             set
             {
                 _sort2 = value;
-                pictureButton2.Image = value ? Resources.v6xdnC17vH() : Resources.eg2UE2to5Q();
-                toolTip1.SetToolTip(pictureButton2, value ? StringTable.VF7CvGO9iDF(33382) : StringTable.VF7CvGO9iDF(33396));
+                pictureButton2.Image = value ? Resources.asc : Resources.desc;
+                toolTip1.SetToolTip(pictureButton2, value ? StringTable.GetString(33382) : StringTable.GetString(33396));
             }
         }
 
@@ -105,56 +105,56 @@ namespace EasyBourse.Report
             }
             // Each filter combo gets an "all" entry first, at index 0, which ShowReport treats as
             // no filter.
-            cmbIndustryId.Items.Add(StringTable.VF7CvGO9iDF(482364));
-            cmbSubCategoryIsicId.Items.Add(StringTable.VF7CvGO9iDF(482436));
-            cmbSubIsicId.Items.Add(StringTable.VF7CvGO9iDF(487682));
+            cmbIndustryId.Items.Add(StringTable.GetString(482364));
+            cmbSubCategoryIsicId.Items.Add(StringTable.GetString(482436));
+            cmbSubIsicId.Items.Add(StringTable.GetString(487682));
             Utils.OpenConnection();
 
-            var selString = StringTable.VF7CvGO9iDF(154778);
+            var selString = StringTable.GetString(154778);
             var selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
             var reader = selectomkaCommand.ExecuteReader();
             while (reader.Read())
             {
                 var sub = new ComboItem
                 {
-                    Id = (int)reader[StringTable.VF7CvGO9iDF(89118)],
-                    Text = reader[StringTable.VF7CvGO9iDF(154746)].ToString()
+                    Id = (int)reader[StringTable.GetString(89118)],
+                    Text = reader[StringTable.GetString(154746)].ToString()
                 };
                 // When ShowMobile is 2, the extra field is added to the display text, which is
                 // also what ComboItem.ToString shows.
-                if (Utils.DisplayData.ShowMobile == 2 && reader[StringTable.VF7CvGO9iDF(120420)].ToString() != "")
+                if (Utils.DisplayData.ShowMobile == 2 && reader[StringTable.GetString(120420)].ToString() != "")
                 {
-                    sub.Text += StringTable.VF7CvGO9iDF(95312) + reader[StringTable.VF7CvGO9iDF(120420)].ToString();
+                    sub.Text += StringTable.GetString(95312) + reader[StringTable.GetString(120420)].ToString();
                 }
                 _subId.Add(sub);
                 cmbSubCategoryIsicId.Items.Add(sub);
             }
             reader.Close();
 
-            selString = StringTable.VF7CvGO9iDF(482572);
+            selString = StringTable.GetString(482572);
             selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
             reader = selectomkaCommand.ExecuteReader();
             while (reader.Read())
             {
                 var inos = new ComboItem
                 {
-                    Id = (int)reader[StringTable.VF7CvGO9iDF(83204)],
-                    Text = reader[StringTable.VF7CvGO9iDF(159812)].ToString()
+                    Id = (int)reader[StringTable.GetString(83204)],
+                    Text = reader[StringTable.GetString(159812)].ToString()
                 };
                 _industryId.Add(inos);
                 cmbIndustryId.Items.Add(inos);
             }
             reader.Close();
 
-            selString = StringTable.VF7CvGO9iDF(487988);
+            selString = StringTable.GetString(487988);
             selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
             reader = selectomkaCommand.ExecuteReader();
             while (reader.Read())
             {
                 var endi = new ComboItem
                 {
-                    Id = (int)reader[StringTable.VF7CvGO9iDF(91198)],
-                    Text = reader[StringTable.VF7CvGO9iDF(361984)].ToString()
+                    Id = (int)reader[StringTable.GetString(91198)],
+                    Text = reader[StringTable.GetString(361984)].ToString()
                 };
                 _endId.Add(endi);
                 cmbSubIsicId.Items.Add(endi);
@@ -231,12 +231,12 @@ namespace EasyBourse.Report
             var sort2 = sortcomboBox2.Text;
             // Any text from the marker onward is cut off before the name lookup. It is only cut
             // when the marker is not at the start.
-            var index = sort1.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            var index = sort1.IndexOf(StringTable.GetString(32246));
             if (index > 0)
             {
                 sort1 = sort1.Substring(0, index - 1);
             }
-            index = sort2.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            index = sort2.IndexOf(StringTable.GetString(32246));
             if (index > 0)
             {
                 sort2 = sort2.Substring(0, index - 1);
@@ -247,25 +247,25 @@ namespace EasyBourse.Report
             {
                 return "";
             }
-            var table2 = StringTable.VF7CvGO9iDF(451196);
+            var table2 = StringTable.GetString(451196);
             if (filed1 != "")
             {
                 table2 += filed1;
                 if (!Level1Ascending)
                 {
-                    table2 += StringTable.VF7CvGO9iDF(451220);
+                    table2 += StringTable.GetString(451220);
                 }
             }
             if (filed1 != "" && filed2 != "")
             {
-                table2 += StringTable.VF7CvGO9iDF(379484);
+                table2 += StringTable.GetString(379484);
             }
             if (filed2 != "")
             {
                 table2 += filed2;
                 if (!Level2Ascending)
                 {
-                    table2 += StringTable.VF7CvGO9iDF(451220);
+                    table2 += StringTable.GetString(451220);
                 }
             }
             return table2;
@@ -279,12 +279,12 @@ namespace EasyBourse.Report
         {
             var sort1 = sortcomboBox1.Text;
             var sort2 = sortcomboBox2.Text;
-            var index = sort1.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            var index = sort1.IndexOf(StringTable.GetString(32246));
             if (index > 0)
             {
                 sort1 = sort1.Substring(0, index - 1);
             }
-            index = sort2.IndexOf(StringTable.VF7CvGO9iDF(32246));
+            index = sort2.IndexOf(StringTable.GetString(32246));
             if (index > 0)
             {
                 sort2 = sort2.Substring(0, index - 1);
@@ -295,25 +295,25 @@ namespace EasyBourse.Report
             {
                 return "";
             }
-            var table2 = StringTable.VF7CvGO9iDF(451196);
+            var table2 = StringTable.GetString(451196);
             if (filed1 != "")
             {
                 table2 += filed1;
                 if (!Level1Ascending)
                 {
-                    table2 += StringTable.VF7CvGO9iDF(451220);
+                    table2 += StringTable.GetString(451220);
                 }
             }
             if (filed1 != "" && filed2 != "")
             {
-                table2 += StringTable.VF7CvGO9iDF(379484);
+                table2 += StringTable.GetString(379484);
             }
             if (filed2 != "")
             {
                 table2 += filed2;
                 if (!Level2Ascending)
                 {
-                    table2 += StringTable.VF7CvGO9iDF(451220);
+                    table2 += StringTable.GetString(451220);
                 }
             }
             return table2;
@@ -356,14 +356,14 @@ namespace EasyBourse.Report
             var count = checkedListBox1.CheckedItems.Count;
             if (count == 0)
             {
-                MessageBoxFa.Show(StringTable.VF7CvGO9iDF(482754), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+                MessageBoxFa.Show(StringTable.GetString(482754), StringTable.GetString(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
                 return;
             }
             _choosedcolumns = new List<string>();
             _dataList = new List<string[]>();
-            var title = StringTable.VF7CvGO9iDF(153144);
+            var title = StringTable.GetString(153144);
             var footer = new[] {
-                StringTable.VF7CvGO9iDF(490062),
+                StringTable.GetString(490062),
         "",
         "", "" };
 
@@ -384,28 +384,28 @@ namespace EasyBourse.Report
             // The order the query returns them in is the order the cost methods treat as oldest to
             // newest.
             _subcategoryIsicIds.Clear();
-            var selSection = StringTable.VF7CvGO9iDF(541110);
+            var selSection = StringTable.GetString(541110);
             var selSectionCommand = new OleDbCommand(selSection, ConnectionHolder.Connection);
             var secondReader = selSectionCommand.ExecuteReader();
             while (secondReader.Read())
             {
                 var item = new TradeLot
                 {
-                    PortfolioId = (int)secondReader[StringTable.VF7CvGO9iDF(89118)],
-                    SecurityId = (int)secondReader[StringTable.VF7CvGO9iDF(83204)],
-                    AccountId = (int)secondReader[StringTable.VF7CvGO9iDF(91198)],
-                    TradeDate = DateTime.Parse(secondReader[StringTable.VF7CvGO9iDF(490078)].ToString()),
-                    Quantity = double.Parse(secondReader[StringTable.VF7CvGO9iDF(362204)].ToString()),
-                    Cost = double.Parse(secondReader[StringTable.VF7CvGO9iDF(487662)].ToString())
+                    PortfolioId = (int)secondReader[StringTable.GetString(89118)],
+                    SecurityId = (int)secondReader[StringTable.GetString(83204)],
+                    AccountId = (int)secondReader[StringTable.GetString(91198)],
+                    TradeDate = DateTime.Parse(secondReader[StringTable.GetString(490078)].ToString()),
+                    Quantity = double.Parse(secondReader[StringTable.GetString(362204)].ToString()),
+                    Cost = double.Parse(secondReader[StringTable.GetString(487662)].ToString())
                 };
                 _subcategoryIsicIds.Add(item);
             }
             secondReader.Close();
-            selSection = StringTable.VF7CvGO9iDF(480000);
+            selSection = StringTable.GetString(480000);
             selSectionCommand = new OleDbCommand(selSection, ConnectionHolder.Connection);
             secondReader = selSectionCommand.ExecuteReader();
             secondReader.Read();
-            var fig = secondReader[StringTable.VF7CvGO9iDF(46704)].ToString().Split('$');
+            var fig = secondReader[StringTable.GetString(46704)].ToString().Split('$');
             secondReader.Close();
             // The fourth '$'-separated field picks the cost method used by CalculateCost. A value
             // with fewer than four fields makes this index throw.
@@ -426,7 +426,7 @@ namespace EasyBourse.Report
                 try
                 {
                     var item = (ComboItem)cmbIndustryId.SelectedItem;
-                    cmbIndustryIds = StringTable.VF7CvGO9iDF(541778) + item.Id.ToString() + StringTable.VF7CvGO9iDF(83454);
+                    cmbIndustryIds = StringTable.GetString(541778) + item.Id.ToString() + StringTable.GetString(83454);
                 }
                 catch
                 {
@@ -438,7 +438,7 @@ namespace EasyBourse.Report
                 try
                 {
                     var item = (ComboItem)cmbSubCategoryIsicId.SelectedItem;
-                    cmbSubCategoryIsicIds = StringTable.VF7CvGO9iDF(541814) + item.Id.ToString() + StringTable.VF7CvGO9iDF(83454);
+                    cmbSubCategoryIsicIds = StringTable.GetString(541814) + item.Id.ToString() + StringTable.GetString(83454);
                 }
                 catch
                 {
@@ -450,28 +450,28 @@ namespace EasyBourse.Report
                 try
                 {
                     var item = (ComboItem)cmbSubIsicId.SelectedItem;
-                    cmbSubIsicIds = StringTable.VF7CvGO9iDF(488600) + item.Id.ToString() + StringTable.VF7CvGO9iDF(83454);
+                    cmbSubIsicIds = StringTable.GetString(488600) + item.Id.ToString() + StringTable.GetString(83454);
                 }
                 catch
                 {
                 }
             }
-            var type2 = StringTable.VF7CvGO9iDF(541854);
+            var type2 = StringTable.GetString(541854);
             var table2 = "";
             var column3 = "";
             if (cmbIndustryIds != "" || cmbSubCategoryIsicIds != "" || cmbSubIsicIds != "" || type2 != "")
             {
-                table2 += StringTable.VF7CvGO9iDF(541924);
-                column3 = StringTable.VF7CvGO9iDF(541942);
+                table2 += StringTable.GetString(541924);
+                column3 = StringTable.GetString(541942);
                 if (cmbIndustryIds != "")
                 {
                     table2 += cmbIndustryIds;
-                    column3 += cmbIndustryIds.Replace(StringTable.VF7CvGO9iDF(541958), "");
+                    column3 += cmbIndustryIds.Replace(StringTable.GetString(541958), "");
                 }
                 if (cmbSubCategoryIsicIds != "")
                 {
                     table2 += cmbSubCategoryIsicIds;
-                    column3 += cmbSubCategoryIsicIds.Replace(StringTable.VF7CvGO9iDF(541958), "");
+                    column3 += cmbSubCategoryIsicIds.Replace(StringTable.GetString(541958), "");
                 }
                 if (cmbSubIsicIds != "")
                 {
@@ -491,17 +491,17 @@ namespace EasyBourse.Report
             // _useClose with text replacements. Those replacements only take effect if the clause
             // holds the exact field text being replaced.
             var where = GetOrderBy();
-            if (CurrencyLabel.Currency == StringTable.VF7CvGO9iDF(69328))
+            if (CurrencyLabel.Currency == StringTable.GetString(69328))
             {
                 where = GetOrderByT();
             }
             if (saderatChecbox.Checked)
             {
-                where = where.Replace(StringTable.VF7CvGO9iDF(540762), StringTable.VF7CvGO9iDF(540794));
+                where = where.Replace(StringTable.GetString(540762), StringTable.GetString(540794));
             }
             if (_useClose == 1)
             {
-                where = where.Replace(StringTable.VF7CvGO9iDF(541974), StringTable.VF7CvGO9iDF(542070));
+                where = where.Replace(StringTable.GetString(541974), StringTable.GetString(542070));
             }
 
             var sel = GetSelectQuery(table2) + where;
@@ -522,46 +522,46 @@ namespace EasyBourse.Report
                 adder[0] = row.ToString();
                 if (!saderatChecbox.Checked)
                 {
-                    adder[1] = secondReader[StringTable.VF7CvGO9iDF(542174)].ToString();
+                    adder[1] = secondReader[StringTable.GetString(542174)].ToString();
                 }
                 else
                 {
-                    adder[1] = StringTable.VF7CvGO9iDF(20212);
+                    adder[1] = StringTable.GetString(20212);
                 }
-                adder[2] = secondReader[StringTable.VF7CvGO9iDF(542196)].ToString();
-                adder[3] = secondReader[StringTable.VF7CvGO9iDF(361984)].ToString();
-                adder[4] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(542222)].ToString()), true);
-                adder[5] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(540316)].ToString()), true);
-                adder[6] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(540364)].ToString()), true);
-                adder[7] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(540402)].ToString()), true);
+                adder[2] = secondReader[StringTable.GetString(542196)].ToString();
+                adder[3] = secondReader[StringTable.GetString(361984)].ToString();
+                adder[4] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.GetString(542222)].ToString()), true);
+                adder[5] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.GetString(540316)].ToString()), true);
+                adder[6] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.GetString(540364)].ToString()), true);
+                adder[7] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.GetString(540402)].ToString()), true);
                 // Cost basis for the row. Column 8 is this divided by the held quantity, the price
                 // column is market value minus cost, and column 9 is that difference as a percent
                 // of cost.
                 var amount = 0.0;
                 if (saderatChecbox.Checked)
                 {
-                    amount = CalculateExportCost((int)secondReader[StringTable.VF7CvGO9iDF(542244)], (int)secondReader[StringTable.VF7CvGO9iDF(91198)], (double)secondReader[StringTable.VF7CvGO9iDF(542222)]);
+                    amount = CalculateExportCost((int)secondReader[StringTable.GetString(542244)], (int)secondReader[StringTable.GetString(91198)], (double)secondReader[StringTable.GetString(542222)]);
                 }
                 else
                 {
-                    amount = CalculateCost((int)secondReader[StringTable.VF7CvGO9iDF(542244)], (int)secondReader[StringTable.VF7CvGO9iDF(542266)], (int)secondReader[StringTable.VF7CvGO9iDF(91198)], (double)secondReader[StringTable.VF7CvGO9iDF(542222)]);
+                    amount = CalculateCost((int)secondReader[StringTable.GetString(542244)], (int)secondReader[StringTable.GetString(542266)], (int)secondReader[StringTable.GetString(91198)], (double)secondReader[StringTable.GetString(542222)]);
                 }
-                adder[8] = Utils.ToNumberStringList(amount / double.Parse(secondReader[StringTable.VF7CvGO9iDF(542222)].ToString()), true);
-                var order = double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()) - amount;
+                adder[8] = Utils.ToNumberStringList(amount / double.Parse(secondReader[StringTable.GetString(542222)].ToString()), true);
+                var order = double.Parse(secondReader[StringTable.GetString(542284)].ToString()) - amount;
                 // A zero cost would make the percent divide by zero, so a fixed text is shown
                 // instead.
                 if (amount != 0)
                 {
-                    var w = (double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()) - amount) / amount * 100;
-                    adder[9] = w.ToString(StringTable.VF7CvGO9iDF(542312));
+                    var w = (double.Parse(secondReader[StringTable.GetString(542284)].ToString()) - amount) / amount * 100;
+                    adder[9] = w.ToString(StringTable.GetString(542312));
                 }
                 else
                 {
-                    adder[9] = StringTable.VF7CvGO9iDF(542340);
+                    adder[9] = StringTable.GetString(542340);
                 }
                 adder[10] = Utils.ToNumberStringList(order, true);
                 adder[11] = Utils.ToNumberStringList(amount, true);
-                adder[12] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()), true);
+                adder[12] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.GetString(542284)].ToString()), true);
                 // Compacts adder into only the checked columns, in list order. The result
                 // therefore has the same length and order as _choosedcolumns, which the renderer
                 // and the Excel export pair up by position.
@@ -576,23 +576,23 @@ namespace EasyBourse.Report
                     }
                 }
                 _dataList.Add(tmd);
-                allamount += double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString());
+                allamount += double.Parse(secondReader[StringTable.GetString(542284)].ToString());
                 oneamount1 += amount;
                 oneamount2 += order;
                 // Only rows with a positive market value go into the pie, because a slice cannot
                 // be zero or negative.
-                if (double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString()) > 0)
+                if (double.Parse(secondReader[StringTable.GetString(542284)].ToString()) > 0)
                 {
                     var item = new ChartData();
                     if (saderatChecbox.Checked)
                     {
-                        item.text = secondReader[StringTable.VF7CvGO9iDF(361984)] + StringTable.VF7CvGO9iDF(6976) + secondReader[StringTable.VF7CvGO9iDF(542196)] + StringTable.VF7CvGO9iDF(7518);
+                        item.text = secondReader[StringTable.GetString(361984)] + StringTable.GetString(6976) + secondReader[StringTable.GetString(542196)] + StringTable.GetString(7518);
                     }
                     else
                     {
-                        item.text = secondReader[StringTable.VF7CvGO9iDF(361984)] + StringTable.VF7CvGO9iDF(6976) + secondReader[StringTable.VF7CvGO9iDF(542174)] + StringTable.VF7CvGO9iDF(95312) + secondReader[StringTable.VF7CvGO9iDF(542196)] + StringTable.VF7CvGO9iDF(7518);
+                        item.text = secondReader[StringTable.GetString(361984)] + StringTable.GetString(6976) + secondReader[StringTable.GetString(542174)] + StringTable.GetString(95312) + secondReader[StringTable.GetString(542196)] + StringTable.GetString(7518);
                     }
-                    item.amount = double.Parse(secondReader[StringTable.VF7CvGO9iDF(542284)].ToString());
+                    item.amount = double.Parse(secondReader[StringTable.GetString(542284)].ToString());
                     chartData.Add(item);
                 }
             }
@@ -624,12 +624,12 @@ namespace EasyBourse.Report
             if (checkdiagram.Checked)
             {
                 webBrowser1.Refresh();
-                webBrowser1.DocumentText = gVT1ZKKXNLOjeMF0Ck.cRKkac92EE(title, _choosedcolumns, _dataList, footer, psize, chartData, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
+                webBrowser1.DocumentText = HtmlReportWriter.ReportBarCAR(title, _choosedcolumns, _dataList, footer, psize, chartData, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
             }
             else
             {
                 webBrowser1.Refresh();
-                webBrowser1.DocumentText = gVT1ZKKXNLOjeMF0Ck.D7qkekKVZ5(title, _choosedcolumns, _dataList, footer, psize, null, null);
+                webBrowser1.DocumentText = HtmlReportWriter.Report(title, _choosedcolumns, _dataList, footer, psize, null, null);
             }
         }
 
@@ -640,53 +640,53 @@ namespace EasyBourse.Report
         /// </summary>
         private string GetSelectQuery(string whText)
         {
-            var sel = StringTable.VF7CvGO9iDF(542350);
+            var sel = StringTable.GetString(542350);
             if (_useClose == 0)
             {
-                sel += StringTable.VF7CvGO9iDF(544030);
+                sel += StringTable.GetString(544030);
             }
             else
             {
-                sel += StringTable.VF7CvGO9iDF(544514);
+                sel += StringTable.GetString(544514);
             }
-            if (CurrencyLabel.Currency == StringTable.VF7CvGO9iDF(69328))
+            if (CurrencyLabel.Currency == StringTable.GetString(69328))
             {
-                sel = StringTable.VF7CvGO9iDF(545014);
+                sel = StringTable.GetString(545014);
                 if (_useClose == 0)
                 {
-                    sel += StringTable.VF7CvGO9iDF(546968);
+                    sel += StringTable.GetString(546968);
                 }
                 else
                 {
-                    sel += StringTable.VF7CvGO9iDF(547504);
+                    sel += StringTable.GetString(547504);
                 }
             }
 
-            var q2 = sel + StringTable.VF7CvGO9iDF(548056);
+            var q2 = sel + StringTable.GetString(548056);
             if (saderatChecbox.Checked)
             {
-                sel = StringTable.VF7CvGO9iDF(552360);
+                sel = StringTable.GetString(552360);
                 if (_useClose == 0)
                 {
-                    sel += StringTable.VF7CvGO9iDF(553914);
+                    sel += StringTable.GetString(553914);
                 }
                 else
                 {
-                    sel += StringTable.VF7CvGO9iDF(554406);
+                    sel += StringTable.GetString(554406);
                 }
-                if (CurrencyLabel.Currency == StringTable.VF7CvGO9iDF(69328))
+                if (CurrencyLabel.Currency == StringTable.GetString(69328))
                 {
-                    sel = StringTable.VF7CvGO9iDF(554914);
+                    sel = StringTable.GetString(554914);
                     if (_useClose == 0)
                     {
-                        sel += StringTable.VF7CvGO9iDF(556726);
+                        sel += StringTable.GetString(556726);
                     }
                     else
                     {
-                        sel += StringTable.VF7CvGO9iDF(557270);
+                        sel += StringTable.GetString(557270);
                     }
                 }
-                q2 = sel + StringTable.VF7CvGO9iDF(557830);
+                q2 = sel + StringTable.GetString(557830);
             }
             q2 += whText;
             return q2;
@@ -700,7 +700,7 @@ namespace EasyBourse.Report
         {
             if (webBrowser1.DocumentText == "" || _choosedcolumns.Count == 0)
             {
-                MessageBoxFa.Show(StringTable.VF7CvGO9iDF(486040), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                MessageBoxFa.Show(StringTable.GetString(486040), StringTable.GetString(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
             }
             if (saveFileDialog1.ShowDialog() != DialogResult.OK)
@@ -714,7 +714,7 @@ namespace EasyBourse.Report
         {
             if (webBrowser1.DocumentText == "")
             {
-                MessageBoxFa.Show(StringTable.VF7CvGO9iDF(486098), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                MessageBoxFa.Show(StringTable.GetString(486098), StringTable.GetString(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
             }
             Utils.ExportPdf(webBrowser1);
@@ -879,13 +879,13 @@ namespace EasyBourse.Report
             {
                 splitContainer1.Panel1Collapsed = false;
                 splitContainer1.Panel1.Show();
-                pbFilter.Image = Resources.jcudREcQI2();
+                pbFilter.Image = Resources.F_right;
             }
             else
             {
                 splitContainer1.Panel1Collapsed = true;
                 splitContainer1.Panel1.Hide();
-                pbFilter.Image = Resources.WiOqwpb4vG();
+                pbFilter.Image = Resources.F_left;
             }
         }
 
@@ -997,7 +997,7 @@ namespace EasyBourse.Report
                 list.Add(adder);
             }
             CustomShow.InsertGroup(Text, list);
-            MessageBoxFa.Show(StringTable.VF7CvGO9iDF(486154), StringTable.VF7CvGO9iDF(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
+            MessageBoxFa.Show(StringTable.GetString(486154), StringTable.GetString(21848), MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
         }
 
         private void ChangeButtonSort1_Image(object sender, EventArgs e)
@@ -1018,37 +1018,37 @@ namespace EasyBourse.Report
         {
             var res = "";
             var s = name;
-            if (s == StringTable.VF7CvGO9iDF(153042))
+            if (s == StringTable.GetString(153042))
             {
-                res = StringTable.VF7CvGO9iDF(540762);
+                res = StringTable.GetString(540762);
             }
-            else if (s == StringTable.VF7CvGO9iDF(476144))
+            else if (s == StringTable.GetString(476144))
             {
-                res = StringTable.VF7CvGO9iDF(540794);
+                res = StringTable.GetString(540794);
             }
-            else if (s == StringTable.VF7CvGO9iDF(11576))
+            else if (s == StringTable.GetString(11576))
             {
-                res = StringTable.VF7CvGO9iDF(362010);
+                res = StringTable.GetString(362010);
             }
-            else if (s == StringTable.VF7CvGO9iDF(561698))
+            else if (s == StringTable.GetString(561698))
             {
-                res = StringTable.VF7CvGO9iDF(540830);
+                res = StringTable.GetString(540830);
             }
-            else if (s == StringTable.VF7CvGO9iDF(154158))
+            else if (s == StringTable.GetString(154158))
             {
-                res = StringTable.VF7CvGO9iDF(533126);
+                res = StringTable.GetString(533126);
             }
-            else if (s == StringTable.VF7CvGO9iDF(154182))
+            else if (s == StringTable.GetString(154182))
             {
-                res = StringTable.VF7CvGO9iDF(533196);
+                res = StringTable.GetString(533196);
             }
-            else if (s == StringTable.VF7CvGO9iDF(540506))
+            else if (s == StringTable.GetString(540506))
             {
-                res = StringTable.VF7CvGO9iDF(533256);
+                res = StringTable.GetString(533256);
             }
-            else if (s == StringTable.VF7CvGO9iDF(496222))
+            else if (s == StringTable.GetString(496222))
             {
-                res = StringTable.VF7CvGO9iDF(540880);
+                res = StringTable.GetString(540880);
             }
             return res;
         }
@@ -1060,37 +1060,37 @@ namespace EasyBourse.Report
         {
             var res = "";
             var s = name;
-            if (s == StringTable.VF7CvGO9iDF(153042))
+            if (s == StringTable.GetString(153042))
             {
-                res = StringTable.VF7CvGO9iDF(540762);
+                res = StringTable.GetString(540762);
             }
-            else if (s == StringTable.VF7CvGO9iDF(476144))
+            else if (s == StringTable.GetString(476144))
             {
-                res = StringTable.VF7CvGO9iDF(540794);
+                res = StringTable.GetString(540794);
             }
-            else if (s == StringTable.VF7CvGO9iDF(11576))
+            else if (s == StringTable.GetString(11576))
             {
-                res = StringTable.VF7CvGO9iDF(362010);
+                res = StringTable.GetString(362010);
             }
-            else if (s == StringTable.VF7CvGO9iDF(561698))
+            else if (s == StringTable.GetString(561698))
             {
-                res = StringTable.VF7CvGO9iDF(540830);
+                res = StringTable.GetString(540830);
             }
-            else if (s == StringTable.VF7CvGO9iDF(154158))
+            else if (s == StringTable.GetString(154158))
             {
-                res = StringTable.VF7CvGO9iDF(533646);
+                res = StringTable.GetString(533646);
             }
-            else if (s == StringTable.VF7CvGO9iDF(154182))
+            else if (s == StringTable.GetString(154182))
             {
-                res = StringTable.VF7CvGO9iDF(533734);
+                res = StringTable.GetString(533734);
             }
-            else if (s == StringTable.VF7CvGO9iDF(540506))
+            else if (s == StringTable.GetString(540506))
             {
-                res = StringTable.VF7CvGO9iDF(533812);
+                res = StringTable.GetString(533812);
             }
-            else if (s == StringTable.VF7CvGO9iDF(496222))
+            else if (s == StringTable.GetString(496222))
             {
-                res = StringTable.VF7CvGO9iDF(540988);
+                res = StringTable.GetString(540988);
             }
             return res;
         }
@@ -1100,12 +1100,12 @@ namespace EasyBourse.Report
             if (pbToolStrip2.Visible)
             {
                 pbToolStrip2.Visible = false;
-                pictureButton3.Image = Resources.eg2UE2to5Q();
+                pictureButton3.Image = Resources.desc;
             }
             else
             {
                 pbToolStrip2.Visible = true;
-                pictureButton3.Image = Resources.v6xdnC17vH();
+                pictureButton3.Image = Resources.asc;
             }
         }
 

@@ -4,7 +4,7 @@ using System.Data.OleDb;
 using System.Net;
 using System.Text;
 using AppData;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 
 namespace ValdaLor.Code
 {

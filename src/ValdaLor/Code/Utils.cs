@@ -10,7 +10,7 @@ using System.Net.Sockets;
 using System.Text.RegularExpressions;
 using AppData;
 using MiniExcelLibs;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using UglyToad.PdfPig.Content;
 using UglyToad.PdfPig.Core;
 using UglyToad.PdfPig.Writer;

@@ -1,7 +1,7 @@
 using System.Globalization;
 using System.Threading;
 
-namespace Ly9WfvoFkgmXEBf4u2p
+namespace Bootstrap
 {
     /// <summary>
     /// Shared start-up: the culture that Main has just given the UI thread becomes every thread's,
@@ -9,7 +9,7 @@ namespace Ly9WfvoFkgmXEBf4u2p
     /// </summary>
     internal static class Bootstrapper
     {
-        public static void n2xfnRSzUHbN7()
+        public static void ShareCulture()
         {
             CultureInfo.DefaultThreadCurrentCulture = Thread.CurrentThread.CurrentCulture;
             CultureInfo.DefaultThreadCurrentUICulture = Thread.CurrentThread.CurrentUICulture;

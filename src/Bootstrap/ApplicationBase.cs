@@ -1,4 +1,4 @@
-namespace xCucNEkLXUK4KiuqxY
+namespace Bootstrap
 {
     /// <summary>
     /// Base of the application hosts (StartupHost, Bootstrap2).

@@ -1,6 +1,6 @@
 using System;
 
-namespace oEYsI7To9UhU90oWOej
+namespace App.Startup
 {
     /// <summary>
     /// Runs first, before any setting is read: relative paths in the settings (the database file)
@@ -8,7 +8,7 @@ namespace oEYsI7To9UhU90oWOej
     /// </summary>
     internal static class EnvironmentSetup
     {
-        public static void kLjw4iIsCLsZtxc4lksN0j()
+        public static void SetCurrentDirectory()
         {
             Environment.CurrentDirectory = AppDomain.CurrentDomain.BaseDirectory;
         }

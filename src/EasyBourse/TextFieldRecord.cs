@@ -1,7 +1,7 @@
 using ValdaLor.Code;
 using System.Windows.Forms;
 
-namespace gXKbSNRcsB0YZvSH7Y
+namespace EasyBourse
 {
     /// <summary>
     /// Record of five text values on top of DBField; a new instance starts with every field set to

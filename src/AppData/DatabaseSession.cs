@@ -4,10 +4,10 @@ using System.Data.OleDb;
 using System.IO;
 using System.Text.RegularExpressions;
 using AppData;
-using mjH52CCyco8CBNqlGi;
+using AppState;
 using ValdaLor.Controls;
 
-namespace AWLdTHKOwg3g7rbmKq
+namespace AppData
 {
     /// <summary>
     /// The session with the database file: opens it, tells whether its schema is older than the
@@ -16,18 +16,18 @@ namespace AWLdTHKOwg3g7rbmKq
     internal static class DatabaseSession
     {
         // The schema of the database is older than the program's.
-        public static bool giv5hC5hqJ;
+        public static bool SchemaIsOlder;
         // The licence stored in the database.
         public static string bZF5pjjkoH = "";
         private static int storedVersion;
 
-        public static OleDbConnection Vsq51BfWJY
+        public static OleDbConnection Connection
         {
             get { return ConnectionHolder.Connection; }
         }
 
         // Opens the database file (a new one when it is missing) and reads its version and licence.
-        public static bool TIh587CC4d()
+        public static bool Open()
         {
             try
             {
@@ -37,14 +37,14 @@ namespace AWLdTHKOwg3g7rbmKq
             }
             catch (Exception ex)
             {
-                MessageBoxFa.Show("پایگاه داده باز نشد:\n" + ex.Message, AppSettings.otNEB2dtrM, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                MessageBoxFa.Show("پایگاه داده باز نشد:\n" + ex.Message, AppSettings.Title, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return false;
             }
             storedVersion = 0;
             bZF5pjjkoH = "";
             if (Columns("DBInfo") != null)
             {
-                OleDbDataReader reader = new OleDbCommand("SELECT [Version], [Licence] FROM [DBInfo]", Vsq51BfWJY).ExecuteReader();
+                OleDbDataReader reader = new OleDbCommand("SELECT [Version], [Licence] FROM [DBInfo]", Connection).ExecuteReader();
                 if (reader.Read())
                 {
                     storedVersion = (int)reader["Version"];
@@ -52,26 +52,26 @@ namespace AWLdTHKOwg3g7rbmKq
                 }
                 reader.Close();
             }
-            giv5hC5hqJ = storedVersion < AppSettings.n2VE641def;
+            SchemaIsOlder = storedVersion < AppSettings.SchemaVersion;
             return true;
         }
 
         // A database of a newer program is not opened.
-        public static bool wga5tDXrLO()
+        public static bool IsVersionSupported()
         {
-            if (storedVersion <= AppSettings.n2VE641def)
+            if (storedVersion <= AppSettings.SchemaVersion)
                 return true;
-            MessageBoxFa.Show("این پایگاه داده از نسخه‌ی تازه‌تری از برنامه است.", AppSettings.otNEB2dtrM, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+            MessageBoxFa.Show("این پایگاه داده از نسخه‌ی تازه‌تری از برنامه است.", AppSettings.Title, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
             return false;
         }
 
-        public static void Dch5HM9dvP()
+        public static void Close()
         {
             ConnectionHolder.Connection.Close();
         }
 
         // Adds the columns of Schema.sql that the tables lack, then stamps the program's version.
-        public static bool wu55MxgpGM()
+        public static bool AddMissingColumns()
         {
             try
             {
@@ -85,19 +85,19 @@ namespace AWLdTHKOwg3g7rbmKq
                     {
                         Match name = Regex.Match(column.Trim(), @"^\[?((?<=\[)[^\]]+|\w+)\]?\s+(.*)$", RegexOptions.Singleline);
                         if (!columns.Exists(c => c.Equals(name.Groups[1].Value, StringComparison.OrdinalIgnoreCase)))
-                            new OleDbCommand("ALTER TABLE [" + table.Groups[1].Value + "] ADD COLUMN [" + name.Groups[1].Value + "] " + name.Groups[2].Value, Vsq51BfWJY).ExecuteNonQuery();
+                            new OleDbCommand("ALTER TABLE [" + table.Groups[1].Value + "] ADD COLUMN [" + name.Groups[1].Value + "] " + name.Groups[2].Value, Connection).ExecuteNonQuery();
                     }
                 }
-                OleDbCommand stamp = new OleDbCommand("UPDATE [DBInfo] SET [Version] = @Version", Vsq51BfWJY);
-                stamp.Parameters.AddWithValue("@Version", AppSettings.n2VE641def);
+                OleDbCommand stamp = new OleDbCommand("UPDATE [DBInfo] SET [Version] = @Version", Connection);
+                stamp.Parameters.AddWithValue("@Version", AppSettings.SchemaVersion);
                 stamp.ExecuteNonQuery();
             }
             catch (Exception ex)
             {
-                MessageBoxFa.Show("ساختار پایگاه داده به‌روز نشد:\n" + ex.Message, AppSettings.otNEB2dtrM, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
+                MessageBoxFa.Show("ساختار پایگاه داده به‌روز نشد:\n" + ex.Message, AppSettings.Title, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return false;
             }
-            giv5hC5hqJ = false;
+            SchemaIsOlder = false;
             return true;
         }
 
@@ -120,7 +120,7 @@ namespace AWLdTHKOwg3g7rbmKq
             OleDbDataReader reader;
             try
             {
-                reader = new OleDbCommand("SELECT * FROM [" + table + "] WHERE 1 = 0", Vsq51BfWJY).ExecuteReader();
+                reader = new OleDbCommand("SELECT * FROM [" + table + "] WHERE 1 = 0", Connection).ExecuteReader();
             }
             catch (Exception)
             {

@@ -1,13 +1,13 @@
-namespace wP3kNMouShPVuSuO2dj
+namespace StringResources
 {
     /// <summary>
     /// The launcher's lookups in the program's string table (the same ids as StringTable).
     /// </summary>
     internal static class LocalizedStrings
     {
-        public static string Gh6VsYhQtP5(int id)
+        public static string GetString(int id)
         {
-            return StringResources.StringTable.GetString(id);
+            return StringTable.GetString(id);
         }
     }
 }

@@ -1,8 +1,8 @@
 using System.IO;
-using mjH52CCyco8CBNqlGi;
-using AWLdTHKOwg3g7rbmKq;
+using AppState;
+using AppData;
 
-namespace TTrRNaQfOSgp8Fxxwe
+namespace App.Startup
 {
     /// <summary>
     /// Housekeeping once the database is open: before the schema steps change an older database, a
@@ -10,10 +10,10 @@ namespace TTrRNaQfOSgp8Fxxwe
     /// </summary>
     internal static class StartupTasks
     {
-        public static void su1jOBhMPw()
+        public static void BackUpDatabase()
         {
-            FileInfo database = new FileInfo(AppSettings.AsqIzBDWIs);
-            if (DatabaseSession.giv5hC5hqJ && database.Exists && database.Length > 0)
+            FileInfo database = new FileInfo(AppSettings.DatabasePath);
+            if (DatabaseSession.SchemaIsOlder && database.Exists && database.Length > 0)
                 database.CopyTo(database.FullName + ".bak", true);
         }
     }

@@ -1,6 +1,6 @@
 using System.Configuration;
 
-namespace mjH52CCyco8CBNqlGi
+namespace AppState
 {
     /// <summary>
     /// The program's settings, read from its app.config (Portfolio.exe.config).
@@ -8,11 +8,11 @@ namespace mjH52CCyco8CBNqlGi
     internal static class AppSettings
     {
         // The database file.
-        public static string AsqIzBDWIs = ConfigurationManager.AppSettings["DatabasePath"];
+        public static string DatabasePath = ConfigurationManager.AppSettings["DatabasePath"];
         // The program's title, the caption of its messages.
-        public static string otNEB2dtrM = ConfigurationManager.AppSettings["Title"];
+        public static string Title = ConfigurationManager.AppSettings["Title"];
         // The schema version this program needs.
-        public static int n2VE641def = int.Parse(ConfigurationManager.AppSettings["SchemaVersion"]);
+        public static int SchemaVersion = int.Parse(ConfigurationManager.AppSettings["SchemaVersion"]);
         // The exchange's site that the prices are read from.
         public static string PriceSite = ConfigurationManager.AppSettings["PriceSite"];
         // Whether the program sends SMS messages.
