@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data.OleDb;
 using System.IO;
 using System.Text.RegularExpressions;
-using AppData;
 using AppState;
 using ValdaLor.Controls;
 

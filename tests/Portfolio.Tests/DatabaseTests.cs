@@ -1,7 +1,6 @@
 using AppData;
-using AppData;
-using B24eRQWRi5B0Insq81;
 using AppState;
+using B24eRQWRi5B0Insq81;
 using Xunit;
 
 namespace Portfolio.Tests

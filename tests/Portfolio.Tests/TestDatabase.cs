@@ -5,12 +5,11 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AppData;
-using AppData;
+using AppState;
 using EasyBourse;
 using EasyBourse.Financial;
 using ValdaLor.Code;
 using B24eRQWRi5B0Insq81;
-using AppState;
 using ValdaLor.Controls;
 using Xunit;
 

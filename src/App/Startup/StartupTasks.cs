@@ -1,6 +1,6 @@
 using System.IO;
-using AppState;
 using AppData;
+using AppState;
 
 namespace App.Startup
 {
