@@ -143,7 +143,6 @@ namespace EasyBourse.Products
             // is running.
             ControlHelper.SetEnabled(btnStop, true);
             List<Symbols> NewProductCollection = new List<Symbols>();
-            List<Symbols> DefaultProductCollection = new List<Symbols>();
             string q1;
             try
             {
@@ -172,7 +171,7 @@ namespace EasyBourse.Products
                     }
                     // The page text is copied only after the completed flag is seen, because
                     // DocumentText is not ready before that.
-                    ReadOnly(webProductUpdate);
+                    ReadDocumentText(webProductUpdate);
                 }
                 catch { }
                 string[] result = _ResultHTML.Split('@');
@@ -183,7 +182,7 @@ namespace EasyBourse.Products
                 // The bar's length is the total row count, including rows that will be skipped.
                 ControlHelper.SetMaximum(progPostUpdateProduct, productCollection.Length);
 
-                foreach (string fst in productCollection)
+                foreach (string record in productCollection)
                 {
                     if (UserCancelled)
                     {
@@ -194,7 +193,7 @@ namespace EasyBourse.Products
                     // Fields are read by fixed position up to index 17. A row with fewer than 18
                     // fields throws, and the outer catch ends the whole run with the error
                     // message.
-                    string[] data = fst.Split(',');
+                    string[] data = record.Split(',');
                     // Only rows whose field 13 is "I" become products. That same field is also
                     // stored as ProductYMarNSC. Skipped rows still advance the bar, so each row
                     // moves it exactly once across the two loops.
@@ -227,8 +226,7 @@ namespace EasyBourse.Products
             }
             catch
             {
-                bool Online = Utils.IsConnectedtoInternet();
-                if (Online)
+                if (Utils.IsConnectedtoInternet())
                 {
                     MessageBoxFa.Show("تغییری در ساختار سایت صورت گرفته ، لطفا به پشتیبانی ایزی سافت گزارش دهید", "پشتیبانی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 }
@@ -271,17 +269,17 @@ namespace EasyBourse.Products
                 q1 = "SELECT COUNT(*) FROM defaultproducts WHERE product_inscode LIKE @product_inscode";
                 OleDbCommand CountDefaultNameIDcmd = new OleDbCommand(q1, ConnectionHolder.Connection);
                 CountDefaultNameIDcmd.Parameters.AddWithValue("@product_inscode", p.ProductInsCode);
-                int DefaultNameID = (int)CountDefaultNameIDcmd.ExecuteScalar();
+                int DefaultNameIDCount = (int)CountDefaultNameIDcmd.ExecuteScalar();
                 q1 = "SELECT COUNT(*) FROM defaultproducts WHERE product_name LIKE @name";
                 OleDbCommand CountDefaultcmd = new OleDbCommand(q1, ConnectionHolder.Connection);
                 CountDefaultcmd.Parameters.AddWithValue("@product_name", p.ProductName);
-                int DefaultName = (int)CountDefaultcmd.ExecuteScalar();
+                int DefaultNameCount = (int)CountDefaultcmd.ExecuteScalar();
                 // The two counts select the action. A symbol unknown by both code and name is
                 // added to the user's products. A code match with at most one name match is
                 // inserted into defaults. A name-only match updates the default row with that
                 // name. A code match with two name rows is inserted and then reconciled by
                 // CheckDefaultProduct. Any other combination is left untouched.
-                if ((DefaultNameID == 0) && (DefaultName == 0))
+                if ((DefaultNameIDCount == 0) && (DefaultNameCount == 0))
                 {
                     // Each new product takes the next priority after the current maximum. For
                     // example, with a maximum of 40, three new symbols get 41, 42 and 43.
@@ -289,17 +287,17 @@ namespace EasyBourse.Products
                     AddNewProduct(MaxPriority, p);
                     continue;
                 }
-                else if ((DefaultNameID == 1) && (DefaultName <= 1))
+                else if ((DefaultNameIDCount == 1) && (DefaultNameCount <= 1))
                 {
                     SetDefaultProduct(p);
                     continue;
                 }
-                else if ((DefaultNameID == 0) && (DefaultName == 1))
+                else if ((DefaultNameIDCount == 0) && (DefaultNameCount == 1))
                 {
                     UpdateDefaultProduct(p);
                     continue;
                 }
-                else if ((DefaultNameID == 1) && (DefaultName == 2))
+                else if ((DefaultNameIDCount == 1) && (DefaultNameCount == 2))
                 {
                     SetDefaultProduct(p);
                     CheckDefaultProduct(p);
@@ -370,11 +368,11 @@ namespace EasyBourse.Products
         /// calls from the worker are re-sent through Invoke before the value is copied into
         /// _ResultHTML.
         /// </summary>
-        private void ReadOnly(WebBrowser ctrl)
+        private void ReadDocumentText(WebBrowser ctrl)
         {
             if (InvokeRequired)
             {
-                ReadDocumentTextDelegate MyDlgMarshal = new ReadDocumentTextDelegate(ReadOnly);
+                ReadDocumentTextDelegate MyDlgMarshal = new ReadDocumentTextDelegate(ReadDocumentText);
                 Invoke(MyDlgMarshal, new object[] { ctrl });
                 return;
             }
