@@ -8,10 +8,10 @@ using ValdaLor.Code;
 
 class ProductExcelImporter
 {
-    static string ImportDTable;
-    public static void ShowImportWizard(string importTable)
+    static string ImportSubId;
+    public static void ShowImportWizard(string subId)
     {
-        ImportDTable = importTable;
+        ImportSubId = subId;
         // Two header rows of seven names, one per field in the order added below. Volume has no
         // second name.
         string[,] headers = { { "Symbole", "Lib_fr", "Date", "Libelle", "R", "Prix", "Volume" }, { "Code", "Nom", "Heure", "Lib_courte", "Cloture", "Dernier", "" } };
@@ -36,13 +36,13 @@ class ProductExcelImporter
         int sectorCode = 0;
         try
         {
-            sectorCode = (int)AppData.ConnectionHolder.ExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportDTable + " AND LibGrp like 'SECTEUR%'");
+            sectorCode = (int)AppData.ConnectionHolder.ExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportSubId + " AND LibGrp like 'SECTEUR%'");
         }
         catch { }
         int allCode = 0;
         try
         {
-            allCode = (int)AppData.ConnectionHolder.ExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportDTable + " AND LibGrp = 'ALL'");
+            allCode = (int)AppData.ConnectionHolder.ExecuteScalar("DELETE FROM Products WHERE SubID = " + ImportSubId + " AND LibGrp = 'ALL'");
         }
         catch { }
         int rowCount = rows.Count;
@@ -121,7 +121,7 @@ class ProductExcelImporter
                 // still uses up a number.
                 sectorCode++;
                 sql = "INSERT INTO Products (SubID,CodeA,IDGrp,LibGrp,DateCours,Prix,Volume,InstrumentID,UserID,Type) " +
-                "VALUES (" + ImportDTable + ",@code,@grp,@lib,@date,@prix,@volume,@ins,@c,'CMP')";
+                "VALUES (" + ImportSubId + ",@code,@grp,@lib,@date,@prix,@volume,@ins,@c,'CMP')";
                 // OleDb binds parameters by position, not by name. Values must be added in the
                 // same order as the placeholders.
                 cmd = new OleDbCommand(sql, AppData.ConnectionHolder.Connection);
@@ -138,7 +138,7 @@ class ProductExcelImporter
                 // given the same sectorCode.
                 allCode++;
                 sql = "INSERT INTO Products (SubID,CodeA,CodeParent,LibA,LibGrp,R,Ratio,Type) " +
-                "VALUES (" + ImportDTable + ",@id,@code,@b,'ALL',@r,@g,'CMP')";
+                "VALUES (" + ImportSubId + ",@id,@code,@b,'ALL',@r,@g,'CMP')";
                 cmd = new OleDbCommand(sql, AppData.ConnectionHolder.Connection);
                 cmd.Parameters.AddWithValue("@id", allCode);
                 cmd.Parameters.AddWithValue("@code", sectorCode);
