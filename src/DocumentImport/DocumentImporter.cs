@@ -59,7 +59,7 @@ namespace DocumentImport
             ValdaLor.Code.Utils.OpenConnection();
 
             // Get documents count
-            OleDbDataReader rsTotal;
+            OleDbDataReader reader;
             int iDocsCount = 0;
 
             // The table name is concatenated into the SQL. The numbering column is named after the
@@ -92,7 +92,7 @@ namespace DocumentImport
                 // changes it, so type 3 rows are stored with -1.
                 int groupingNo = -1;
                 string GroupingCurrency = "";
-                int st = 0;
+                int currencyType = 0;
                 // Import row to db
                 try
                 {
@@ -103,14 +103,14 @@ namespace DocumentImport
                     // Each reader is closed before the next command runs on the same shared
                     // connection. If an exception skips the Close, the outer catch marks the row
                     // failed and the reader stays open.
-                    rsTotal = cmdGet.ExecuteReader();
-                    if (rsTotal.HasRows)
+                    reader = cmdGet.ExecuteReader();
+                    if (reader.HasRows)
                     {
-                        rsTotal.Read();
-                        iAccountNo = (int)rsTotal["No"];
-                        strCurrency = rsTotal["Currency"].ToString();
+                        reader.Read();
+                        iAccountNo = (int)reader["No"];
+                        strCurrency = reader["Currency"].ToString();
                     }
-                    rsTotal.Close();
+                    reader.Close();
                     // An account number of 0 means the Id had no match. This relies on no real
                     // account having No = 0.
                     if (iAccountNo == 0)
@@ -127,25 +127,25 @@ namespace DocumentImport
                         // the grouping name to the type text, whatever the sheet's grouping column
                         // says.
                         case "فاتح وطني":
-                            st = 1;
+                            currencyType = 1;
                             groupingNo = 0;
                             GroupingCurrency = "فاتح وطني";
                             break;
                         // Type 2 keeps groupingNo at -1 until the grouping lookup below finds a
                         // match. The value -1 is how a missing grouping account is detected.
                         case "فاتح أجنبي":
-                            st = 2;
+                            currencyType = 2;
                             break;
                         case "عام":
-                            st = 3;
+                            currencyType = 3;
                             break;
                         default:
-                            st = 0;
+                            currencyType = 0;
                             break;
                     }
 
                     // Check Act
-                    if (st == 0)
+                    if (currencyType == 0)
                     {
                         rowsList[i].AddResult = ValdaLor.Forms.AddDBResult.Fail;
                         rowsList[i].Desc = "رفض الحقل النوع";
@@ -155,7 +155,7 @@ namespace DocumentImport
                     // Bourse refuses type 1, yet ParseCurrencyType turns unrecognised input into
                     // type 1. So under Bourse, any currency cell other than the type-2 text ends
                     // up rejected here.
-                    if (st == 1)
+                    if (currencyType == 1)
                     {
                         if (AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Bourse)
                         {
@@ -167,20 +167,20 @@ namespace DocumentImport
 
                     // The grouping account is looked up by the sheet's grouping column
                     // (Values[4]), the same way the main account is looked up by Values[0].
-                    if (st == 2)
+                    if (currencyType == 2)
                     {
                         // Get grouping account No
                         strSql = "SELECT [No], [Currency] FROM [Accounts] WHERE [Id]=@Grouping";
                         cmdGet = new OleDbCommand(strSql, AppData.ConnectionHolder.Connection);
                         cmdGet.Parameters.AddWithValue("@Grouping", (string)rowsList[i].Values[4]);
-                        rsTotal = cmdGet.ExecuteReader();
-                        if (rsTotal.HasRows)
+                        reader = cmdGet.ExecuteReader();
+                        if (reader.HasRows)
                         {
-                            rsTotal.Read();
-                            groupingNo = (int)rsTotal["No"];
-                            GroupingCurrency = rsTotal["Currency"].ToString();
+                            reader.Read();
+                            groupingNo = (int)reader["No"];
+                            GroupingCurrency = reader["Currency"].ToString();
                         }
-                        rsTotal.Close();
+                        reader.Close();
                         if (groupingNo == -1)
                         {
                             rowsList[i].AddResult = ValdaLor.Forms.AddDBResult.Fail;
@@ -192,7 +192,7 @@ namespace DocumentImport
                     // Type 3 is refused for the Finance, Loan and Bourse softwares, matching the
                     // rule in ParseCurrencyType that maps it to type 1 there. These rows are
                     // rejected only if the cell somehow bypassed that parser.
-                    if (st == 3)
+                    if (currencyType == 3)
                     {
                         if (AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Finance || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Bourse)
                         {
@@ -218,7 +218,7 @@ namespace DocumentImport
                         cmdGet.Parameters.AddWithValue("@Account", strCurrency);
                         cmdGet.Parameters.AddWithValue("@Value", (double)rowsList[i].Values[2]);
                         cmdGet.Parameters.AddWithValue("@Currency", (string)rowsList[i].Values[5]);
-                        cmdGet.Parameters.AddWithValue("@Type", st);
+                        cmdGet.Parameters.AddWithValue("@Type", currencyType);
                         cmdGet.Parameters.AddWithValue("@GroupingNo", groupingNo);
                         cmdGet.Parameters.AddWithValue("@Grouping", GroupingCurrency);
                         cmdGet.Parameters.AddWithValue("@UserId", ValdaLor.Classes.User.CurrentUser.ID);
@@ -237,7 +237,7 @@ namespace DocumentImport
                         cmdGet.Parameters.AddWithValue("@AccountNo", iAccountNo);
                         cmdGet.Parameters.AddWithValue("@Value", (double)rowsList[i].Values[2]);
                         cmdGet.Parameters.AddWithValue("@Currency", (string)rowsList[i].Values[5]);
-                        cmdGet.Parameters.AddWithValue("@Type", st);
+                        cmdGet.Parameters.AddWithValue("@Type", currencyType);
                         cmdGet.Parameters.AddWithValue("@GroupingNo", groupingNo);
                         cmdGet.Parameters.AddWithValue("@UserId", ValdaLor.Classes.User.CurrentUser.ID);
                         cmdGet.Parameters.AddWithValue("@Expl", (string)rowsList[i].Values[6]);
@@ -286,7 +286,7 @@ namespace DocumentImport
             ValdaLor.Code.Utils.OpenConnection();
 
             // Get documents count
-            OleDbDataReader rsTotal;
+            OleDbDataReader reader;
             int iDocsCount = 0;
 
             string strSql = "SELECT MAX([" + tableName + "No]) FROM [" + tableName + "]";
@@ -318,14 +318,14 @@ namespace DocumentImport
                     strSql = "SELECT [No],[Currency] FROM [Accounts] WHERE [Id]=@Code";
                     cmdGet = new OleDbCommand(strSql, AppData.ConnectionHolder.Connection);
                     cmdGet.Parameters.AddWithValue("@Code", (string)rowsList[i].Values[0]);
-                    rsTotal = cmdGet.ExecuteReader();
-                    if (rsTotal.HasRows)
+                    reader = cmdGet.ExecuteReader();
+                    if (reader.HasRows)
                     {
-                        rsTotal.Read();
-                        iAccountNo = (int)rsTotal["No"];
-                        strCurrency = rsTotal["Currency"].ToString();
+                        reader.Read();
+                        iAccountNo = (int)reader["No"];
+                        strCurrency = reader["Currency"].ToString();
                     }
-                    rsTotal.Close();
+                    reader.Close();
                     if (iAccountNo == 0)
                     {
                         rowsList[i].AddResult = ValdaLor.Forms.AddDBResult.Fail;
