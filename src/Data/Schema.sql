@@ -12,8 +12,8 @@ INSERT INTO Users ([UserName], [Password]) VALUES ('admin', 'admin');
 CREATE TABLE Symbols ([InsCode] TEXT(20), [PriceLast] DOUBLE, [PriceLastTime] DOUBLE, [PriceYesterday] DOUBLE, [PriceFirst] DOUBLE, [PriceMin] DOUBLE, [PriceMax] DOUBLE, [TradesNumber] DOUBLE, [TradesVolume] DOUBLE, [TradesValue] DOUBLE, [LastPriceUpdateBy] LONG);
 
 -- The settings row: '$'-separated colouring (True/False), upper %, lower %, cost method (0/1/2),
--- Symt, and the Unix time of the last price update. CurrentListForm reads it through the view
--- Config, as RealPriceColor.
+-- the base of the sell percentage (0/1), and the Unix time of the last price update.
+-- CurrentListForm reads it through the view Config, as RealPriceColor.
 CREATE TABLE Custom ([ID] LONG PRIMARY KEY, [Field1] TEXT(255));
 INSERT INTO Custom ([ID], [Field1]) VALUES (1, 'False$0$0$0$0');
 

@@ -131,7 +131,7 @@ namespace Portfolio.Tests
                 // symbol's price is the same as in rial.
                 Dialogs.Use<CalcSettingForm>(Item(list, "mainToolStrip", "calcSettingButton").PerformClick, setting =>
                 {
-                    ((ComboBox)Dialogs.Find(setting, "symtComboBox")).SelectedIndex = 1;
+                    ((ComboBox)Dialogs.Find(setting, "percentBaseComboBox")).SelectedIndex = 1;
                     Dialogs.Click(setting, "okButton");
                 });
                 CurrencyLabel.Currency = "تومان";

@@ -27,10 +27,10 @@ namespace EasyBourse.Factor
 		List<ListViewItem> Items;
 
 		bool bRealPriceColor;
-		double badmashtarin;
-		double badtarin;
-		int bMethod;
-		int Symt;
+		double upperPercent;
+		double lowerPercent;
+		int costMethod;
+		int percentBase;
             #region Vars
             IContainer components;
             
@@ -99,10 +99,10 @@ namespace EasyBourse.Factor
             this.list = new List<PurchaseLot>();
             this.Items = new List<ListViewItem>();
             this.bRealPriceColor = false;
-            this.badmashtarin = 0.0;
-            this.badtarin = 0.0;
-            this.bMethod = 0;
-            this.Symt = 0;
+            this.upperPercent = 0.0;
+            this.lowerPercent = 0.0;
+            this.costMethod = 0;
+            this.percentBase = 0;
             this.components = null;
             this.InitializeComponent();
 
@@ -212,7 +212,7 @@ namespace EasyBourse.Factor
 			oleDbDataReader = oleDbCommand.ExecuteReader();
 			// Only the first Config row is read. Its RealPriceColor field holds '$'-separated
 			// settings: colour on/off, upper threshold, lower threshold, cost method, optional
-			// Symt, and an optional Unix time of the last price update.
+			// percentBase, and an optional Unix time of the last price update.
 			oleDbDataReader.Read();
 			string[] array = oleDbDataReader["RealPriceColor"].ToString().Split(new char[]
 			{
@@ -226,15 +226,15 @@ namespace EasyBourse.Factor
 			}
 			// Fields 1 to 3 are required, and a missing or non-numeric one throws here. Fields 4
 			// and 5 may be absent in older values, so they are checked by length.
-			this.badmashtarin = double.Parse(array[1]);
-			this.badtarin = double.Parse(array[2]);
-			this.bMethod = int.Parse(array[3]);
-			// Symt is reset before the optional read, so a Config without a fifth field falls back
+			this.upperPercent = double.Parse(array[1]);
+			this.lowerPercent = double.Parse(array[2]);
+			this.costMethod = int.Parse(array[3]);
+			// percentBase is reset before the optional read, so a Config without a fifth field falls back
 			// to 0 rather than keeping the last value.
-			this.Symt = 0;
+			this.percentBase = 0;
 			if (array.Length > 4)
 			{
-				this.Symt = int.Parse(array[4]);
+				this.percentBase = int.Parse(array[4]);
 			}
 			if (array.Length > 5)
 			{
@@ -368,24 +368,24 @@ namespace EasyBourse.Factor
 					array2[13] = num7.ToString("0.0#");
 					if (this.bRealPriceColor)
 					{
-						// The 1.5x checks come first so the stronger shade wins. With badmashtarin
+						// The 1.5x checks come first so the stronger shade wins. With upperPercent
 						// = 10, 15 or more is dark green and 10 to 15 is light green. With
-						// badtarin = -10, -15 or less is dark red and -15 to -10 is light red.
-						// These two red tiers only order correctly when badtarin is zero or
+						// lowerPercent = -10, -15 or less is dark red and -15 to -10 is light red.
+						// These two red tiers only order correctly when lowerPercent is zero or
 						// negative.
-						if (num7 >= this.badmashtarin * 1.5)
+						if (num7 >= this.upperPercent * 1.5)
 						{
 							white = Color.FromArgb(255, 100, 230, 100);
 						}
-						else if (num7 >= this.badmashtarin)
+						else if (num7 >= this.upperPercent)
 						{
 							white = Color.FromArgb(255, 144, 255, 144);
 						}
-						else if (num7 <= this.badtarin * 1.5)
+						else if (num7 <= this.lowerPercent * 1.5)
 						{
 							white = Color.FromArgb(255, 255, 140, 160);
 						}
-						else if (num7 <= this.badtarin)
+						else if (num7 <= this.lowerPercent)
 						{
 							white = Color.FromArgb(255, 255, 180, 190);
 						}
@@ -458,13 +458,13 @@ namespace EasyBourse.Factor
 
 		/// <summary>
 		/// Builds the final SELECT. When the currency label is Toman, money columns are divided by
-		/// 10. Grouped mode sums quantities and weights prices by quantity. Symt chooses whether
+		/// 10. Grouped mode sums quantities and weights prices by quantity. percentBase chooses whether
 		/// CellExpense is based on EBPrice or on Cost per unit.
 		/// </summary>
 		private string BuildQuery(string filter)
 		{
 			string text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost as EasyBourse,a.Date as BuyDate,a.Price as BuyPrice,c.Date as CellDate,c.NumberEBs as CellEBNumber,c.EBPrice as CellEBPrice,c.Cost as CellFinalCost,c.NumberEBs*c.EBPrice as NewTotal";
-			if (this.Symt == 0)
+			if (this.percentBase == 0)
 			{
 				text += " ,Round((c.EBPrice / b.RealPrice - 1) * 100,2) as CellExpense, Round((a.Price / b.RealPrice - 1) * 100,2) as BuyExpense";
 			}
@@ -475,7 +475,7 @@ namespace EasyBourse.Factor
 			if (CurrencyLabel.Currency == "تومان")
 			{
 				text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,a.Price/10 as BuyPrice,c.Date as CellDate,c.NumberEBs as CellEBNumber,c.EBPrice/10 as CellEBPrice,c.Cost/10 as CellFinalCost,c.NumberEBs*c.EBPrice as NewTotal";
-				if (this.Symt == 0)
+				if (this.percentBase == 0)
 				{
 					text += " ,Round((c.EBPrice / b.RealPrice - 1) * 100,2) as CellExpense, Round((a.Price / b.RealPrice - 1) * 100,2) as BuyExpense";
 				}
@@ -490,7 +490,7 @@ namespace EasyBourse.Factor
 				// Each grouped price is a weighted average. For example, 10 at 100 and 30 at 200
 				// give (1000 + 6000) / 40 = 175.
 				text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number) as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs) as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost),null) as CellFinalCost,Sum(c.NumberEBs*c.EBPrice) as NewTotal";
-				if (this.Symt == 0)
+				if (this.percentBase == 0)
 				{
 					text += " ,Round((iif(c.IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
 				}
@@ -501,7 +501,7 @@ namespace EasyBourse.Factor
 				if (CurrencyLabel.Currency == "تومان")
 				{
 					text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,sum(a.Number) as Number,b.Cost/10 as EasyBourse,a.Date as BuyDate,sum(a.Price*a.Number)/sum(a.Number)/10 as BuyPrice,last(c.Date) as CellDate,Sum(c.NumberEBs) as CellEBNumber,sum(c.EBPrice*c.NumberEBs)/sum(c.NumberEBs)/10 as CellEBPrice,iif(c.IDBuy>0,Sum(c.Cost)/10,null) as CellFinalCost,Sum(c.NumberEBs*c.EBPrice) as NewTotal";
-					if (this.Symt == 0)
+					if (this.percentBase == 0)
 					{
 						text += " ,Round((iif(c.IDBuy>0,sum(c.Cost)/sum(c.NumberEBs),null) / b.RealPrice - 1) * 100,2) as CellExpense, Round((sum(a.Price*a.Number)/sum(a.Number) / b.RealPrice - 1) * 100,2) as BuyExpense";
 					}
@@ -526,7 +526,7 @@ namespace EasyBourse.Factor
 		}
 
 		/// <summary>
-		/// Cost of selling quantity units from the lots matching all three ids. bMethod 0 is
+		/// Cost of selling quantity units from the lots matching all three ids. costMethod 0 is
 		/// first-in, 1 is average, 2 is last-in. Any other value returns 0. With no matching lot,
 		/// every method returns 0.
 		/// </summary>
@@ -534,7 +534,7 @@ namespace EasyBourse.Factor
 		{
 			double num = 0.0;
 			double num2 = 0.0;
-			switch (this.bMethod)
+			switch (this.costMethod)
 			{
 				case 0:
 					foreach (PurchaseLot current in this.list)
@@ -615,7 +615,7 @@ namespace EasyBourse.Factor
 		{
 			double num = 0.0;
 			double num2 = 0.0;
-			switch (this.bMethod)
+			switch (this.costMethod)
 			{
 				case 0:
 					foreach (PurchaseLot current in this.list)
@@ -810,7 +810,7 @@ namespace EasyBourse.Factor
 
 		private void helpButton_Click(object sender, EventArgs e)
 		{
-			CalcCurrentHelpForm calcCurrentHelpForm = new CalcCurrentHelpForm(this.bMethod, this.Symt);
+			CalcCurrentHelpForm calcCurrentHelpForm = new CalcCurrentHelpForm(this.costMethod, this.percentBase);
 			calcCurrentHelpForm.ShowDialog();
 		}
 

@@ -23,7 +23,7 @@ namespace EasyBourse.Setting
         private TextBox upperTextBox;
         private TextBox lowerTextBox;
         private ComboBox methodComboBox;
-        private ComboBox symtComboBox;
+        private ComboBox percentBaseComboBox;
 
         public CalcSettingForm()
         {
@@ -33,10 +33,10 @@ namespace EasyBourse.Setting
             this.lowerTextBox = new TextBox { Name = "lowerTextBox" };
             this.methodComboBox = new ComboBox { Name = "methodComboBox", DropDownStyle = ComboBoxStyle.DropDownList };
             this.methodComboBox.Items.AddRange(new object[] { "اولین صادره از اولین وارده (FIFO)", "میانگین", "اولین صادره از آخرین وارده (LIFO)" });
-            this.symtComboBox = new ComboBox { Name = "symtComboBox", DropDownStyle = ComboBoxStyle.DropDownList };
-            this.symtComboBox.Items.AddRange(new object[] { "قیمت فروش", "مبلغ نهایی فروش" });
+            this.percentBaseComboBox = new ComboBox { Name = "percentBaseComboBox", DropDownStyle = ComboBoxStyle.DropDownList };
+            this.percentBaseComboBox.Items.AddRange(new object[] { "قیمت فروش", "مبلغ نهایی فروش" });
             DialogForms.Layout(this, new string[] { "", "درصد سود خوب", "درصد زیان بد", "روش محاسبه‌ی بها", "درصد فروش از" },
-                new Control[] { this.colorCheckBox, this.upperTextBox, this.lowerTextBox, this.methodComboBox, this.symtComboBox }, new EventHandler(this.okButton_Click));
+                new Control[] { this.colorCheckBox, this.upperTextBox, this.lowerTextBox, this.methodComboBox, this.percentBaseComboBox }, new EventHandler(this.okButton_Click));
             Utils.OpenConnection();
             OleDbDataReader reader = new OleDbCommand("SELECT * FROM Config", ConnectionHolder.Connection).ExecuteReader();
             reader.Read();
@@ -48,7 +48,7 @@ namespace EasyBourse.Setting
             this.upperTextBox.Text = this.settings[1];
             this.lowerTextBox.Text = this.settings[2];
             this.methodComboBox.SelectedIndex = int.Parse(this.settings[3]);
-            this.symtComboBox.SelectedIndex = this.settings.Length > 4 ? int.Parse(this.settings[4]) : 0;
+            this.percentBaseComboBox.SelectedIndex = this.settings.Length > 4 ? int.Parse(this.settings[4]) : 0;
         }
 
         private void okButton_Click(object sender, EventArgs e)
@@ -59,7 +59,7 @@ namespace EasyBourse.Setting
                 MessageBoxFa.Show("درصدها را درست وارد کنید.", this.Text, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 return;
             }
-            string value = this.colorCheckBox.Checked + "$" + upper + "$" + lower + "$" + this.methodComboBox.SelectedIndex + "$" + this.symtComboBox.SelectedIndex;
+            string value = this.colorCheckBox.Checked + "$" + upper + "$" + lower + "$" + this.methodComboBox.SelectedIndex + "$" + this.percentBaseComboBox.SelectedIndex;
             if (this.settings.Length > 5)
                 value += "$" + this.settings[5];
             Utils.OpenConnection();
