@@ -20,9 +20,9 @@ namespace EasyBourse.Factor
 {
 	public class CurrentListForm : LocalSoftForm
 	{
-		List<SelectItem> lcc;
-		List<SelectItem> lco;
-		List<SelectItem> lcn;
+		List<SelectItem> groups;
+		List<SelectItem> buys;
+		List<SelectItem> sells;
 		List<PurchaseLot> list;
 		List<ListViewItem> Items;
 
@@ -93,9 +93,9 @@ namespace EasyBourse.Factor
 
 		public CurrentListForm()
 		{
-            this.lcc = new List<SelectItem>();
-            this.lco = new List<SelectItem>();
-            this.lcn = new List<SelectItem>();
+            this.groups = new List<SelectItem>();
+            this.buys = new List<SelectItem>();
+            this.sells = new List<SelectItem>();
             this.list = new List<PurchaseLot>();
             this.Items = new List<ListViewItem>();
             this.bRealPriceColor = false;
@@ -142,7 +142,7 @@ namespace EasyBourse.Factor
 				{
 					item.Text += " - " + oleDbDataReader["Mobile"].ToString();
 				}
-				this.lcc.Add(item);
+				this.groups.Add(item);
 				this.groupComboBox.Items.Add(item);
 			}
 			oleDbDataReader.Close();
@@ -154,7 +154,7 @@ namespace EasyBourse.Factor
 				SelectItem item;
 				item.Id = (int)oleDbDataReader["IDBuy"];
 				item.Text = oleDbDataReader["BuyDate"].ToString();
-				this.lco.Add(item);
+				this.buys.Add(item);
 				this.buyComboBox.Items.Add(item);
 			}
 			oleDbDataReader.Close();
@@ -166,7 +166,7 @@ namespace EasyBourse.Factor
 				SelectItem item;
 				item.Id = (int)oleDbDataReader["IDCell"];
 				item.Text = oleDbDataReader["CellDate"].ToString();
-				this.lcn.Add(item);
+				this.sells.Add(item);
 				this.sellComboBox.Items.Add(item);
 			}
 			oleDbDataReader.Close();
@@ -198,9 +198,9 @@ namespace EasyBourse.Factor
 			while (oleDbDataReader.Read())
 			{
 				PurchaseLot lot;
-				lot.PortfolioId = (int)oleDbDataReader["IDGroup"];
-				lot.ProductId = (int)oleDbDataReader["IDBuy"];
-				lot.MarketId = (int)oleDbDataReader["IDCell"];
+				lot.GroupId = (int)oleDbDataReader["IDGroup"];
+				lot.BuyId = (int)oleDbDataReader["IDBuy"];
+				lot.SellId = (int)oleDbDataReader["IDCell"];
 				lot.PurchaseDate = DateTime.Parse(oleDbDataReader["BuyDate"].ToString());
 				lot.Quantity = double.Parse(oleDbDataReader["NumberEBs"].ToString());
 				lot.Cost = double.Parse(oleDbDataReader["EBPrice"].ToString());
@@ -214,35 +214,35 @@ namespace EasyBourse.Factor
 			// settings: colour on/off, upper threshold, lower threshold, cost method, optional
 			// percentBase, and an optional Unix time of the last price update.
 			oleDbDataReader.Read();
-			string[] array = oleDbDataReader["RealPriceColor"].ToString().Split(new char[]
+			string[] settings = oleDbDataReader["RealPriceColor"].ToString().Split(new char[]
 			{
 				'$'
 			});
 			oleDbDataReader.Close();
 			this.bRealPriceColor = false;
-			if (array[0] == "True")
+			if (settings[0] == "True")
 			{
 				this.bRealPriceColor = true;
 			}
 			// Fields 1 to 3 are required, and a missing or non-numeric one throws here. Fields 4
 			// and 5 may be absent in older values, so they are checked by length.
-			this.upperPercent = double.Parse(array[1]);
-			this.lowerPercent = double.Parse(array[2]);
-			this.costMethod = int.Parse(array[3]);
+			this.upperPercent = double.Parse(settings[1]);
+			this.lowerPercent = double.Parse(settings[2]);
+			this.costMethod = int.Parse(settings[3]);
 			// percentBase is reset before the optional read, so a Config without a fifth field falls back
 			// to 0 rather than keeping the last value.
 			this.percentBase = 0;
-			if (array.Length > 4)
+			if (settings.Length > 4)
 			{
-				this.percentBase = int.Parse(array[4]);
+				this.percentBase = int.Parse(settings[4]);
 			}
-			if (array.Length > 5)
+			if (settings.Length > 5)
 			{
-				long unixTimeStamp = long.Parse(array[5]);
+				long unixTimeStamp = long.Parse(settings[5]);
 				DateTime dateTime = Zaman.UnixTimeToDateTime(unixTimeStamp);
 				this.priceUpdateLabel.Text = "بروزآوری قیمت : " + Formatters.Formatting.DateToSolarString(dateTime);
 			}
-			string newValue = "";
+			string groupFilter = "";
 			// The group filter is ignored in grouped mode, which matches the group combo being
 			// disabled while grouped is checked.
 			if (this.groupComboBox.SelectedIndex > 0 && !this.groupedCheckBox.Checked)
@@ -253,119 +253,104 @@ namespace EasyBourse.Factor
 					// leading "all" entry or free text from the completion box, would throw. A
 					// failed cast just leaves that filter out.
 					SelectItem item = (SelectItem)this.groupComboBox.SelectedItem;
-					newValue = "and c.IDGroup=" + item.Id.ToString() + " ";
+					groupFilter = "and c.IDGroup=" + item.Id.ToString() + " ";
 				}
 				catch
 				{
 				}
 			}
-			string newValue2 = "";
+			string buyFilter = "";
 			if (this.buyComboBox.SelectedIndex > 0)
 			{
 				try
 				{
-					SelectItem item2 = (SelectItem)this.buyComboBox.SelectedItem;
-					newValue2 = "and c.IDBuy=" + item2.Id.ToString() + " ";
+					SelectItem item = (SelectItem)this.buyComboBox.SelectedItem;
+					buyFilter = "and c.IDBuy=" + item.Id.ToString() + " ";
 				}
 				catch
 				{
 				}
 			}
-			string newValue3 = "";
+			string sellFilter = "";
 			if (this.sellComboBox.SelectedIndex > 0)
 			{
 				try
 				{
-					SelectItem item3 = (SelectItem)this.sellComboBox.SelectedItem;
-					newValue3 = "and c.IDCell=" + item3.Id.ToString() + " ";
+					SelectItem item = (SelectItem)this.sellComboBox.SelectedItem;
+					sellFilter = "and c.IDCell=" + item.Id.ToString() + " ";
 				}
 				catch
 				{
 				}
 			}
-			string text = "SELECT c.IDCell,c.IDBuy,c.IDGroup,a.Name,b.Name,a.Mobile,b.RealPrice,a.Number,b.Cost as EasyBourse,a.Date as BuyDate,a.Price as BuyPrice,c.Date as CellDate,c.NumberEBs as CellEBNumber,c.EBPrice as CellEBPrice,c.Cost as CellFinalCost,c.NumberEBs as NewTotal FROM BuyFEs as a,CellEBs as c,BuyGroups as b where a.IDBuy=c.IDBuy and b.IDGroup=c.IDGroup";
-			if (newValue != "")
-			{
-				text += newValue;
-			}
-			if (newValue2 != "")
-			{
-				text += newValue2;
-			}
-			if (newValue3 != "")
-			{
-				text += newValue3;
-			}
-			text += " Order by c.Date Desc";
-			text = text.Remove(text.Length - 4);
-			cmdText = this.BuildQuery(newValue + newValue2 + newValue3);
+			cmdText = this.BuildQuery(groupFilter + buyFilter + sellFilter);
 			oleDbCommand = new OleDbCommand(cmdText, AppData.ConnectionHolder.Connection);
 			oleDbDataReader = oleDbCommand.ExecuteReader();
-			double num = 0.0;
-			double num2 = 0.0;
-			double num3 = 0.0;
-			double num4 = 0.0;
+			double totalSell = 0.0;
+			double totalCost = 0.0;
+			double totalProfit = 0.0;
+			double totalNumber = 0.0;
 			while (oleDbDataReader.Read())
 			{
-				string[] array2 = new string[this.listView.Columns.Count];
+				string[] values = new string[this.listView.Columns.Count];
 				if (!this.groupedCheckBox.Checked)
 				{
-					array2[0] = oleDbDataReader["CellDate"].ToString();
+					values[0] = oleDbDataReader["CellDate"].ToString();
 				}
 				else
 				{
-					array2[0] = "";
+					values[0] = "";
 				}
-				array2[1] = oleDbDataReader["Name"].ToString();
-				array2[2] = oleDbDataReader[4].ToString();
-				array2[3] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellEBNumber"].ToString()), true);
-				array2[4] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellFinalCost"].ToString()), true);
-				array2[5] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellEBPrice"].ToString()), true);
+				values[1] = oleDbDataReader["Name"].ToString();
+				values[2] = oleDbDataReader[4].ToString();
+				values[3] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellEBNumber"].ToString()), true);
+				values[4] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellFinalCost"].ToString()), true);
+				values[5] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["CellEBPrice"].ToString()), true);
 				try
 				{
-					array2[6] = double.Parse(oleDbDataReader["CellExpense"].ToString()).ToString("0.0#");
+					values[6] = double.Parse(oleDbDataReader["CellExpense"].ToString()).ToString("0.0#");
 				}
 				catch
 				{
-					array2[6] = "-";
+					values[6] = "-";
 				}
-				array2[7] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["BuyPrice"].ToString()), true);
+				values[7] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["BuyPrice"].ToString()), true);
 				try
 				{
-					array2[8] = double.Parse(oleDbDataReader["BuyExpense"].ToString()).ToString("0.0#");
+					values[8] = double.Parse(oleDbDataReader["BuyExpense"].ToString()).ToString("0.0#");
 				}
 				catch
 				{
-					array2[8] = "-";
+					values[8] = "-";
 				}
-				double num5 = 0.0;
+				double cost = 0.0;
 				if (this.groupedCheckBox.Checked)
 				{
 					// In grouped mode the row stands for several sales of one group, so cost is
-					// taken across all lots of the group and IDCell, whatever the product.
-					num5 = this.CalculateGroupedCost((int)oleDbDataReader["IDGroup"], (int)oleDbDataReader["IDCell"], (double)oleDbDataReader["CellEBNumber"]);
+					// taken across all lots of the group and IDCell, whatever the buy slip.
+					cost = this.CalculateGroupedCost((int)oleDbDataReader["IDGroup"], (int)oleDbDataReader["IDCell"], (double)oleDbDataReader["CellEBNumber"]);
 				}
 				else
 				{
 					// A lot matches when its group, buy slip and sell slip are the row's.
-					num5 = this.CalculateCost((int)oleDbDataReader["IDGroup"], (int)oleDbDataReader["IDBuy"], (int)oleDbDataReader["IDCell"], (double)oleDbDataReader["CellEBNumber"]);
+					cost = this.CalculateCost((int)oleDbDataReader["IDGroup"], (int)oleDbDataReader["IDBuy"], (int)oleDbDataReader["IDCell"], (double)oleDbDataReader["CellEBNumber"]);
 				}
 				// This is the cost per unit. If CellEBNumber is 0 it becomes NaN or infinity
 				// rather than throwing.
-				array2[9] = Utils.ToNumberStringList(num5 / double.Parse(oleDbDataReader["CellEBNumber"].ToString()), true);
-				array2[10] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["NewTotal"].ToString()), true);
-				array2[11] = Utils.ToNumberStringList(num5, true);
+				values[9] = Utils.ToNumberStringList(cost / double.Parse(oleDbDataReader["CellEBNumber"].ToString()), true);
+				values[10] = Utils.ToNumberStringList(double.Parse(oleDbDataReader["NewTotal"].ToString()), true);
+				values[11] = Utils.ToNumberStringList(cost, true);
 				// Profit is NewTotal minus cost. Example: NewTotal 1200 and cost 1000 give 200.
-				double num6 = double.Parse(oleDbDataReader["NewTotal"].ToString()) - num5;
-				array2[12] = Utils.ToNumberStringList(num6, true);
-				Color white = Color.White;
+				double profit = double.Parse(oleDbDataReader["NewTotal"].ToString()) - cost;
+				values[12] = Utils.ToNumberStringList(profit, true);
+				Color backColor = Color.White;
 				// A zero cost has no percentage, so the column shows "-" and, when colouring is
 				// on, the row gets the strongest green.
-				if (num5 != 0.0)
+				if (cost != 0.0)
 				{
 					// Percentage over cost: (1200 - 1000) / 1000 * 100 = 20.
-					double num7 = (double.Parse(oleDbDataReader["NewTotal"].ToString()) - num5) / num5 * 100.0;
-					array2[13] = num7.ToString("0.0#");
+					double percent = (double.Parse(oleDbDataReader["NewTotal"].ToString()) - cost) / cost * 100.0;
+					values[13] = percent.ToString("0.0#");
 					if (this.bRealPriceColor)
 					{
 						// The 1.5x checks come first so the stronger shade wins. With upperPercent
@@ -373,33 +358,33 @@ namespace EasyBourse.Factor
 						// lowerPercent = -10, -15 or less is dark red and -15 to -10 is light red.
 						// These two red tiers only order correctly when lowerPercent is zero or
 						// negative.
-						if (num7 >= this.upperPercent * 1.5)
+						if (percent >= this.upperPercent * 1.5)
 						{
-							white = Color.FromArgb(255, 100, 230, 100);
+							backColor = Color.FromArgb(255, 100, 230, 100);
 						}
-						else if (num7 >= this.upperPercent)
+						else if (percent >= this.upperPercent)
 						{
-							white = Color.FromArgb(255, 144, 255, 144);
+							backColor = Color.FromArgb(255, 144, 255, 144);
 						}
-						else if (num7 <= this.lowerPercent * 1.5)
+						else if (percent <= this.lowerPercent * 1.5)
 						{
-							white = Color.FromArgb(255, 255, 140, 160);
+							backColor = Color.FromArgb(255, 255, 140, 160);
 						}
-						else if (num7 <= this.lowerPercent)
+						else if (percent <= this.lowerPercent)
 						{
-							white = Color.FromArgb(255, 255, 180, 190);
+							backColor = Color.FromArgb(255, 255, 180, 190);
 						}
 					}
 				}
 				else
 				{
-					array2[13] = "-";
+					values[13] = "-";
 					if (this.bRealPriceColor)
 					{
-						white = Color.FromArgb(255, 100, 230, 100);
+						backColor = Color.FromArgb(255, 100, 230, 100);
 					}
 				}
-				ListViewItem listViewItem = new ListViewItem(array2);
+				ListViewItem listViewItem = new ListViewItem(values);
 				// Tag holds IDCell, which the sell and edit handlers read back as an int; Name holds
 				// IDGroup, which the link handlers look the symbol up by.
 				listViewItem.Tag = (int)oleDbDataReader["IDCell"];
@@ -407,27 +392,27 @@ namespace EasyBourse.Factor
 				// Items keeps every loaded row so FilterList can restore rows after a search
 				// without querying again.
 				this.Items.Add(listViewItem);
-				listViewItem.BackColor = white;
+				listViewItem.BackColor = backColor;
 				// The status totals are sale value, cost, profit, and the sum of CellEBNumber
 				// quantities. They cover all loaded rows, not just the ones the search leaves
 				// visible.
-				num += double.Parse(oleDbDataReader["NewTotal"].ToString());
-				num2 += num5;
-				num3 += num6;
-				num4 += double.Parse(oleDbDataReader["CellEBNumber"].ToString());
+				totalSell += double.Parse(oleDbDataReader["NewTotal"].ToString());
+				totalCost += cost;
+				totalProfit += profit;
+				totalNumber += double.Parse(oleDbDataReader["CellEBNumber"].ToString());
 				this.listView.Items.Add(listViewItem);
 			}
 			oleDbDataReader.Close();
 			AppData.ConnectionHolder.Connection.Close();
-			this.totalSellValueLabel.Text = Utils.ToNumberStringList(num, true) + " " + CurrencyLabel.Currency;
-			this.totalBuyValueLabel.Text = Utils.ToNumberStringList(num2, true) + " " + CurrencyLabel.Currency;
-			this.totalProfitValueLabel.Text = Utils.ToNumberStringList(num3, true) + " " + CurrencyLabel.Currency;
-			this.totalIncomeValueLabel.Text = Utils.ToNumberStringList(num4, true) + " " + CurrencyLabel.Currency;
-			if (num3 > 0.0)
+			this.totalSellValueLabel.Text = Utils.ToNumberStringList(totalSell, true) + " " + CurrencyLabel.Currency;
+			this.totalBuyValueLabel.Text = Utils.ToNumberStringList(totalCost, true) + " " + CurrencyLabel.Currency;
+			this.totalProfitValueLabel.Text = Utils.ToNumberStringList(totalProfit, true) + " " + CurrencyLabel.Currency;
+			this.totalIncomeValueLabel.Text = Utils.ToNumberStringList(totalNumber, true) + " " + CurrencyLabel.Currency;
+			if (totalProfit > 0.0)
 			{
 				this.totalProfitValueLabel.ForeColor = Color.Green;
 			}
-			else if (num3 < 0.0)
+			else if (totalProfit < 0.0)
 			{
 				this.totalProfitValueLabel.ForeColor = Color.Red;
 			}
@@ -435,11 +420,11 @@ namespace EasyBourse.Factor
 			{
 				this.totalProfitValueLabel.ForeColor = Color.Black;
 			}
-			if (num4 > 0.0)
+			if (totalNumber > 0.0)
 			{
 				this.totalIncomeValueLabel.ForeColor = Color.Green;
 			}
-			else if (num4 < 0.0)
+			else if (totalNumber < 0.0)
 			{
 				this.totalIncomeValueLabel.ForeColor = Color.Red;
 			}
@@ -530,7 +515,7 @@ namespace EasyBourse.Factor
 		/// first-in, 1 is average, 2 is last-in. Any other value returns 0. With no matching lot,
 		/// every method returns 0.
 		/// </summary>
-		private double CalculateCost(int portfolioId, int productId, int marketId, double quantity)
+		private double CalculateCost(int groupId, int buyId, int sellId, double quantity)
 		{
 			double num = 0.0;
 			double num2 = 0.0;
@@ -539,7 +524,7 @@ namespace EasyBourse.Factor
 				case 0:
 					foreach (PurchaseLot current in this.list)
 					{
-						if (current.PortfolioId == portfolioId && current.ProductId == productId && current.MarketId == marketId)
+						if (current.GroupId == groupId && current.BuyId == buyId && current.SellId == sellId)
 						{
 							// Whole lots are taken while they fit. The first lot that would go
 							// past quantity is charged pro rata. Example: lots 10 units for 1000
@@ -567,7 +552,7 @@ namespace EasyBourse.Factor
 				case 1:
 					foreach (PurchaseLot current in this.list)
 					{
-						if (current.PortfolioId == portfolioId && current.ProductId == productId && current.MarketId == marketId)
+						if (current.GroupId == groupId && current.BuyId == buyId && current.SellId == sellId)
 						{
 							num2 += current.Quantity;
 							num += current.Cost;
@@ -584,7 +569,7 @@ namespace EasyBourse.Factor
 					for (int i = this.list.Count - 1; i >= 0; i--)
 					{
 						PurchaseLot lot = this.list[i];
-						if (lot.PortfolioId == portfolioId && lot.ProductId == productId && lot.MarketId == marketId)
+						if (lot.GroupId == groupId && lot.BuyId == buyId && lot.SellId == sellId)
 						{
 							if (num2 + lot.Quantity <= quantity)
 							{
@@ -608,10 +593,10 @@ namespace EasyBourse.Factor
 		}
 
 		/// <summary>
-		/// Same as CalculateCost, but lots match on PortfolioId and MarketId only, so all products
+		/// Same as CalculateCost, but lots match on GroupId and SellId only, so all buy slips
 		/// of the group are pooled.
 		/// </summary>
-		private double CalculateGroupedCost(int portfolioId, int marketId, double quantity)
+		private double CalculateGroupedCost(int groupId, int sellId, double quantity)
 		{
 			double num = 0.0;
 			double num2 = 0.0;
@@ -620,7 +605,7 @@ namespace EasyBourse.Factor
 				case 0:
 					foreach (PurchaseLot current in this.list)
 					{
-						if (current.PortfolioId == portfolioId && current.MarketId == marketId)
+						if (current.GroupId == groupId && current.SellId == sellId)
 						{
 							if (num2 + current.Quantity <= quantity)
 							{
@@ -642,7 +627,7 @@ namespace EasyBourse.Factor
 				case 1:
 					foreach (PurchaseLot current in this.list)
 					{
-						if (current.PortfolioId == portfolioId && current.MarketId == marketId)
+						if (current.GroupId == groupId && current.SellId == sellId)
 						{
 							num2 += current.Quantity;
 							num += current.Cost;
@@ -655,7 +640,7 @@ namespace EasyBourse.Factor
 					for (int i = this.list.Count - 1; i >= 0; i--)
 					{
 						PurchaseLot lot = this.list[i];
-						if (lot.PortfolioId == portfolioId && lot.MarketId == marketId)
+						if (lot.GroupId == groupId && lot.SellId == sellId)
 						{
 							if (num2 + lot.Quantity <= quantity)
 							{
@@ -758,22 +743,22 @@ namespace EasyBourse.Factor
 
 		private void addSellButton_Click(object sender, EventArgs e)
 		{
-			int num = 0;
-			string text = "";
-			string text2 = "";
-			double num2 = 0.0;
+			int sellId = 0;
+			string date = "";
+			string title = "";
+			double quantity = 0.0;
 			if (this.listView.SelectedItems.Count > 0)
 			{
 				// With no selected row the sell form opens with empty defaults. With one, it gets
 				// the row's IDCell, first two columns and quantity.
-				num = (int)this.listView.SelectedItems[0].Tag;
-				text = this.listView.SelectedItems[0].SubItems[0].Text;
-				text2 = this.listView.SelectedItems[0].SubItems[1].Text;
+				sellId = (int)this.listView.SelectedItems[0].Tag;
+				date = this.listView.SelectedItems[0].SubItems[0].Text;
+				title = this.listView.SelectedItems[0].SubItems[1].Text;
 				// This parses the displayed text, so it only works if ToNumberStringList's
 				// formatting can be read back by double.Parse.
-				num2 = double.Parse(this.listView.SelectedItems[0].SubItems[3].Text);
+				quantity = double.Parse(this.listView.SelectedItems[0].SubItems[3].Text);
 			}
-			SellEBAddForm sellEBAddForm = new SellEBAddForm(0, text2, text, num, num2, "");
+			SellEBAddForm sellEBAddForm = new SellEBAddForm(0, title, date, sellId, quantity, "");
 			if (sellEBAddForm.ShowDialog() == DialogResult.OK)
 			{
 				this.LoadList();
@@ -796,12 +781,12 @@ namespace EasyBourse.Factor
 		{
 			// No selection check is made here. Keyboard and double-click callers run it only with
 			// a selected row, and the button is enabled only then.
-			int num = (int)this.listView.SelectedItems[0].Tag;
-			string text = this.listView.SelectedItems[0].SubItems[2].Text;
-			double num2 = double.Parse(this.listView.SelectedItems[0].SubItems[4].Text);
-			double num3 = double.Parse(this.listView.SelectedItems[0].SubItems[5].Text);
-			double num4 = double.Parse(this.listView.SelectedItems[0].SubItems[7].Text);
-			ProductEditForm productEditForm = new ProductEditForm(num, text, num4, num3, num2);
+			int sellId = (int)this.listView.SelectedItems[0].Tag;
+			string symbol = this.listView.SelectedItems[0].SubItems[2].Text;
+			double finalCost = double.Parse(this.listView.SelectedItems[0].SubItems[4].Text);
+			double sellPrice = double.Parse(this.listView.SelectedItems[0].SubItems[5].Text);
+			double buyPrice = double.Parse(this.listView.SelectedItems[0].SubItems[7].Text);
+			ProductEditForm productEditForm = new ProductEditForm(sellId, symbol, buyPrice, sellPrice, finalCost);
 			if (productEditForm.ShowDialog() == DialogResult.OK)
 			{
 				this.LoadList();
@@ -870,11 +855,11 @@ namespace EasyBourse.Factor
 		private void averageButton_Click(object sender, EventArgs e)
 		{
 			string symbol = this.listView.SelectedItems[0].SubItems[2].Text;
-			string eBPrice = this.listView.SelectedItems[0].SubItems[3].Text;
-			string text = this.listView.SelectedItems[0].SubItems[5].Text;
-			string b = this.listView.SelectedItems[0].SubItems[11].Text;
-			string s = this.listView.SelectedItems[0].SubItems[13].Text;
-			AverageForm averageForm = new AverageForm(symbol, eBPrice, b, text, s);
+			string quantity = this.listView.SelectedItems[0].SubItems[3].Text;
+			string sellPrice = this.listView.SelectedItems[0].SubItems[5].Text;
+			string totalCost = this.listView.SelectedItems[0].SubItems[11].Text;
+			string profitPercent = this.listView.SelectedItems[0].SubItems[13].Text;
+			AverageForm averageForm = new AverageForm(symbol, quantity, totalCost, sellPrice, profitPercent);
 			averageForm.ShowDialog();
 		}
 
@@ -1364,7 +1349,7 @@ namespace EasyBourse.Factor
 			base.Controls.Add(this.statusStrip);
 			base.Controls.Add(this.filterToolStrip);
 			base.Controls.Add(this.mainToolStrip);
-			base.Icon = ((Icon)componentResourceManager.GetObject("EbYHDIslfv1xHgkddjz"));
+			base.Icon = ((Icon)componentResourceManager.GetObject("$this.Icon"));
 			base.KeyPreview = true;
 			base.Name = "CurrentListForm";
 			this.Text = "فهرست لحظه ای";
@@ -1401,9 +1386,9 @@ namespace EasyBourse.Factor
 		/// </summary>
 		private struct PurchaseLot
 		{
-			public int PortfolioId;
-			public int ProductId;
-			public int MarketId;
+			public int GroupId;
+			public int BuyId;
+			public int SellId;
 			public DateTime PurchaseDate;
 			public double Quantity;
 			public double Cost;
