@@ -31,9 +31,9 @@ namespace EasyBourse.Factor
                 sellButton.Visible = sellButton.Enabled = false;
         }
 
-        private List<ComboEntry> FactorOption = new List<ComboEntry>();
-        private List<ComboEntry> FactorOption2 = new List<ComboEntry>();
-        private List<ComboEntry> FactorOption3 = new List<ComboEntry>();
+        private List<ComboEntry> batches = new List<ComboEntry>();
+        private List<ComboEntry> factors = new List<ComboEntry>();
+        private List<ComboEntry> saleMethods = new List<ComboEntry>();
         private List<ListViewItem> allItems = new List<ListViewItem>();
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace EasyBourse.Factor
                 // label.
                 if (Utils.DisplayData.ShowMobile == 2 && reader["Mobile"].ToString() != "")
                     entry.Label += " - " + reader["Mobile"].ToString();
-                FactorOption.Add(entry);
+                batches.Add(entry);
                 batchComboBox.Items.Add(entry);
             }
             reader.Close();
@@ -75,7 +75,7 @@ namespace EasyBourse.Factor
                 ComboEntry entry = new ComboEntry();
                 entry.Id = (int)reader["FactorID"];
                 entry.Label = reader["Title"].ToString();
-                FactorOption2.Add(entry);
+                factors.Add(entry);
                 factorComboBox.Items.Add(entry);
             }
             reader.Close();
@@ -88,7 +88,7 @@ namespace EasyBourse.Factor
                 ComboEntry entry = new ComboEntry();
                 entry.Id = (int)reader["SaleID"];
                 entry.Label = reader["CommName"].ToString();
-                FactorOption3.Add(entry);
+                saleMethods.Add(entry);
                 saleMethodComboBox.Items.Add(entry);
             }
             reader.Close();
@@ -433,9 +433,9 @@ namespace EasyBourse.Factor
         /// SELL_preval, BUY_preval, PRICE_DIFFP, VALUE_DIFF) are read by name in Load_List, so
         /// every branch must keep all of them.
         /// </summary>
-        private string BuildListQuery(string a)
+        private string BuildListQuery(string filter)
         {
-            string c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
+            string select = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
                        "BourseItem.Quantity, BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                        "BourseItem.BUY_pre * 100 / 1 AS BUY_value, " +
                        "BourseItem.SELL_pre * 100 / 1 AS SELL_value, " +
@@ -446,7 +446,7 @@ namespace EasyBourse.Factor
             // Only the divisor and multiplier differ from the default select: 7 here where the
             // default uses 1.
             if (CurrencyLabel.Currency == "﷼")
-                c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
+                select = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, Batches.Title, " +
                     "BourseItem.Quantity, BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                     "BourseItem.BUY_pre * 100 / 7 AS BUY_value, " +
                     "BourseItem.SELL_pre * 100 / 7 AS SELL_value, " +
@@ -455,7 +455,7 @@ namespace EasyBourse.Factor
                     "BourseItem.PRICE_DIFF, BourseItem.PRICE_DIFFP * 7 AS PRICE_DIFFP, " +
                     "BourseItem.VALUE_DIFF * 100 / 7 AS VALUE_DIFF ";
 
-            string z = c + "FROM (SELECT * FROM [BourseItem]" + a + ") BourseItem INNER JOIN " +
+            string sql = select + "FROM (SELECT * FROM [BourseItem]" + filter + ") BourseItem INNER JOIN " +
                        "BourseFactor ON BourseItem.BourseFactorID = BourseFactor.BourseFactorID INNER JOIN " +
                        "BourseComm ON BourseComm.CommPreID = BourseItem.CommPreID LEFT OUTER JOIN " +
                        "Batches ON BourseItem.BatchID = Batches.BatchID";
@@ -463,7 +463,7 @@ namespace EasyBourse.Factor
             // therefore writes "-" into column 0 rather than reading Title.
             if (ignoreFactorCheckBox.Checked)
             {
-                c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
+                select = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
                     "BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                     "BourseItem.BUY_pre * 100 / 1 AS BUY_value, " +
                     "BourseItem.SELL_pre * 100 / 1 AS SELL_value, " +
@@ -472,7 +472,7 @@ namespace EasyBourse.Factor
                     "BourseItem.PRICE_DIFF, BourseItem.PRICE_DIFFP * 1 AS PRICE_DIFFP, " +
                     "BourseItem.VALUE_DIFF * 100 / 1 AS VALUE_DIFF ";
                 if (CurrencyLabel.Currency == "﷼")
-                    c = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
+                    select = "SELECT BourseItem.BourseItemID, BourseFactor.DateShamsi, BourseComm.CommName, BourseItem.Quantity, " +
                         "BourseItem.BUY_preprice, BourseItem.SELL_preprice, " +
                         "BourseItem.BUY_pre * 100 / 7 AS BUY_value, " +
                         "BourseItem.SELL_pre * 100 / 7 AS SELL_value, " +
@@ -481,12 +481,12 @@ namespace EasyBourse.Factor
                         "BourseItem.PRICE_DIFF, BourseItem.PRICE_DIFFP * 7 AS PRICE_DIFFP, " +
                         "BourseItem.VALUE_DIFF * 100 / 7 AS VALUE_DIFF ";
 
-                z = c + "FROM (SELECT * FROM [BourseItem]" + a + ") BourseItem INNER JOIN " +
+                sql = select + "FROM (SELECT * FROM [BourseItem]" + filter + ") BourseItem INNER JOIN " +
                     "BourseFactor ON BourseItem.BourseFactorID = BourseFactor.BourseFactorID INNER JOIN " +
                     "BourseComm ON BourseComm.CommPreID = BourseItem.CommPreID LEFT OUTER JOIN " +
                     "Batches ON BourseItem.BatchID = Batches.BatchID";
             }
-            return z;
+            return sql;
         }
 
         /// <summary>
