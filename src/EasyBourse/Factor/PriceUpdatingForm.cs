@@ -56,19 +56,19 @@ namespace EasyBourse.Factor {
       // Only the text before the first '@' is read, as comma-separated fields taken by position.
       // Field 6 is the maximum and field 7 the minimum. double.Parse uses the current culture, and
       // a missing or non-numeric field throws, which the fetch loop counts as a failure.
-      var q = ctrl.DocumentText.Split('@')[0];
-      var tgs = q.Split(',');
+      var row = ctrl.DocumentText.Split('@')[0];
+      var fields = row.Split(',');
       var pi = new Symbols();
       pi.ProductInsCode = insCode;
-      pi.ProductPrice = double.Parse(tgs[3]);
-      pi.ProductPriceTime = double.Parse(tgs[2]);
-      pi.ProductPriceYesterday = double.Parse(tgs[5]);
-      pi.ProductPriceFirst = double.Parse(tgs[4]);
-      pi.ProductPriceMin = double.Parse(tgs[7]);
-      pi.ProductPriceMax = double.Parse(tgs[6]);
-      pi.ProductTradesNumber = double.Parse(tgs[8]);
-      pi.ProductTradesVolume = double.Parse(tgs[9]);
-      pi.ProductTradesValue = double.Parse(tgs[10]);
+      pi.ProductPrice = double.Parse(fields[3]);
+      pi.ProductPriceTime = double.Parse(fields[2]);
+      pi.ProductPriceYesterday = double.Parse(fields[5]);
+      pi.ProductPriceFirst = double.Parse(fields[4]);
+      pi.ProductPriceMin = double.Parse(fields[7]);
+      pi.ProductPriceMax = double.Parse(fields[6]);
+      pi.ProductTradesNumber = double.Parse(fields[8]);
+      pi.ProductTradesVolume = double.Parse(fields[9]);
+      pi.ProductTradesValue = double.Parse(fields[10]);
       prices.Add(pi);
     }
 
@@ -80,14 +80,14 @@ namespace EasyBourse.Factor {
     }
 
     private void UpdatePrices() {
-      var sto = new List<string>();
+      var insCodes = new List<string>();
       // The connection is closed before the slow web fetches and reopened for the writes.
       Utils.OpenConnection();
       var cmdText = "Select * from Symbols";
       var cmd = new OleDbCommand(cmdText, ConnectionHolder.Connection);
       var dr = cmd.ExecuteReader();
       while (dr.Read()) {
-        sto.Add(dr["InsCode"].ToString());
+        insCodes.Add(dr["InsCode"].ToString());
       }
       dr.Close();
       ConnectionHolder.Connection.Close();
@@ -95,9 +95,9 @@ namespace EasyBourse.Factor {
       // Each instrument takes three steps: two after its fetch, whether it succeeded or failed,
       // and one when its row is saved. Failed fetches add nothing to prices, so the bar then stops
       // short of the maximum.
-      ControlHelper.SetMaximum(progressBarMain, sto.Count*3);
-      var l = 0;
-      foreach (var s in sto) {
+      ControlHelper.SetMaximum(progressBarMain, insCodes.Count*3);
+      var failures = 0;
+      foreach (var insCode in insCodes) {
         // Stopping here or during the wait closes the form before anything is written to the
         // database, even for prices already fetched.
         if (stopRequested) {
@@ -108,28 +108,28 @@ namespace EasyBourse.Factor {
           // Reset before navigating so that a completion from an earlier page does not end the
           // wait.
           documentLoaded = false;
-          var u = AppState.AppSettings.PriceSite + "/tsev2/chart/data/Financial.aspx?i=" + s+ "&t=ph&a=1";
-          ControlHelper.NavigateToUrl(this, browser, u);
+          var url = AppState.AppSettings.PriceSite + "/tsev2/chart/data/Financial.aspx?i=" + insCode+ "&t=ph&a=1";
+          ControlHelper.NavigateToUrl(this, browser, url);
           while (!documentLoaded) {
             if (stopRequested) {
               ControlHelper.CloseForm(this);
               return;
             }
           }
-          AddPriceInfo(browser, s);
+          AddPriceInfo(browser, insCode);
         } catch {
-          l++;
+          failures++;
         }
         ControlHelper.StepProgressBar(progressBarMain);
         ControlHelper.StepProgressBar(progressBarMain);
       }
       // True when every fetch failed or no instruments are listed. In that case nothing is saved
       // and the message picks the likely cause.
-      if (l >= sto.Count) {
-        var ic = Utils.IsConnectedtoInternet();
-        if (sto.Count == 0)
+      if (failures >= insCodes.Count) {
+        var connected = Utils.IsConnectedtoInternet();
+        if (insCodes.Count == 0)
           MessageBoxFa.Show(Resources.msgNoProductFound, Resources.Warning, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
-        else if (ic)
+        else if (connected)
           MessageBoxFa.Show(Resources.msgUnableToAccessDB, Resources.Warning, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
         else
           MessageBoxFa.Show(Resources.msgNoInternetAccess, Resources.Warning, MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
@@ -160,24 +160,24 @@ namespace EasyBourse.Factor {
         cmd.Parameters.AddWithValue("@ID", 1);
         dr = cmd.ExecuteReader();
         dr.Read();
-        var tgs = dr["Field1"].ToString().Split('$');
+        var parts = dr["Field1"].ToString().Split('$');
         dr.Close();
         // Field1 must hold at least four '$'-separated parts. They are kept, the fifth is kept or
         // defaulted to "0", any later parts are dropped, and the current Unix time is appended.
         // For example, "a$b$c$d" becomes "a$b$c$d$0$<time>".
-        var nm = tgs[0];
-        nm = nm + "$" + tgs[1];
-        nm = nm + "$" + tgs[2];
-        nm = nm + "$" + tgs[3];
-        if (tgs.Length >4)
-          nm = nm + "$" + tgs[4];
+        var setting = parts[0];
+        setting = setting + "$" + parts[1];
+        setting = setting + "$" + parts[2];
+        setting = setting + "$" + parts[3];
+        if (parts.Length >4)
+          setting = setting + "$" + parts[4];
         else
-          nm += "$0";
-        nm = nm + "$" + Zaman.GetUnixTime().ToString();
+          setting += "$0";
+        setting = setting + "$" + Zaman.GetUnixTime().ToString();
 
         cmdText = "Update Custom set Field1 = @Field1 where ID = @ID";
         cmd = new OleDbCommand(cmdText, ConnectionHolder.Connection);
-        cmd.Parameters.AddWithValue("@Field1", nm);
+        cmd.Parameters.AddWithValue("@Field1", setting);
         cmd.Parameters.AddWithValue("@ID", 1);
         cmd.ExecuteNonQuery();
 
