@@ -813,22 +813,22 @@ namespace EasyBourse.Factor
 			string fileName = "http://www.bourse.com";
 			if (this.listView.SelectedItems.Count > 0)
 			{
-				int num = int.Parse(this.listView.SelectedItems[0].Name);
-				string val = "";
+				int groupId = int.Parse(this.listView.SelectedItems[0].Name);
+				string link = "";
 				Utils.OpenConnection();
 				// The row's Name holds its IDGroup, used here for the BuyGroups lookup. If no
 				// row is found, the link suffix stays empty.
-				string cmdText = "SELECT * FROM BuyGroups Where IDGroup=" + num.ToString();
+				string cmdText = "SELECT * FROM BuyGroups Where IDGroup=" + groupId.ToString();
 				OleDbCommand oleDbCommand = new OleDbCommand(cmdText, AppData.ConnectionHolder.Connection);
 				OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
 				if (oleDbDataReader.HasRows)
 				{
 					oleDbDataReader.Read();
-					val = oleDbDataReader["LinkPrice"].ToString();
+					link = oleDbDataReader["LinkPrice"].ToString();
 				}
 				oleDbDataReader.Close();
 				AppData.ConnectionHolder.Connection.Close();
-				fileName = "http://www.bourse.com" + val;
+				fileName = "http://www.bourse.com" + link;
 			}
 			Process.Start(fileName);
 		}
@@ -885,20 +885,20 @@ namespace EasyBourse.Factor
 			string fileName = "http://www.bourse.com";
 			if (this.listView.SelectedItems.Count > 0)
 			{
-				int num = int.Parse(this.listView.SelectedItems[0].Name);
-				string val = "";
+				int groupId = int.Parse(this.listView.SelectedItems[0].Name);
+				string link = "";
 				Utils.OpenConnection();
-				string cmdText = "SELECT * FROM BuyGroups Where IDGroup=" + num.ToString();
+				string cmdText = "SELECT * FROM BuyGroups Where IDGroup=" + groupId.ToString();
 				OleDbCommand oleDbCommand = new OleDbCommand(cmdText, AppData.ConnectionHolder.Connection);
 				OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
 				if (oleDbDataReader.HasRows)
 				{
 					oleDbDataReader.Read();
-					val = oleDbDataReader["LinkPrice"].ToString();
+					link = oleDbDataReader["LinkPrice"].ToString();
 				}
 				oleDbDataReader.Close();
 				AppData.ConnectionHolder.Connection.Close();
-				fileName = "http://static.bourse.com/Ramz/" + val;
+				fileName = "http://static.bourse.com/Ramz/" + link;
 			}
 			Process.Start(fileName);
 		}
