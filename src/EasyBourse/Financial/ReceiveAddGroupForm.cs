@@ -13,9 +13,9 @@ namespace EasyBourse.Financial
     /// </summary>
     public class ReceiveAddGroupForm : ValdaLor.Forms.LocalForm
     {
-        ValdaLor.Code.DocTypes Ydb;
+        ValdaLor.Code.DocTypes docType;
         private string sCol = "fs_";
-        private string Saveidplus = "";
+        private string receiptsCondition = "";
 
         /// <summary>
         /// List entry used for groups, persons and accounts. ToString returns Name so combo boxes
@@ -34,18 +34,18 @@ namespace EasyBourse.Financial
         }
 
         /// <summary>
-        /// jietj holds every active person, jietj1 the people shown under the current group filter,
-        /// and jietj2 the cash and bank accounts.
+        /// people holds every active person, shownPeople the people shown under the current group
+        /// filter, and accounts the cash and bank accounts.
         /// </summary>
-        List<AddGroupItem> jietj = new List<AddGroupItem>();
-        List<AddGroupItem> jietj1 = new List<AddGroupItem>();
-        List<AddGroupItem> jietj2 = new List<AddGroupItem>();
-        List<ValdaLor.Code.SMSMessage> Smses = new List<ValdaLor.Code.SMSMessage>();
+        List<AddGroupItem> people = new List<AddGroupItem>();
+        List<AddGroupItem> shownPeople = new List<AddGroupItem>();
+        List<AddGroupItem> accounts = new List<AddGroupItem>();
+        List<ValdaLor.Code.SMSMessage> messages = new List<ValdaLor.Code.SMSMessage>();
 
         public ReceiveAddGroupForm()
         {
             InitializeComponent();
-            Ydb = ValdaLor.Code.DocTypes.Received;
+            docType = ValdaLor.Code.DocTypes.Received;
             if (AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Finance ||
                 AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan)
             {
@@ -73,10 +73,10 @@ namespace EasyBourse.Financial
             if (ValdaLor.Code.Utils.DisplayData.EnterDateLanguage == 1)
                 dateCalendar.UsePersianFormat = false;
             ValdaLor.Code.Utils.OpenConnection();
-            AddGroupItem jh = new AddGroupItem();
-            jh.Id = 0;
-            jh.Name = "همه گروه ها";
-            comboBox2.Items.Add(jh);
+            AddGroupItem item = new AddGroupItem();
+            item.Id = 0;
+            item.Name = "همه گروه ها";
+            comboBox2.Items.Add(item);
 
             // Only groups with ShowEntity=0 are offered in the filter.
             string sqlsm = "SELECT " + sCol + "ID," + sCol + "Name from " + sCol + "CAccountGroups WHERE (" + sCol + "ShowEntity=0) order by " + sCol + "Name";
@@ -84,10 +84,10 @@ namespace EasyBourse.Financial
             OleDbDataReader dr = cmm.ExecuteReader();
             while (dr.Read())
             {
-                jh = new AddGroupItem();
-                jh.Id = (int)dr[sCol + "ID"];
-                jh.Name = dr[sCol + "Name"].ToString();
-                comboBox2.Items.Add(jh);
+                item = new AddGroupItem();
+                item.Id = (int)dr[sCol + "ID"];
+                item.Name = dr[sCol + "Name"].ToString();
+                comboBox2.Items.Add(item);
             }
             dr.Close();
 
@@ -97,17 +97,17 @@ namespace EasyBourse.Financial
             dr = cmm.ExecuteReader();
             while (dr.Read())
             {
-                jh = new AddGroupItem();
-                jh.Id = (int)dr[sCol + "PersonID"];
-                jh.Name = dr[sCol + "Name"].ToString();
+                item = new AddGroupItem();
+                item.Id = (int)dr[sCol + "PersonID"];
+                item.Name = dr[sCol + "Name"].ToString();
                 // The mobile number is added to the display name only when ShowMobile is 2 and a
                 // number exists.
                 if (ValdaLor.Code.Utils.DisplayData.ShowMobile == 2 && dr[sCol + "Mobile"].ToString() != "")
-                    jh.Name += " - " + dr[sCol + "Mobile"].ToString();
+                    item.Name += " - " + dr[sCol + "Mobile"].ToString();
                 // A person's group comes from the ID column and is compared against the group Id
                 // in comboBox2.
-                jh.Category = (int)dr[sCol + "ID"];
-                jietj.Add(jh);
+                item.Category = (int)dr[sCol + "ID"];
+                people.Add(item);
             }
             dr.Close();
 
@@ -116,24 +116,24 @@ namespace EasyBourse.Financial
             dr = cmm.ExecuteReader();
             while (dr.Read())
             {
-                jh = new AddGroupItem();
-                jh.Id = (int)dr[sCol + "AccountId"];
-                jh.Name = dr[sCol + "Name"].ToString();
-                jietj2.Add(jh);
+                item = new AddGroupItem();
+                item.Id = (int)dr[sCol + "AccountId"];
+                item.Name = dr[sCol + "Name"].ToString();
+                accounts.Add(item);
                 // The account with Id 0 stays out of the bank list. Choosing cash stores WhoID 0
                 // instead.
-                if (jh.Id != 0)
-                    comboBox3.Items.Add(jh);
+                if (item.Id != 0)
+                    comboBox3.Items.Add(item);
             }
             dr.Close();
             AppData.ConnectionHolder.Connection.Close();
             // Accounts are ordered by name. If the first one has a nonzero Id, the form switches
             // to bank and preselects that account. Otherwise it picks the first entry in the bank
             // list, if there is one.
-            if (jietj2.Count > 0 && jietj2[0].Id != 0)
+            if (accounts.Count > 0 && accounts[0].Id != 0)
             {
                 comboBox1.SelectedIndex = 1;
-                comboBox3.Text = jietj2[0].Name;
+                comboBox3.Text = accounts[0].Name;
             }
             else
             if (comboBox3.Items.Count > 0)
@@ -151,8 +151,8 @@ namespace EasyBourse.Financial
 
         private void FormBtnOk_Click(object sender, EventArgs e)
         {
-            // The search box is cleared first so the list shows every row of jietj1 again. Only
-            // then does index i in the checked list point to the same person in jietj1.
+            // The search box is cleared first so the list shows every row of shownPeople again.
+            // Only then does index i in the checked list point to the same person in shownPeople.
             checkedListBox1.TxtSearch.Text = "";
             if (!ValidatorExtender.Validate())
                 return;
@@ -170,18 +170,18 @@ namespace EasyBourse.Financial
             // The limit check runs before the connection opens and before any receipt is written.
             AppData.ConnectionHolder.Perform(AppData.ConnectionHolder.DbAction.ReceiveAddGroup);
             ValdaLor.Code.Utils.OpenConnection();
-            int strid = -1;
-            string strkol = "";
+            int accountId = -1;
+            string accountName = "";
             if (comboBox1.SelectedIndex == 0)
             {
-                strid = 0;
-                strkol = "صندوق";
+                accountId = 0;
+                accountName = "صندوق";
             }
             else if (comboBox1.SelectedIndex == 1)
             {
-                AddGroupItem jh = (AddGroupItem)comboBox3.SelectedItem;
-                strid = jh.Id;
-                strkol = jh.Name;
+                AddGroupItem item = (AddGroupItem)comboBox3.SelectedItem;
+                accountId = item.Id;
+                accountName = item.Name;
             }
 
             int RpID = 0;
@@ -192,9 +192,9 @@ namespace EasyBourse.Financial
             catch
             {
             }
-            Saveidplus = "";
+            receiptsCondition = "";
             // Items are walked by position rather than through CheckedItems, because position i is
-            // the only link back to the person's Id and Name in jietj1.
+            // the only link back to the person's Id and Name in shownPeople.
             for (int i = 0; i < checkedListBox1.CheckedList.Items.Count; i++)
             {
                 if (checkedListBox1.CheckedList.GetItemCheckState(i) == CheckState.Checked)
@@ -213,20 +213,20 @@ namespace EasyBourse.Financial
                     OleDbCommand cmm = new OleDbCommand(sqlsm, AppData.ConnectionHolder.Connection);
                     cmm.Parameters.AddWithValue("1", RpID);
                     cmm.Parameters.AddWithValue("2", dateCalendar.Value);
-                    cmm.Parameters.AddWithValue("3", jietj1[i].Id);
-                    cmm.Parameters.AddWithValue("4", jietj1[i].Name);
+                    cmm.Parameters.AddWithValue("3", shownPeople[i].Id);
+                    cmm.Parameters.AddWithValue("4", shownPeople[i].Name);
                     cmm.Parameters.AddWithValue("5", numericTextBoxAmount.Text);
                     cmm.Parameters.AddWithValue("6", textBox2.Text);
                     // Index 0 of comboBox1 is stored as 1 and index 1 as 2, so the stored value
                     // follows the cash/bank choice.
                     cmm.Parameters.AddWithValue("7", comboBox1.SelectedIndex + 1);
-                    cmm.Parameters.AddWithValue("8", strid);
-                    cmm.Parameters.AddWithValue("9", strkol);
+                    cmm.Parameters.AddWithValue("8", accountId);
+                    cmm.Parameters.AddWithValue("9", accountName);
                     cmm.Parameters.AddWithValue("10", ValdaLor.Classes.User.CurrentUser.ID);
                     cmm.ExecuteNonQuery();
                     // This collects one WHERE fragment per saved receipt. SendSMS later uses them
                     // to select the rows that were just inserted, so it must run before SendSMS.
-                    Saveidplus += sCol + "Orders." + sCol + "FactorNo=" + RpID.ToString() + " and " + sCol + "Orders." + sCol + "who=1 or ";
+                    receiptsCondition += sCol + "Orders." + sCol + "FactorNo=" + RpID.ToString() + " and " + sCol + "Orders." + sCol + "who=1 or ";
                 }
             }
             AppData.ConnectionHolder.Connection.Close();
@@ -243,52 +243,51 @@ namespace EasyBourse.Financial
                 return;
 
             // The message template is the SMS section whose ID matches this form's document type.
-            ValdaLor.Code.SMSSection sms = Array.Find(AppState.AppContext.SmsSections, x => x.ID == (int)AppData.ConnectionHolder.GetSmsSectionId(Ydb));
-            Smses.Clear();
+            ValdaLor.Code.SMSSection section = Array.Find(AppState.AppContext.SmsSections, x => x.ID == AppData.ConnectionHolder.GetSmsSectionId(docType));
+            messages.Clear();
             // The last fragment's trailing "or " is cut off before the text is placed after WHERE.
-            Saveidplus = Saveidplus.Substring(0, Saveidplus.Length - 3);
+            receiptsCondition = receiptsCondition.Substring(0, receiptsCondition.Length - 3);
             ValdaLor.Code.Utils.OpenConnection();
             string sqlsms = "SELECT " + sCol + "Orders.*," + sCol + "Persons." + sCol + "Mobile," + sCol + "CAccounts." + sCol + "Name " +
                                      " FROM (" + sCol + "Orders LEFT JOIN " + sCol + "Persons ON " + sCol + "Orders." + sCol + "persons=" + sCol + "Persons." + sCol + "PersonID) " +
-                                     " LEFT JOIN " + sCol + "CAccounts ON " + sCol + "Orders." + sCol + "WhoID=" + sCol + "CAccounts." + sCol + "AccountId WHERE " + Saveidplus;
-            if (Ydb == ValdaLor.Code.DocTypes.Creditor || Ydb == ValdaLor.Code.DocTypes.Debtor)
+                                     " LEFT JOIN " + sCol + "CAccounts ON " + sCol + "Orders." + sCol + "WhoID=" + sCol + "CAccounts." + sCol + "AccountId WHERE " + receiptsCondition;
+            if (docType == ValdaLor.Code.DocTypes.Creditor || docType == ValdaLor.Code.DocTypes.Debtor)
             {
                 sqlsms = "SELECT " + sCol + "Orders.*," + sCol + "Persons." + sCol + "Mobile " +
                  " FROM (" + sCol + "Orders LEFT JOIN  " + sCol + "Persons ON " + sCol + "Orders." + sCol + "persons=" + sCol + "Persons." + sCol + "PersonID) " +
-                 " INNER JOIN " + sCol + "TempOrders ON (" + sCol + "Orders." + sCol + "who=" + sCol + "TempOrders.Ydb) AND (" + sCol + "Orders." + sCol + "persons = " + sCol + "TempOrders.Persons) WHERE " + Saveidplus;
+                 " INNER JOIN " + sCol + "TempOrders ON (" + sCol + "Orders." + sCol + "who=" + sCol + "TempOrders.Ydb) AND (" + sCol + "Orders." + sCol + "persons = " + sCol + "TempOrders.Persons) WHERE " + receiptsCondition;
             }
-            OleDbCommand cmssmes = new OleDbCommand(sqlsms, AppData.ConnectionHolder.Connection);
-            OleDbDataReader dr1 = cmssmes.ExecuteReader();
+            OleDbCommand cmm = new OleDbCommand(sqlsms, AppData.ConnectionHolder.Connection);
+            OleDbDataReader dr1 = cmm.ExecuteReader();
             while (dr1.Read())
             {
                 // A person with no mobile number still gets an entry, with empty text, so the
                 // sending dialog lists everyone who was saved.
                 if (dr1[sCol + "Mobile"].ToString() == "")
                 {
-                    Smses.Add(new ValdaLor.Code.SMSMessage(dr1[sCol + "FullName"].ToString().Trim(), dr1[sCol + "Mobile"].ToString(), ""));
+                    messages.Add(new ValdaLor.Code.SMSMessage(dr1[sCol + "FullName"].ToString().Trim(), dr1[sCol + "Mobile"].ToString(), ""));
                     continue;
                 }
-                string s = sms.Text;
+                string s = section.Text;
                 s = s.Replace(ValdaLor.Code.SMS.AccNameTag, dr1[sCol + "Name"].ToString());
                 s = s.Replace(ValdaLor.Code.SMS.PersonNameTag, dr1[sCol + "FullName"].ToString());
                 s = s.Replace(StringResources.StringTable.Get(120514), dr1[StringResources.StringTable.Get(120546)].ToString());
                 s = s.Replace(ValdaLor.Code.SMS.DateTag, Formatters.Formatting.DateToString((DateTime)dr1[sCol + "FactorDate"]));
                 s = s.Replace(ValdaLor.Code.SMS.AmountTag, ValdaLor.Code.Utils.ToNumberString(double.Parse(dr1[sCol + "amnt"].ToString()), true));
                 s = s.Replace(ValdaLor.Code.SMS.MemoTag, dr1[sCol + "memo"].ToString());
-                if (Ydb != ValdaLor.Code.DocTypes.Creditor && Ydb != ValdaLor.Code.DocTypes.Debtor)
+                if (docType != ValdaLor.Code.DocTypes.Creditor && docType != ValdaLor.Code.DocTypes.Debtor)
                     s = s.Replace(ValdaLor.Code.SMS.FactorNoTag, dr1[sCol + "FactorNo"].ToString());
-                Smses.Add(new ValdaLor.Code.SMSMessage(dr1[sCol + "FullName"].ToString().Trim(), dr1[sCol + "Mobile"].ToString(), Formatters.Formatting.NormalizeText(s)));
+                messages.Add(new ValdaLor.Code.SMSMessage(dr1[sCol + "FullName"].ToString().Trim(), dr1[sCol + "Mobile"].ToString(), Formatters.Formatting.NormalizeText(s)));
             }
             dr1.Close();
             AppData.ConnectionHolder.Connection.Close();
 
-            EasyBourse.Tools.SMSSendingForm frmm = new EasyBourse.Tools.SMSSendingForm(Smses);
-            frmm.ShowDialog();
+            new EasyBourse.Tools.SMSSendingForm(messages).ShowDialog();
         }
 
         private void ValidatorExtender_ValidatePro(object sender, ValidateProEventArgs e)
         {
-            double ii;
+            double amount;
             if (e.Control.Name == "dateCalendar")
             {
                 e.PerformDefault = false;
@@ -307,7 +306,7 @@ namespace EasyBourse.Financial
                     e.ErrorString = "باید باشد.";
                     e.ValidateOK = false;
                 }
-                else if (!double.TryParse(numericTextBoxAmount.Text, out ii))
+                else if (!double.TryParse(numericTextBoxAmount.Text, out amount))
                 {
                     e.ErrorString = "فقط عدد";
                     e.ValidateOK = false;
@@ -333,29 +332,29 @@ namespace EasyBourse.Financial
 
         private void comboBox2_SelectedIndexChanged(object sender, EventArgs e)
         {
-            // jietj1 is rebuilt in the same order as the list it feeds, which keeps the indexes in
-            // FormBtnOk valid.
-            jietj1.Clear();
+            // shownPeople is rebuilt in the same order as the list it feeds, which keeps the indexes
+            // in FormBtnOk valid.
+            shownPeople.Clear();
             checkedListBox1.TxtSearch.Text = "";
-            int inte = 0;
+            int groupId = 0;
             if (comboBox2.SelectedIndex > 0)
             {
                 try
                 {
-                    inte = ((AddGroupItem)comboBox2.SelectedItem).Id;
+                    groupId = ((AddGroupItem)comboBox2.SelectedItem).Id;
                 }
                 catch { }
             }
-            foreach (AddGroupItem k in jietj)
+            foreach (AddGroupItem person in people)
             {
                 // Group Id 0 is the "all groups" entry added first at load, so it keeps every
                 // person.
-                if (inte == 0)
-                    jietj1.Add(k);
-                else if (inte == k.Category)
-                    jietj1.Add(k);
+                if (groupId == 0)
+                    shownPeople.Add(person);
+                else if (groupId == person.Category)
+                    shownPeople.Add(person);
             }
-            checkedListBox1.SetData(Array.ConvertAll(jietj1.ToArray(), new Converter<AddGroupItem, string>(p => p.Name)));
+            checkedListBox1.SetData(Array.ConvertAll(shownPeople.ToArray(), new Converter<AddGroupItem, string>(p => p.Name)));
         }
 
         private void numericTextBoxAmount_TextChanged(object sender, EventArgs e)
