@@ -50,7 +50,7 @@ namespace EasyBourse.Financial
 
         private GroupBox GrpVoucher;
 
-        private ValidatorExtender _spError;
+        private ValidatorExtender validator;
 
         private Button Cmd_Add;
 
@@ -123,7 +123,7 @@ namespace EasyBourse.Financial
 
         private void PayGroup_Load(object sender, EventArgs e)
         {
-            this.PayDate.Value = new DateTime?(DateTime.Today);
+            this.PayDate.Value = DateTime.Today;
             if (Utils.DisplayData.EnterDateLanguage == 1)
             {
                 this.PayDate.UsePersianFormat = false;
@@ -140,10 +140,10 @@ namespace EasyBourse.Financial
             OleDbDataReader reader = command.ExecuteReader();
             while (reader.Read())
             {
-                PayAddGroupForm.PayItem item2 = default(PayAddGroupForm.PayItem);
-                item2.Id = (int)reader["ID"];
-                item2.Label = reader["Title"].ToString();
-                this.CmbFilter.Items.Add(item2);
+                PayAddGroupForm.PayItem docType = default(PayAddGroupForm.PayItem);
+                docType.Id = (int)reader["ID"];
+                docType.Label = reader["Title"].ToString();
+                this.CmbFilter.Items.Add(docType);
             }
             reader.Close();
 
@@ -152,17 +152,17 @@ namespace EasyBourse.Financial
             reader = command.ExecuteReader();
             while (reader.Read())
             {
-                PayAddGroupForm.PayItem item3 = default(PayAddGroupForm.PayItem);
-                item3.Id = (int)reader["ID"];
-                item3.Label = reader[StringTable.Get(154746)].ToString();
+                PayAddGroupForm.PayItem person = default(PayAddGroupForm.PayItem);
+                person.Id = (int)reader["ID"];
+                person.Label = reader[StringTable.Get(154746)].ToString();
                 if (Utils.DisplayData.ShowMobile == 2 && reader["MobileNo"].ToString() != "")
                 {
-                    item3.Label += " - " + reader["MobileNo"].ToString();
+                    person.Label += " - " + reader["MobileNo"].ToString();
                 }
                 // FilterId is the person's document type, so choosing a filter shows that type's
                 // people.
-                item3.FilterId = (int)reader["DocTypeID"];
-                this.ItemsAll.Add(item3);
+                person.FilterId = (int)reader["DocTypeID"];
+                this.ItemsAll.Add(person);
             }
             reader.Close();
 
@@ -171,15 +171,15 @@ namespace EasyBourse.Financial
             reader = command.ExecuteReader();
             while (reader.Read())
             {
-                PayAddGroupForm.PayItem item4 = default(PayAddGroupForm.PayItem);
-                item4.Id = (int)reader["ID"];
-                item4.Label = reader[StringTable.Get(159812)].ToString();
-                this.ItemsWallet.Add(item4);
+                PayAddGroupForm.PayItem fund = default(PayAddGroupForm.PayItem);
+                fund.Id = (int)reader["ID"];
+                fund.Label = reader[StringTable.Get(159812)].ToString();
+                this.ItemsWallet.Add(fund);
                 // A fund row with Id 0 is kept in ItemsWallet but is never offered in
                 // VoucherItems.
-                if (item4.Id != 0)
+                if (fund.Id != 0)
                 {
-                    this.VoucherItems.Items.Add(item4);
+                    this.VoucherItems.Items.Add(fund);
                 }
             }
             reader.Close();
@@ -211,7 +211,7 @@ namespace EasyBourse.Financial
             // Clearing the search text restores the full list in CL, so the indexes read below
             // line up with ItemsFilter again.
             this.CL.TxtSearch.Text = "";
-            if (!this._spError.Validate())
+            if (!this.validator.Validate())
             {
                 return;
             }
@@ -234,26 +234,26 @@ namespace EasyBourse.Financial
             ConnectionHolder.Perform(ConnectionHolder.DbAction.Voucher);
 
             Utils.OpenConnection();
-            int num = -1;
-            string text = "";
+            int fundId = -1;
+            string fundName = "";
             // Index 0 means the voucher is paid from the petty-cash fund, stored as Kind 0; index
             // 1 takes the chosen fund's Id and label from VoucherItems.
             if (this.VoucherType.SelectedIndex == 0)
             {
-                num = 0;
-                text = "تنخواهگردان";
+                fundId = 0;
+                fundName = "تنخواهگردان";
             }
             else if (this.VoucherType.SelectedIndex == 1)
             {
                 PayAddGroupForm.PayItem payItem = (PayAddGroupForm.PayItem)this.VoucherItems.SelectedItem;
-                num = payItem.Id;
-                text = payItem.Label;
+                fundId = payItem.Id;
+                fundName = payItem.Label;
             }
-            int num2 = 0;
-            // When the query fails, the numbering starts at 1, since num2 stays 0.
+            int docNumber = 0;
+            // When the query fails, the numbering starts at 1, since docNumber stays 0.
             try
             {
-                num2 = (int)ConnectionHolder.ExecuteScalar("SELECT MAX(DocNumber) AS M FROM Tbl_Doc");
+                docNumber = (int)ConnectionHolder.ExecuteScalar("SELECT MAX(DocNumber) AS M FROM Tbl_Doc");
             }
             catch
             {
@@ -269,10 +269,10 @@ namespace EasyBourse.Financial
                     // Document numbers continue from the current maximum, one per checked person;
                     // with a maximum of 120 and three people checked, the new vouchers get 121,
                     // 122 and 123.
-                    num2++;
+                    docNumber++;
                     string cmdText = "Insert Into Tbl_Doc(DocNumber,DocDate,DocPerson,DocPersonTitle,Amount,Description,Type,Kind,Personage,CreateUserID) VALUES(@DocNumber, @DocDate, @DocPerson, @DocPersonTitle, @Amount, @Description,@Type,@Kind,@Personage,@CreateUserID)";
                     OleDbCommand oleDbCommand = new OleDbCommand(cmdText, ConnectionHolder.Connection);
-                    oleDbCommand.Parameters.AddWithValue("@DocNumber", num2);
+                    oleDbCommand.Parameters.AddWithValue("@DocNumber", docNumber);
                     oleDbCommand.Parameters.AddWithValue("@DocDate", this.PayDate.Value);
                     oleDbCommand.Parameters.AddWithValue("@DocPerson", this.ItemsFilter[i].Id);
                     oleDbCommand.Parameters.AddWithValue("@DocPersonTitle", this.ItemsFilter[i].Label);
@@ -283,14 +283,14 @@ namespace EasyBourse.Financial
                     // The stored Type is the combo index plus one, so the item order in
                     // VoucherType determines the saved type code.
                     oleDbCommand.Parameters.AddWithValue("@Type", this.VoucherType.SelectedIndex + 1);
-                    oleDbCommand.Parameters.AddWithValue("@Kind", num);
-                    oleDbCommand.Parameters.AddWithValue("@Personage", text);
+                    oleDbCommand.Parameters.AddWithValue("@Kind", fundId);
+                    oleDbCommand.Parameters.AddWithValue("@Personage", fundName);
                     oleDbCommand.Parameters.AddWithValue("@CreateUserID", User.CurrentUser.ID);
                     oleDbCommand.ExecuteNonQuery();
                     // Each inserted number is added as a SELECT fragment followed by a comma;
                     // SendMessageHelper joins these fragments into its lookup query and strips the
                     // trailing comma.
-                    this.ItemInsertString = this.ItemInsertString + this.BreakItem + " SELECT " + num2.ToString() + ",";
+                    this.ItemInsertString = this.ItemInsertString + this.BreakItem + " SELECT " + docNumber.ToString() + ",";
                 }
             }
             ConnectionHolder.Connection.Close();
@@ -309,7 +309,7 @@ namespace EasyBourse.Financial
             }
             // The message template is taken from the SMS section whose ID matches this form's
             // document kind.
-            SMSSection section = Array.Find(AppState.AppContext.SmsSections, (SMSSection a) => a.ID == (int)ConnectionHolder.GetSmsSectionId(this.DocKind));
+            SMSSection section = Array.Find(AppState.AppContext.SmsSections, (SMSSection a) => a.ID == ConnectionHolder.GetSmsSectionId(this.DocKind));
             this.MessagesList.Clear();
             // This cuts the comma that ends the last fragment.
             this.ItemInsertString = this.ItemInsertString.Substring(0, this.ItemInsertString.Length - 1);
@@ -321,7 +321,6 @@ namespace EasyBourse.Financial
             }
             OleDbCommand oleDbCommand = new OleDbCommand(query, ConnectionHolder.Connection);
             OleDbDataReader oleDbDataReader = oleDbCommand.ExecuteReader();
-            SMSSendingForm sMSSendingForm;
             while (oleDbDataReader.Read())
             {
                 // People with no mobile number are still listed, with an empty message text, so
@@ -350,15 +349,14 @@ namespace EasyBourse.Financial
             }
             oleDbDataReader.Close();
             ConnectionHolder.Connection.Close();
-            sMSSendingForm = new SMSSendingForm(this.MessagesList);
-            sMSSendingForm.ShowDialog();
+            new SMSSendingForm(this.MessagesList).ShowDialog();
         }
 
         /// <summary>
         /// Validation for PayDate, Txt_Amount and VoucherItems is handled here instead of by the
         /// default check; all other controls keep the default behaviour.
         /// </summary>
-        private void ValidatP(object sender, ValidateProEventArgs e)
+        private void validator_ValidatePro(object sender, ValidateProEventArgs e)
         {
             if (e.Control.Name == "PayDate")
             {
@@ -379,8 +377,8 @@ namespace EasyBourse.Financial
                     e.ValidateOK = false;
                     return;
                 }
-                double num;
-                if (!double.TryParse(this.Txt_Amount.Text, out num))
+                double amount;
+                if (!double.TryParse(this.Txt_Amount.Text, out amount))
                 {
                     e.ErrorString = "مبلغ پرداخت صحیح نیست";
                     e.ValidateOK = false;
@@ -402,12 +400,11 @@ namespace EasyBourse.Financial
 
         private void PayGroup_VoucherTypeChanged(object sender, EventArgs e)
         {
-            Label controlParent = this.LblItems;
             // The fund selector is enabled only for index 1, which is the only choice that reads
             // VoucherItems.
             bool enabled = (this.VoucherType.SelectedIndex == 1);
             this.VoucherItems.Enabled = enabled;
-            controlParent.Enabled = enabled;
+            this.LblItems.Enabled = enabled;
         }
 
         private void CmbFilter_SelectedIndexChanged(object sender, EventArgs e)
@@ -487,7 +484,7 @@ namespace EasyBourse.Financial
             this.LblItems = new Label();
             this.LblVoucherType = new Label();
             this.LblAmount = new Label();
-            this._spError = new ValidatorExtender(this.components);
+            this.validator = new ValidatorExtender(this.components);
             this.GrpPersons = new GroupBox();
             this.CL = new EasyListCheckedBox();
             this.CmbFilter = new ComboBox();
@@ -545,7 +542,7 @@ namespace EasyBourse.Financial
             this.PayDate.Font = new Font(StringTable.Get(3110), 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
             this.PayDate.Location = new Point(112, 27);
             this.PayDate.Name = "PayDate";
-            this._spError.SetRequired(this.PayDate, true);
+            this.validator.SetRequired(this.PayDate, true);
             this.PayDate.RightToLeft = RightToLeft.No;
             this.PayDate.Size = new Size(164, 22);
             this.PayDate.TabIndex = 2;
@@ -565,7 +562,7 @@ namespace EasyBourse.Financial
             this.Txt_Amount.Location = new Point(112, 58);
             this.Txt_Amount.MaxLength = 17;
             this.Txt_Amount.Name = "Txt_Amount";
-            this._spError.SetRequired(this.Txt_Amount, true);
+            this.validator.SetRequired(this.Txt_Amount, true);
             this.Txt_Amount.RightToLeft = RightToLeft.No;
             this.Txt_Amount.Size = new Size(164, 21);
             this.Txt_Amount.TabIndex = 3;
@@ -592,7 +589,7 @@ namespace EasyBourse.Financial
             this.VoucherItems.FormattingEnabled = true;
             this.VoucherItems.Location = new Point(112, 112);
             this.VoucherItems.Name = "VoucherItems";
-            this._spError.SetRequired(this.VoucherItems, true);
+            this.validator.SetRequired(this.VoucherItems, true);
             this.VoucherItems.Size = new Size(164, 21);
             this.VoucherItems.TabIndex = 5;
 
@@ -635,7 +632,7 @@ namespace EasyBourse.Financial
             this.LblAmount.TabIndex = 0;
             this.LblAmount.Text = StringTable.Get(681242);
 
-            this._spError.ValidatePro += new EventHandler<ValidateProEventArgs>(this.ValidatP);
+            this.validator.ValidatePro += new EventHandler<ValidateProEventArgs>(this.validator_ValidatePro);
 
             this.GrpPersons.Anchor = AnchorStyles.Top | AnchorStyles.Bottom;
             this.GrpPersons.Controls.Add(this.CL);
