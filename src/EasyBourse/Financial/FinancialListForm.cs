@@ -43,24 +43,24 @@ namespace EasyBourse.Financial
         /// SMS batch for the current send. It is cleared at the start of each SmsButton_Click so
         /// recipients from an earlier send are not sent again.
         /// </summary>
-        List<SMSMessage> arr = new List<SMSMessage>();
+        List<SMSMessage> smsMessages = new List<SMSMessage>();
         #endregion
 
         #region Constructor
         /// <summary>
-        /// fm picks the document kind, and that choice drives titles, icons, visible buttons and
-        /// which list columns survive. fID and fs are only stored here.
+        /// docType picks the document kind, and that choice drives titles, icons, visible buttons
+        /// and which list columns survive. id and title are only stored here.
         /// </summary>
-        public FinancialListForm(DocTypes fm, int fID, string fs)
+        public FinancialListForm(DocTypes docType, int id, string title)
         {
             InitializeComponent();
 
             ControlTools.SetFormFont(this);           
             if (Utils.DisplayData.ToolbarImageSize == 1)
             { ControlTools.SetToolStripImage(mainToolStrip); }            
-            DocumentType = fm;
-            oID = fID;
-            oTitle = fs;
+            DocumentType = docType;
+            oID = id;
+            oTitle = title;
             
             // This runs before any column is removed, so it sees all nine designer columns.
             Utils.EditListViewCurrency(ref listView);
@@ -87,9 +87,7 @@ namespace EasyBourse.Financial
                         Utils.TextReplace(this, StringTable.Get(159568), "فروشنده");
                         printDocButton.Visible = printDocButton.Enabled = false;
                         billButton.Visible = billButton.Enabled = false;
-                        billButton.Visible = billButton.Enabled = false;
                         listView.Columns.RemoveAt(8);
-                        billButton.Visible = billButton.Enabled = false;
                     }
                     if (ControlTools.BlockMenu("ReceiveItem")) billButton.Visible = billButton.Enabled = false;
                     break;
@@ -110,9 +108,7 @@ namespace EasyBourse.Financial
                         Utils.TextReplace(this, StringTable.Get(159568), "فروشنده");
                         printDocButton.Visible = printDocButton.Enabled = false;
                         billButton.Visible = billButton.Enabled = false;
-                        billButton.Visible = billButton.Enabled = false;
                         listView.Columns.RemoveAt(8);
-                        billButton.Visible = billButton.Enabled = false;
                     }
                     if (ControlTools.BlockMenu("PayItem")) billButton.Visible = billButton.Enabled = false;
                     break;
@@ -282,8 +278,6 @@ namespace EasyBourse.Financial
         private void RetrieveData()
         {
             listView.Visible = false;
-            var PersianCalendarStartDate = PersianCalendarStart.Value;
-            var PersianCalendarEndDate = PersianCalendarEnd.Value;
             listView.Items.Clear();
             arrItem.Clear();
             totalValue = 0;
@@ -291,8 +285,8 @@ namespace EasyBourse.Financial
             // The column list comes from SortColumnStr, and DefDetails is appended as an extra
             // condition. Rows are returned ordered by Expr1.
             var selectQueryString = "SELECT " + SortColumnStr() + StringTable.Get(580452) + DefDetails + " Order By Expr1";
-            // Limits rows to those whose Date lies between the two picker values read above.
-            var dacCmd = Utils.GetDateCmd(selectQueryString, "Date", PersianCalendarStartDate, PersianCalendarEndDate);
+            // Limits rows to those whose Date lies between the two picker values.
+            var dacCmd = Utils.GetDateCmd(selectQueryString, "Date", PersianCalendarStart.Value, PersianCalendarEnd.Value);
             OleDbDataReader ItemReader = dacCmd.ExecuteReader();
             int i;
             string[] TempStr;
@@ -452,8 +446,7 @@ namespace EasyBourse.Financial
         }
         private void DeleteButton_Click(object sender, EventArgs e)
         {
-            MBFDialogResult DialogResult = MessageBoxFa.Show("آیا می خواهید این مورد حذف شود؟", "توجه", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Information);
-            if (DialogResult == MBFDialogResult.Yes)
+            if (MessageBoxFa.Show("آیا می خواهید این مورد حذف شود؟", "توجه", MessageBoxFaButtons.YesNo, MessageBoxFaIcon.Information) == MBFDialogResult.Yes)
             {
                 Utils.OpenConnection();
                 // Issues one DELETE per selected row, all on a single opened connection. The IDs
@@ -490,24 +483,22 @@ namespace EasyBourse.Financial
             // overwrite both pickers.
             if (periodComboBox.SelectedIndex > 0)
             {
-                DateTime? FromDate_Date_PersianDateTime = DateTime.Today;
-                DateTime? ToDate_Date_PersianDateTime = DateTime.Today;
-                Utils.SetDates(periodComboBox.SelectedIndex, ref FromDate_Date_PersianDateTime, ref ToDate_Date_PersianDateTime);
-                PersianCalendarStart.Value = FromDate_Date_PersianDateTime;
-                PersianCalendarEnd.Value = ToDate_Date_PersianDateTime;
+                DateTime? fromDate = DateTime.Today;
+                DateTime? toDate = DateTime.Today;
+                Utils.SetDates(periodComboBox.SelectedIndex, ref fromDate, ref toDate);
+                PersianCalendarStart.Value = fromDate;
+                PersianCalendarEnd.Value = toDate;
             }
         }
         private void PrintA5Button_Click(object sender, EventArgs e)
         {
             var selectedId = (int)listView.SelectedItems[0].Tag;
-            FinancialPrintForm Show_Frm = new FinancialPrintForm(selectedId, PrintTypes.A5, ConnectionHolder.GetDocumentKind(DocumentType));
-            Show_Frm.ShowDialog();
+            new FinancialPrintForm(selectedId, PrintTypes.A5, ConnectionHolder.GetDocumentKind(DocumentType)).ShowDialog();
         }
         private void PrintThermalButton_Click(object sender, EventArgs e)
         {
             var selectedId = (int)listView.SelectedItems[0].Tag;
-            FinancialPrintForm Show_Frm = new FinancialPrintForm(selectedId, PrintTypes.Thermal, ConnectionHolder.GetDocumentKind(DocumentType));
-            Show_Frm.ShowDialog();
+            new FinancialPrintForm(selectedId, PrintTypes.Thermal, ConnectionHolder.GetDocumentKind(DocumentType)).ShowDialog();
         }
         /// <summary>
         /// KeyPreview is on, so these shortcuts reach the form even while the list or a toolbar has
@@ -586,8 +577,8 @@ namespace EasyBourse.Financial
         {
             // Array.Find returns null when no section has the requested ID. Its Text is only read
             // for rows that have a phone number.
-            var Message_SMSSection = Array.Find(AppState.AppContext.SmsSections, section => section.ID == (int)ConnectionHolder.GetSmsSectionId(DocumentType));
-            arr.Clear();
+            var smsSection = Array.Find(AppState.AppContext.SmsSections, section => section.ID == ConnectionHolder.GetSmsSectionId(DocumentType));
+            smsMessages.Clear();
             string condition = "";
             for (int i = 0; i < listView.SelectedItems.Count; i++)
             {
@@ -610,11 +601,11 @@ namespace EasyBourse.Financial
             {
                 if (ItemReader["PhoneNumber"].ToString() == "")
                 {
-                    arr.Add(new SMSMessage(ItemReader["DefText"].ToString().Trim(), ItemReader["PhoneNumber"].ToString(), ""));
+                    smsMessages.Add(new SMSMessage(ItemReader["DefText"].ToString().Trim(), ItemReader["PhoneNumber"].ToString(), ""));
                 }
                 else
                 {
-                    var sumText = Message_SMSSection.Text;
+                    var sumText = smsSection.Text;
                     sumText = sumText.Replace(StringTable.Get(120448), ItemReader[StringTable.Get(120466)].ToString());
                     sumText = sumText.Replace(StringTable.Get(120476), ItemReader[StringTable.Get(120490)].ToString());
                     sumText = sumText.Replace(StringTable.Get(120514), ItemReader[StringTable.Get(120546)].ToString());
@@ -625,19 +616,17 @@ namespace EasyBourse.Financial
                     if (DocumentType != DocTypes.Creditor && DocumentType != DocTypes.Debtor) sumText = sumText.Replace(StringTable.Get(679228), ItemReader[StringTable.Get(159812)].ToString());
                     sumText = sumText.Replace(StringTable.Get(120752), Formatting.ToPersianDateString(DateTime.Today));
                     if (DocumentType != DocTypes.Creditor && DocumentType != DocTypes.Debtor) sumText = sumText.Replace(StringTable.Get(679252), ItemReader[DocumentString + StringTable.Get(679284)].ToString());
-                    arr.Add(new SMSMessage(ItemReader["DefText"].ToString().Trim(), ItemReader["PhoneNumber"].ToString(), Formatting.PrepareSmsText(sumText)));
+                    smsMessages.Add(new SMSMessage(ItemReader["DefText"].ToString().Trim(), ItemReader["PhoneNumber"].ToString(), Formatting.PrepareSmsText(sumText)));
                 }
             }
             ItemReader.Close();
             ConnectionHolder.Connection.Close();
-            EasyBourse.Tools.SMSSendingForm smsForm = new EasyBourse.Tools.SMSSendingForm(arr);
-            smsForm.ShowDialog();
+            new EasyBourse.Tools.SMSSendingForm(smsMessages).ShowDialog();
         }
         private void PrintDocButton_Click(object sender, EventArgs e)
         {
             var selectedId = (int)listView.SelectedItems[0].Tag;
-            EasyBourse.Report.DocPrintForm Show_Frm = new EasyBourse.Report.DocPrintForm(selectedId, DocumentType, PrintTypes.A5);
-            Show_Frm.ShowDialog();
+            new EasyBourse.Report.DocPrintForm(selectedId, DocumentType, PrintTypes.A5).ShowDialog();
         }
         private void SearchButton_Click(object sender, EventArgs e)
         {
@@ -655,8 +644,8 @@ namespace EasyBourse.Financial
             var ValueTotal = 0D;
             double tempValue = 0;
             listView.Items.Clear();
-            var seachCriteria = Formatting.NormalizeSearchText(searchTextBox.Text);
-            if (string.IsNullOrEmpty(seachCriteria))
+            var searchText = Formatting.NormalizeSearchText(searchTextBox.Text);
+            if (string.IsNullOrEmpty(searchText))
             {
                 // No filter: the whole cache and the precomputed total are restored.
                 listView.Items.AddRange(arrItem.ToArray());
@@ -668,7 +657,7 @@ namespace EasyBourse.Financial
                 {
                     for (var i = 0; i < ListItem.SubItems.Count; i++)
                     {
-                        if (Formatting.NormalizeSearchText(ListItem.SubItems[i].Text).Contains(seachCriteria))
+                        if (Formatting.NormalizeSearchText(ListItem.SubItems[i].Text).Contains(searchText))
                         {
                             listView.Items.Add(ListItem);
                             // Sums the Value cell parsed from its formatted text. A cell that does
