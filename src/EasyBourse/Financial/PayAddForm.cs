@@ -15,7 +15,7 @@ namespace EasyBourse.Financial
     int m_price;
     int m_personID;
     List<PersonItem> m_personList = new List<PersonItem>();
-    List<PersonItem> m_subSetPersonList = new List<PersonItem>();
+    List<PersonItem> m_accountList = new List<PersonItem>();
 
     private System.ComponentModel.IContainer components = null;
     private GroupBox groupBoxMain;
@@ -163,20 +163,20 @@ namespace EasyBourse.Financial
 
       while (Reader.Read())
       {
-        PersonItem type = new PersonItem();
-        type.PersonId = (int)Reader["ID"];
-        type.PersonName = Reader["NameFamily"].ToString();
+        PersonItem person = new PersonItem();
+        person.PersonId = (int)Reader["ID"];
+        person.PersonName = Reader["NameFamily"].ToString();
 
         if (Utils.DisplayData.ShowMobile == 2 && Reader["Mobile1"].ToString() != "")
         {
-          type.PersonName += "-" + Reader["Mobile1"].ToString();
+          person.PersonName += "-" + Reader["Mobile1"].ToString();
         }
         // Mobile1 is kept without the display suffix, so SendSMS gets the bare number even when
         // the name shows it.
-        type.SMSPhone = Reader["Mobile1"].ToString();
+        person.SMSPhone = Reader["Mobile1"].ToString();
 
-        m_personList.Add(type);
-        this.comboPerson.Items.Add(type);
+        m_personList.Add(person);
+        this.comboPerson.Items.Add(person);
       }
       Reader.Close();
 
@@ -191,8 +191,8 @@ namespace EasyBourse.Financial
         personSaham.PersonId = (int)Reader["ID"];
         personSaham.PersonName = Reader["NameFamily"].ToString();
 
-        m_subSetPersonList.Add(personSaham);
-        // m_subSetPersonList keeps a row with ID 0 but the combo does not, so combo indexes may
+        m_accountList.Add(personSaham);
+        // m_accountList keeps a row with ID 0 but the combo does not, so combo indexes may
         // not line up with this list. Read the account from SelectedItem, not by index.
         if (personSaham.PersonId != 0)
           this.comboAccount.Items.Add(personSaham);
@@ -210,9 +210,9 @@ namespace EasyBourse.Financial
         // Expects exactly one row for m_id; the fields are read without checking that Read
         // returned true.
         Reader.Read();
-        this.comboPerson.Text = m_personList.Find(delegate(PersonItem type)
+        this.comboPerson.Text = m_personList.Find(delegate(PersonItem person)
         {
-          return type.PersonId == int.Parse(Reader["PersonID"].ToString());
+          return person.PersonId == int.Parse(Reader["PersonID"].ToString());
         }).PersonName;
 
         this.textAmount.Text = Reader["Amount"].ToString();
@@ -223,14 +223,14 @@ namespace EasyBourse.Financial
         // person account.
         this.comboKind.SelectedIndex = int.Parse(Reader["Kind"].ToString()) - 1;
 
-        PersonItem type2 = new PersonItem();
-        type2.PersonId = int.Parse(Reader["AccountID"].ToString());
+        PersonItem account = new PersonItem();
+        account.PersonId = int.Parse(Reader["AccountID"].ToString());
 
-        if (comboAccount.Items.Count > 0 && type2.PersonId > 0)
+        if (comboAccount.Items.Count > 0 && account.PersonId > 0)
         {
-          this.comboAccount.Text = m_subSetPersonList.Find(delegate(PersonItem type3)
+          this.comboAccount.Text = m_accountList.Find(delegate(PersonItem item)
           {
-            return type3.PersonId == type2.PersonId;
+            return item.PersonId == account.PersonId;
           }).PersonName;
         }
 
@@ -250,10 +250,10 @@ namespace EasyBourse.Financial
       {
         // For a new record, if an account person with a nonzero ID exists, the form starts on the
         // person account kind with the first such person.
-        if (m_subSetPersonList.Count > 0 && m_subSetPersonList[0].PersonId != 0)
+        if (m_accountList.Count > 0 && m_accountList[0].PersonId != 0)
         {
           this.comboKind.SelectedIndex = 1;
-          this.comboAccount.Text = m_subSetPersonList[0].PersonName;
+          this.comboAccount.Text = m_accountList[0].PersonName;
         }
       }
 
@@ -267,9 +267,9 @@ namespace EasyBourse.Financial
       // Runs after the connection is closed because it only searches the list already in memory.
       if (m_personID > 0)
       {
-        this.comboPerson.Text = m_personList.Find(delegate(PersonItem type)
+        this.comboPerson.Text = m_personList.Find(delegate(PersonItem person)
         {
-          return type.PersonId == m_personID;
+          return person.PersonId == m_personID;
         }).PersonName;
       }
     }
@@ -310,9 +310,9 @@ namespace EasyBourse.Financial
       }
       else if (this.comboKind.SelectedIndex == 1)
       {
-        PersonItem type = (PersonItem)this.comboAccount.SelectedItem;
-        accountID = type.PersonId;
-        accountName = type.PersonName;
+        PersonItem account = (PersonItem)this.comboAccount.SelectedItem;
+        accountID = account.PersonId;
+        accountName = account.PersonName;
       }
 
       // add
@@ -395,7 +395,7 @@ namespace EasyBourse.Financial
         return;
 
 
-      string smsText = "";
+      string strSQL = "";
       string sendStatus = "";
       // Section 1 holds the settings for transaction messages. Its AutoSend flag decides whether
       // anything is sent.
@@ -409,9 +409,9 @@ namespace EasyBourse.Financial
                                           "Description", "Person", "VoucherNumber", "NameFamily" };
         // The query text and field list go to SendAutoSectionSMS, which fills the message template
         // from the row of the new transaction.
-        smsText = "Select * From BS_Transaction Where ID = " + m_id.ToString();
+        strSQL = "Select * From BS_Transaction Where ID = " + m_id.ToString();
         sendStatus = "";
-        SMS.SendAutoSectionSMS(1, smsText, fields, out sendStatus);
+        SMS.SendAutoSectionSMS(1, strSQL, fields, out sendStatus);
       }
     }
 
@@ -517,19 +517,19 @@ namespace EasyBourse.Financial
         OleDbDataReader Reader = objDBCommand.ExecuteReader();
 
         Reader.Read();
-        PersonItem type = new PersonItem();
-        type.PersonId = (int)Reader["ID"];
-        type.PersonName = Reader["NameFamily"].ToString();
+        PersonItem person = new PersonItem();
+        person.PersonId = (int)Reader["ID"];
+        person.PersonName = Reader["NameFamily"].ToString();
 
         if (Utils.DisplayData.ShowMobile == 2 && Reader["Mobile1"].ToString() != "")
-          type.PersonName += "-" + Reader["Mobile1"].ToString();
-        type.SMSPhone = Reader["Mobile1"].ToString();
+          person.PersonName += "-" + Reader["Mobile1"].ToString();
+        person.SMSPhone = Reader["Mobile1"].ToString();
 
         // Appended to both collections together to keep comboPerson and m_personList
         // index-aligned.
-        m_personList.Add(type);
-        this.comboPerson.Items.Add(type);
-        this.comboPerson.Text = type.PersonName;
+        m_personList.Add(person);
+        this.comboPerson.Items.Add(person);
+        this.comboPerson.Text = person.PersonName;
 
         Reader.Close();
         AppData.ConnectionHolder.Connection.Close();
