@@ -83,7 +83,7 @@ namespace EasyBourse.Financial
             while (reader.Read())
             {
                 PersonItem person = new PersonItem { PersonId = (int)reader["ID"], PersonName = reader["NameFamily"].ToString() };
-                (reader["IsSaham"].ToString() == "1" ? this.comboAccount : (ComboBox)this.comboPerson).Items.Add(person);
+                (reader["IsSaham"].ToString() == "1" ? this.comboAccount : this.comboPerson).Items.Add(person);
             }
             reader.Close();
             ConnectionHolder.Connection.Close();
