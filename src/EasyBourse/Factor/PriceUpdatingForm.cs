@@ -126,7 +126,7 @@ namespace EasyBourse.Factor {
       // True when every fetch failed or no instruments are listed. In that case nothing is saved
       // and the message picks the likely cause.
       if (failures >= insCodes.Count) {
-        var connected = Utils.IsConnectedtoInternet();
+        var connected = Utils.IsConnectedToInternet();
         if (insCodes.Count == 0)
           MessageBoxFa.Show(Resources.msgNoProductFound, Resources.Warning, MessageBoxFaButtons.OK, MessageBoxFaIcon.Information);
         else if (connected)

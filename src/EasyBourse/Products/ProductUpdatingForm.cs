@@ -226,7 +226,7 @@ namespace EasyBourse.Products
             }
             catch
             {
-                if (Utils.IsConnectedtoInternet())
+                if (Utils.IsConnectedToInternet())
                 {
                     MessageBoxFa.Show("تغییری در ساختار سایت صورت گرفته ، لطفا به پشتیبانی ایزی سافت گزارش دهید", "پشتیبانی", MessageBoxFaButtons.OK, MessageBoxFaIcon.Error);
                 }

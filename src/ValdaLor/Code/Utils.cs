@@ -35,7 +35,7 @@ namespace ValdaLor.Code
         }
 
         // Whether the exchange's price site answers: a connection to its host is opened.
-        public static bool IsConnectedtoInternet()
+        public static bool IsConnectedToInternet()
         {
             Uri site = new Uri(AppSettings.PriceSite);
             try
