@@ -23,11 +23,11 @@ namespace LedgerBalances
                     row = default(SalesRow);
                     // A DBNull value turns into an empty string here, and int.Parse then throws.
                     // One bad row therefore aborts the whole method before anything is written.
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.PortfolioId = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.SecurityId = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
                     // double.Parse uses the current culture, so the decimal separator has to match
                     // the way the value was turned into text.
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.Amount = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
                     rows.Add(row);
                 }
             }
@@ -44,7 +44,7 @@ namespace LedgerBalances
             // ids are 41, 42 and 43.
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(90148));
+                nextId = (int)AppData.ConnectionHolder.ExecuteScalar(StringResources.StringTable.GetString(90148));
             }
             catch
             {
@@ -60,10 +60,10 @@ namespace LedgerBalances
                 // Entries are dated the day after the closed day, so a close on 31 December writes
                 // 1 January. AddDays also keeps the time-of-day part of date.
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(90558), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(90578), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].PortfolioId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(90578), rows[i].Amount);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(90600), StringResources.StringTable.GetString(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].SecurityId);
                 // Each row is inserted as its own command. If a later insert throws, the rows
                 // already inserted in this loop stay written and the ids after it are not used.
                 command.ExecuteNonQuery();
@@ -84,10 +84,10 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
-                    row.XUBC7PoWxpP = int.Parse(reader[StringResources.StringTable.GetString(406032)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.PortfolioId = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.SecurityId = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.Code = int.Parse(reader[StringResources.StringTable.GetString(406032)].ToString());
+                    row.Amount = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
                     rows.Add(row);
                 }
             }
@@ -98,7 +98,7 @@ namespace LedgerBalances
             int nextId = 0;
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(406060));
+                nextId = (int)AppData.ConnectionHolder.ExecuteScalar(StringResources.StringTable.GetString(406060));
             }
             catch
             {
@@ -111,12 +111,12 @@ namespace LedgerBalances
                 // This order differs from the other methods, and it must follow this SQL's own
                 // placeholder order, because OleDb binds parameters by position.
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(406644), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406666), rows[i].XUBC7PoWxpP);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406666), rows[i].Code);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(406696), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406722), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(406722), rows[i].Amount);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(406750), StringResources.StringTable.GetString(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].SecurityId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].PortfolioId);
                 command.ExecuteNonQuery();
             }
         }
@@ -135,11 +135,11 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
-                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
-                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
+                    row.PortfolioId = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.SecurityId = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.Amount = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.AccountId = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
+                    row.BaseAmount = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
                     rows.Add(row);
                 }
             }
@@ -150,7 +150,7 @@ namespace LedgerBalances
             int nextId = 0;
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(91302));
+                nextId = (int)AppData.ConnectionHolder.ExecuteScalar(StringResources.StringTable.GetString(91302));
             }
             catch
             {
@@ -160,7 +160,7 @@ namespace LedgerBalances
             int nextDetailId = 0;
             try
             {
-                nextDetailId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(407348));
+                nextDetailId = (int)AppData.ConnectionHolder.ExecuteScalar(StringResources.StringTable.GetString(407348));
             }
             catch
             {
@@ -171,9 +171,9 @@ namespace LedgerBalances
                 // Both operands are checked so the ratio stays 0 instead of becoming Infinity or
                 // NaN when the divisor is 0; a zero first value would give 0 anyway. For example,
                 // 150 / 50 stores 3, and 150 / 0 stores 0.
-                if (rows[i].OXPC7Jv7TmI != 0 && rows[i].JNKC71Ujb9s != 0)
+                if (rows[i].Amount != 0 && rows[i].BaseAmount != 0)
                 {
-                    ratio = rows[i].OXPC7Jv7TmI / rows[i].JNKC71Ujb9s;
+                    ratio = rows[i].Amount / rows[i].BaseAmount;
                 }
                 nextId++;
                 sql = StringResources.StringTable.GetString(407436);
@@ -181,11 +181,11 @@ namespace LedgerBalances
                 // The parameter order must match this statement's placeholders, since OleDb
                 // ignores the names when binding.
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(91928), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].PortfolioId);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(91944), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91964), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91964), rows[i].Amount);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(91986), StringResources.StringTable.GetString(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].SecurityId);
                 command.ExecuteNonQuery();
 
                 nextDetailId++;
@@ -196,8 +196,8 @@ namespace LedgerBalances
                 // advance together once per row.
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(408184), nextDetailId);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(91928), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].EXFC77blFhH);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].JNKC71Ujb9s);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].AccountId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].BaseAmount);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(158658), ratio);
                 command.ExecuteNonQuery();
             }
@@ -217,11 +217,11 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
-                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
-                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
+                    row.PortfolioId = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.SecurityId = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.Amount = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.AccountId = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
+                    row.BaseAmount = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
                     rows.Add(row);
                 }
             }
@@ -232,7 +232,7 @@ namespace LedgerBalances
             int nextId = 0;
             try
             {
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(92710));
+                nextId = (int)AppData.ConnectionHolder.ExecuteScalar(StringResources.StringTable.GetString(92710));
             }
             catch
             {
@@ -240,7 +240,7 @@ namespace LedgerBalances
             int nextDetailId = 0;
             try
             {
-                nextDetailId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(408800));
+                nextDetailId = (int)AppData.ConnectionHolder.ExecuteScalar(StringResources.StringTable.GetString(408800));
             }
             catch
             {
@@ -250,19 +250,19 @@ namespace LedgerBalances
                 // This is reset for every row, so a zero guard in one row never carries a previous
                 // row's ratio forward.
                 double ratio = 0;
-                if (rows[i].OXPC7Jv7TmI != 0 && rows[i].JNKC71Ujb9s != 0)
+                if (rows[i].Amount != 0 && rows[i].BaseAmount != 0)
                 {
-                    ratio = rows[i].OXPC7Jv7TmI / rows[i].JNKC71Ujb9s;
+                    ratio = rows[i].Amount / rows[i].BaseAmount;
                 }
                 nextId++;
                 sql = StringResources.StringTable.GetString(408892);
                 command = new OleDbCommand(sql, Connection);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(93360), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].PortfolioId);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(93378), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(93400), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(93400), rows[i].Amount);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(93424), StringResources.StringTable.GetString(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].SecurityId);
                 command.ExecuteNonQuery();
 
                 nextDetailId++;
@@ -272,8 +272,8 @@ namespace LedgerBalances
                 // inserts stay paired and in this order.
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(409676), nextDetailId);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(93360), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].EXFC77blFhH);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].JNKC71Ujb9s);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].AccountId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].BaseAmount);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(158658), ratio);
                 command.ExecuteNonQuery();
             }
@@ -293,13 +293,13 @@ namespace LedgerBalances
                 {
                     SalesRow row;
                     row = default(SalesRow);
-                    row.V1UC7g6udMo = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
-                    row.RwdC7QyL45D = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
-                    row.EXFC77blFhH = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
-                    row.FxhC7ekn32x = int.Parse(reader[StringResources.StringTable.GetString(91220)].ToString());
-                    row.OXPC7Jv7TmI = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
-                    row.JNKC71Ujb9s = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
-                    row.pObC7YMu2nj = double.Parse(reader[StringResources.StringTable.GetString(91272)].ToString());
+                    row.PortfolioId = int.Parse(reader[StringResources.StringTable.GetString(89118)].ToString());
+                    row.SecurityId = int.Parse(reader[StringResources.StringTable.GetString(83204)].ToString());
+                    row.AccountId = int.Parse(reader[StringResources.StringTable.GetString(91198)].ToString());
+                    row.ExtraId = int.Parse(reader[StringResources.StringTable.GetString(91220)].ToString());
+                    row.Amount = double.Parse(reader[StringResources.StringTable.GetString(89138)].ToString());
+                    row.BaseAmount = double.Parse(reader[StringResources.StringTable.GetString(91248)].ToString());
+                    row.ExtraAmount = double.Parse(reader[StringResources.StringTable.GetString(91272)].ToString());
                     rows.Add(row);
                 }
             }
@@ -312,7 +312,7 @@ namespace LedgerBalances
             {
                 // This uses the same counter argument as WriteRatioStats, so both methods continue
                 // one shared id sequence.
-                nextId = (int)AppData.ConnectionHolder.xS1j1hObtm(StringResources.StringTable.GetString(91302));
+                nextId = (int)AppData.ConnectionHolder.ExecuteScalar(StringResources.StringTable.GetString(91302));
             }
             catch
             {
@@ -323,15 +323,15 @@ namespace LedgerBalances
                 sql = StringResources.StringTable.GetString(91366);
                 command = new OleDbCommand(sql, Connection);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(91928), nextId);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].V1UC7g6udMo);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(89704), rows[i].PortfolioId);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(91944), date.AddDays(1.0));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91964), rows[i].OXPC7Jv7TmI);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(91964), rows[i].Amount);
                 command.Parameters.AddWithValue(StringResources.StringTable.GetString(91986), StringResources.StringTable.GetString(89784));
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].RwdC7QyL45D);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].EXFC77blFhH);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].JNKC71Ujb9s);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92060), rows[i].FxhC7ekn32x);
-                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92090), rows[i].pObC7YMu2nj);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(83414), rows[i].SecurityId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92006), rows[i].AccountId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92030), rows[i].BaseAmount);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92060), rows[i].ExtraId);
+                command.Parameters.AddWithValue(StringResources.StringTable.GetString(92090), rows[i].ExtraAmount);
                 command.ExecuteNonQuery();
             }
         }
