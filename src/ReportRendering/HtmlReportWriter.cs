@@ -15,7 +15,7 @@ namespace ReportRendering
     {
         // The report with its chart: the largest slices (at most slices of them, the rest as one)
         // with their shares.
-        public static string ReportBarCAR(string title, List<string> columns, List<string[]> rows, string[] footer, bool portrait, List<ChartData> chart, Chart.ChartModel model, int slices)
+        public static string ReportWithChart(string title, List<string> columns, List<string[]> rows, string[] footer, bool portrait, List<ChartData> chart, Chart.ChartModel model, int slices)
         {
             List<ChartData> parts = chart.Where(part => part.amount > 0).OrderByDescending(part => part.amount).ToList();
             if (parts.Count > slices)
@@ -68,7 +68,7 @@ namespace SummaryRendering
     // The summary sheet: the report's table alone.
     public static class SummaryReportWriter
     {
-        public static string ReportGridPMF(string title, List<string> columns, List<string[]> rows, string[] footer, bool portrait, List<ChartData> chart)
+        public static string ReportTable(string title, List<string> columns, List<string[]> rows, string[] footer, bool portrait, List<ChartData> chart)
         {
             return HtmlReportWriter.Report(title, columns, rows, footer, portrait, chart, null);
         }

@@ -624,7 +624,7 @@ namespace EasyBourse.Report
             if (checkdiagram.Checked)
             {
                 webBrowser1.Refresh();
-                webBrowser1.DocumentText = HtmlReportWriter.ReportBarCAR(title, _choosedcolumns, _dataList, footer, psize, chartData, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
+                webBrowser1.DocumentText = HtmlReportWriter.ReportWithChart(title, _choosedcolumns, _dataList, footer, psize, chartData, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
             }
             else
             {

@@ -734,7 +734,7 @@ namespace EasyBourse.Report
                 // Refreshing before assigning DocumentText makes the browser load the new report
                 // instead of keeping the old page.
                 webBrowser1.Refresh();
-                this.webBrowser1.DocumentText = HtmlReportWriter.ReportBarCAR(titleTable, columnsChecked, dataList, footer, isAsc, chartDatas, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
+                this.webBrowser1.DocumentText = HtmlReportWriter.ReportWithChart(titleTable, columnsChecked, dataList, footer, isAsc, chartDatas, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
             }
             else
             {
@@ -902,7 +902,7 @@ namespace EasyBourse.Report
             this.dataList.Add(new string[] { Lang.GetText("Funds"), ValdaLor.Code.Utils.ToNumberString(TotalCarAmountPrice, true) });
             this.dataList.Add(new string[] { Lang.GetText("BalanceOfTheFunds"), ValdaLor.Code.Utils.ToNumberString(TotalCarAmount, true) });
             webBrowser1.Refresh();
-            this.webBrowser1.DocumentText = SummaryReportWriter.ReportGridPMF(titleTable, columnsChecked, dataList, null, isAsc, null);
+            this.webBrowser1.DocumentText = SummaryReportWriter.ReportTable(titleTable, columnsChecked, dataList, null, isAsc, null);
         }
 
         private void ToolStripButtonExcel_Click(object sender, EventArgs e)
