@@ -106,7 +106,7 @@ namespace EasyBourse.Report
             this.pbPrintPreview.Size = new System.Drawing.Size(87, 22);
             this.pbPrintPreview.Text = "پیش نمایش";
             this.pbPrintPreview.ToolTipText = "پیش نمایش";
-            this.pbPrintPreview.Click += new System.EventHandler(this.ContinueButton1_Click);
+            this.pbPrintPreview.Click += new System.EventHandler(this.PrintPreviewButton_Click);
             // 
             // pbPrint
             // 
@@ -116,7 +116,7 @@ namespace EasyBourse.Report
             this.pbPrint.Size = new System.Drawing.Size(49, 22);
             this.pbPrint.Text = "چاپ";
             this.pbPrint.ToolTipText = "چاپ";
-            this.pbPrint.Click += new System.EventHandler(this.ContinueButton_Click);
+            this.pbPrint.Click += new System.EventHandler(this.PrintButton_Click);
             // 
             // pbToolStrip1
             // 
@@ -171,7 +171,7 @@ namespace EasyBourse.Report
             this.pbToExcel.Size = new System.Drawing.Size(102, 22);
             this.pbToExcel.Text = "بحالت فایل اکسل";
             this.pbToExcel.ToolTipText = "بحالت فایل  اکسل";
-            this.pbToExcel.Click += new System.EventHandler(this.ToHtml_Click);
+            this.pbToExcel.Click += new System.EventHandler(this.ToExcel_Click);
             // 
             // pbToPdf
             // 
@@ -214,7 +214,7 @@ namespace EasyBourse.Report
             this.pbFilter.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pbFilter.Name = "pbFilter";
             this.pbFilter.Size = new System.Drawing.Size(23, 22);
-            this.pbFilter.Click += new System.EventHandler(this.button3_Click);
+            this.pbFilter.Click += new System.EventHandler(this.pbFilter_Click);
             // 
             // toolStripLabel1
             // 
@@ -526,7 +526,7 @@ namespace EasyBourse.Report
             this.pictureButton3.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.pictureButton3.Name = "pictureButton3";
             this.pictureButton3.Size = new System.Drawing.Size(23, 22);
-            this.pictureButton3.Click += new System.EventHandler(this.WayButton_Click);
+            this.pictureButton3.Click += new System.EventHandler(this.pictureButton3_Click);
             // 
             // CurrentReportForm
             // 
@@ -540,7 +540,7 @@ namespace EasyBourse.Report
             this.KeyPreview = true;
             this.Name = "CurrentReportForm";
             this.Text = "جدول داده ها";
-            this.Load += new System.EventHandler(this.Connection_Load);
+            this.Load += new System.EventHandler(this.CurrentReportForm_Load);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.CurrentReport_KeyDown);
             this.pbToolStrip1.ResumeLayout(false);
             this.pbToolStrip1.PerformLayout();

@@ -25,9 +25,9 @@ namespace EasyBourse.Report
         private List<ComboItem> _industryId = new List<ComboItem>();
         private bool _sort1 = true;
         private bool _sort2 = true;
-        private List<TradeLot> _subcategoryIsicIds = new List<TradeLot>();
+        private List<TradeLot> _lots = new List<TradeLot>();
         private List<ComboItem> _subId = new List<ComboItem>();
-        private int _tableType;
+        private int _costMethod;
         private int _useClose;
         private readonly string[] _waymat1 = {
             StringTable.GetString(540762),
@@ -81,7 +81,7 @@ namespace EasyBourse.Report
             }
         }
 
-        private void Connection_Load(object sender, EventArgs e)
+        private void CurrentReportForm_Load(object sender, EventArgs e)
         {
             if (Utils.DisplayData.PaperSize == 1)
             {
@@ -111,8 +111,8 @@ namespace EasyBourse.Report
             Utils.OpenConnection();
 
             var selString = StringTable.GetString(154778);
-            var selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
-            var reader = selectomkaCommand.ExecuteReader();
+            var command = new OleDbCommand(selString, ConnectionHolder.Connection);
+            var reader = command.ExecuteReader();
             while (reader.Read())
             {
                 var sub = new ComboItem
@@ -132,8 +132,8 @@ namespace EasyBourse.Report
             reader.Close();
 
             selString = StringTable.GetString(482572);
-            selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
-            reader = selectomkaCommand.ExecuteReader();
+            command = new OleDbCommand(selString, ConnectionHolder.Connection);
+            reader = command.ExecuteReader();
             while (reader.Read())
             {
                 var inos = new ComboItem
@@ -147,8 +147,8 @@ namespace EasyBourse.Report
             reader.Close();
 
             selString = StringTable.GetString(487988);
-            selectomkaCommand = new OleDbCommand(selString, ConnectionHolder.Connection);
-            reader = selectomkaCommand.ExecuteReader();
+            command = new OleDbCommand(selString, ConnectionHolder.Connection);
+            reader = command.ExecuteReader();
             while (reader.Read())
             {
                 var endi = new ComboItem
@@ -247,28 +247,28 @@ namespace EasyBourse.Report
             {
                 return "";
             }
-            var table2 = StringTable.GetString(451196);
+            var orderBy = StringTable.GetString(451196);
             if (filed1 != "")
             {
-                table2 += filed1;
+                orderBy += filed1;
                 if (!Level1Ascending)
                 {
-                    table2 += StringTable.GetString(451220);
+                    orderBy += StringTable.GetString(451220);
                 }
             }
             if (filed1 != "" && filed2 != "")
             {
-                table2 += StringTable.GetString(379484);
+                orderBy += StringTable.GetString(379484);
             }
             if (filed2 != "")
             {
-                table2 += filed2;
+                orderBy += filed2;
                 if (!Level2Ascending)
                 {
-                    table2 += StringTable.GetString(451220);
+                    orderBy += StringTable.GetString(451220);
                 }
             }
-            return table2;
+            return orderBy;
         }
 
         /// <summary>
@@ -295,36 +295,36 @@ namespace EasyBourse.Report
             {
                 return "";
             }
-            var table2 = StringTable.GetString(451196);
+            var orderBy = StringTable.GetString(451196);
             if (filed1 != "")
             {
-                table2 += filed1;
+                orderBy += filed1;
                 if (!Level1Ascending)
                 {
-                    table2 += StringTable.GetString(451220);
+                    orderBy += StringTable.GetString(451220);
                 }
             }
             if (filed1 != "" && filed2 != "")
             {
-                table2 += StringTable.GetString(379484);
+                orderBy += StringTable.GetString(379484);
             }
             if (filed2 != "")
             {
-                table2 += filed2;
+                orderBy += filed2;
                 if (!Level2Ascending)
                 {
-                    table2 += StringTable.GetString(451220);
+                    orderBy += StringTable.GetString(451220);
                 }
             }
-            return table2;
+            return orderBy;
         }
 
-        private void ContinueButton_Click(object sender, EventArgs e)
+        private void PrintButton_Click(object sender, EventArgs e)
         {
             webBrowser1.ShowPrintDialog();
         }
 
-        private void ContinueButton1_Click(object sender, EventArgs e)
+        private void PrintPreviewButton_Click(object sender, EventArgs e)
         {
             webBrowser1.ShowPrintPreviewDialog();
         }
@@ -367,12 +367,12 @@ namespace EasyBourse.Report
         "",
         "", "" };
 
-            // Index 1 of comboBox1 turns psize off. Connection_Load sets that index from PaperSize
-            // 1.
-            var psize = true;
+            // Index 1 of comboBox1 turns portrait off. CurrentReportForm_Load sets that index from
+            // PaperSize 1.
+            var portrait = true;
             if (comboBox1.SelectedIndex == 1)
             {
-                psize = false;
+                portrait = false;
             }
             foreach (var item in checkedListBox1.CheckedItems)
             {
@@ -383,7 +383,7 @@ namespace EasyBourse.Report
             // Lots are cleared and reloaded on every run, so the cost matches the current data.
             // The order the query returns them in is the order the cost methods treat as oldest to
             // newest.
-            _subcategoryIsicIds.Clear();
+            _lots.Clear();
             var selSection = StringTable.GetString(541110);
             var selSectionCommand = new OleDbCommand(selSection, ConnectionHolder.Connection);
             var secondReader = selSectionCommand.ExecuteReader();
@@ -398,28 +398,28 @@ namespace EasyBourse.Report
                     Quantity = double.Parse(secondReader[StringTable.GetString(362204)].ToString()),
                     Cost = double.Parse(secondReader[StringTable.GetString(487662)].ToString())
                 };
-                _subcategoryIsicIds.Add(item);
+                _lots.Add(item);
             }
             secondReader.Close();
             selSection = StringTable.GetString(480000);
             selSectionCommand = new OleDbCommand(selSection, ConnectionHolder.Connection);
             secondReader = selSectionCommand.ExecuteReader();
             secondReader.Read();
-            var fig = secondReader[StringTable.GetString(46704)].ToString().Split('$');
+            var settings = secondReader[StringTable.GetString(46704)].ToString().Split('$');
             secondReader.Close();
             // The fourth '$'-separated field picks the cost method used by CalculateCost. A value
             // with fewer than four fields makes this index throw.
-            _tableType = int.Parse(fig[3]);
+            _costMethod = int.Parse(settings[3]);
             _useClose = 0;
             // The fifth field is optional. When it is absent _useClose stays 0, and that value
             // selects which query text GetSelectQuery and the ORDER BY replacement use.
-            if (fig.Length > 4)
+            if (settings.Length > 4)
             {
-                _useClose = int.Parse(fig[4]);
+                _useClose = int.Parse(settings[4]);
             }
 
             var cmbIndustryIds = "";
-            // Index 0 is the "all" entry added in Connection_Load, so it adds no filter. The
+            // Index 0 is the "all" entry added in CurrentReportForm_Load, so it adds no filter. The
             // industry filter is also ignored in export mode.
             if (cmbIndustryId.SelectedIndex > 0 && !saderatChecbox.Checked)
             {
@@ -457,59 +457,59 @@ namespace EasyBourse.Report
                 }
             }
             var type2 = StringTable.GetString(541854);
-            var table2 = "";
+            var filter = "";
             var column3 = "";
             if (cmbIndustryIds != "" || cmbSubCategoryIsicIds != "" || cmbSubIsicIds != "" || type2 != "")
             {
-                table2 += StringTable.GetString(541924);
+                filter += StringTable.GetString(541924);
                 column3 = StringTable.GetString(541942);
                 if (cmbIndustryIds != "")
                 {
-                    table2 += cmbIndustryIds;
+                    filter += cmbIndustryIds;
                     column3 += cmbIndustryIds.Replace(StringTable.GetString(541958), "");
                 }
                 if (cmbSubCategoryIsicIds != "")
                 {
-                    table2 += cmbSubCategoryIsicIds;
+                    filter += cmbSubCategoryIsicIds;
                     column3 += cmbSubCategoryIsicIds.Replace(StringTable.GetString(541958), "");
                 }
                 if (cmbSubIsicIds != "")
                 {
-                    table2 += cmbSubIsicIds;
+                    filter += cmbSubIsicIds;
                 }
                 if (type2 != "")
                 {
-                    table2 += type2;
+                    filter += type2;
                 }
                 // Drops the last four characters, the separator left by the last fragment that was
                 // appended.
-                table2 = table2.Remove(table2.Length - 4);
+                filter = filter.Remove(filter.Length - 4);
                 column3 = column3.Remove(column3.Length - 4);
             }
 
             // The sort clause depends on the currency, and is adjusted for export mode and for
             // _useClose with text replacements. Those replacements only take effect if the clause
             // holds the exact field text being replaced.
-            var where = GetOrderBy();
+            var orderBy = GetOrderBy();
             if (CurrencyLabel.Currency == StringTable.GetString(69328))
             {
-                where = GetOrderByT();
+                orderBy = GetOrderByT();
             }
             if (saderatChecbox.Checked)
             {
-                where = where.Replace(StringTable.GetString(540762), StringTable.GetString(540794));
+                orderBy = orderBy.Replace(StringTable.GetString(540762), StringTable.GetString(540794));
             }
             if (_useClose == 1)
             {
-                where = where.Replace(StringTable.GetString(541974), StringTable.GetString(542070));
+                orderBy = orderBy.Replace(StringTable.GetString(541974), StringTable.GetString(542070));
             }
 
-            var sel = GetSelectQuery(table2) + where;
+            var sel = GetSelectQuery(filter) + orderBy;
             selSectionCommand = new OleDbCommand(sel, ConnectionHolder.Connection);
             secondReader = selSectionCommand.ExecuteReader();
-            double allamount = 0;
-            double oneamount1 = 0;
-            double oneamount2 = 0;
+            double totalValue = 0;
+            double totalCost = 0;
+            double totalGain = 0;
             var chartData = new List<ChartData>();
             var row = 0;
             while (secondReader.Read())
@@ -547,38 +547,38 @@ namespace EasyBourse.Report
                     amount = CalculateCost((int)secondReader[StringTable.GetString(542244)], (int)secondReader[StringTable.GetString(542266)], (int)secondReader[StringTable.GetString(91198)], (double)secondReader[StringTable.GetString(542222)]);
                 }
                 adder[8] = Utils.ToNumberStringList(amount / double.Parse(secondReader[StringTable.GetString(542222)].ToString()), true);
-                var order = double.Parse(secondReader[StringTable.GetString(542284)].ToString()) - amount;
+                var gain = double.Parse(secondReader[StringTable.GetString(542284)].ToString()) - amount;
                 // A zero cost would make the percent divide by zero, so a fixed text is shown
                 // instead.
                 if (amount != 0)
                 {
-                    var w = (double.Parse(secondReader[StringTable.GetString(542284)].ToString()) - amount) / amount * 100;
-                    adder[9] = w.ToString(StringTable.GetString(542312));
+                    var percent = (double.Parse(secondReader[StringTable.GetString(542284)].ToString()) - amount) / amount * 100;
+                    adder[9] = percent.ToString(StringTable.GetString(542312));
                 }
                 else
                 {
                     adder[9] = StringTable.GetString(542340);
                 }
-                adder[10] = Utils.ToNumberStringList(order, true);
+                adder[10] = Utils.ToNumberStringList(gain, true);
                 adder[11] = Utils.ToNumberStringList(amount, true);
                 adder[12] = Utils.ToNumberStringList(double.Parse(secondReader[StringTable.GetString(542284)].ToString()), true);
                 // Compacts adder into only the checked columns, in list order. The result
                 // therefore has the same length and order as _choosedcolumns, which the renderer
                 // and the Excel export pair up by position.
                 var index = 0;
-                var tmd = new string[_choosedcolumns.Count];
+                var cells = new string[_choosedcolumns.Count];
                 for (var i = 0; i < checkedListBox1.Items.Count; i++)
                 {
                     if (checkedListBox1.GetItemChecked(i))
                     {
-                        tmd[index] = adder[i];
+                        cells[index] = adder[i];
                         index++;
                     }
                 }
-                _dataList.Add(tmd);
-                allamount += double.Parse(secondReader[StringTable.GetString(542284)].ToString());
-                oneamount1 += amount;
-                oneamount2 += order;
+                _dataList.Add(cells);
+                totalValue += double.Parse(secondReader[StringTable.GetString(542284)].ToString());
+                totalCost += amount;
+                totalGain += gain;
                 // Only rows with a positive market value go into the pie, because a slice cannot
                 // be zero or negative.
                 if (double.Parse(secondReader[StringTable.GetString(542284)].ToString()) > 0)
@@ -604,17 +604,17 @@ namespace EasyBourse.Report
             var addFooter = true;
             if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 3))
             {
-                footer[1] = Utils.ToNumberString(oneamount2, true);
+                footer[1] = Utils.ToNumberString(totalGain, true);
                 addFooter = false;
             }
             if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 2))
             {
-                footer[2] = Utils.ToNumberString(oneamount1, true);
+                footer[2] = Utils.ToNumberString(totalCost, true);
                 addFooter = false;
             }
             if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 1))
             {
-                footer[3] = Utils.ToNumberString(allamount, true);
+                footer[3] = Utils.ToNumberString(totalValue, true);
                 addFooter = false;
             }
             if (addFooter)
@@ -624,12 +624,12 @@ namespace EasyBourse.Report
             if (checkdiagram.Checked)
             {
                 webBrowser1.Refresh();
-                webBrowser1.DocumentText = HtmlReportWriter.ReportWithChart(title, _choosedcolumns, _dataList, footer, psize, chartData, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
+                webBrowser1.DocumentText = HtmlReportWriter.ReportWithChart(title, _choosedcolumns, _dataList, footer, portrait, chartData, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
             }
             else
             {
                 webBrowser1.Refresh();
-                webBrowser1.DocumentText = HtmlReportWriter.Report(title, _choosedcolumns, _dataList, footer, psize, null, null);
+                webBrowser1.DocumentText = HtmlReportWriter.Report(title, _choosedcolumns, _dataList, footer, portrait, null, null);
             }
         }
 
@@ -696,7 +696,7 @@ namespace EasyBourse.Report
         /// Excel export of the last report. It needs ShowReport to have run, because
         /// _choosedcolumns and _dataList are only filled there.
         /// </summary>
-        private void ToHtml_Click(object sender, EventArgs e)
+        private void ToExcel_Click(object sender, EventArgs e)
         {
             if (webBrowser1.DocumentText == "" || _choosedcolumns.Count == 0)
             {
@@ -721,38 +721,38 @@ namespace EasyBourse.Report
         }
 
         /// <summary>
-        /// Returns the cost basis of the quantity tedad for one holding. Lots match on all three
-        /// ids and are read in list order. _tableType picks the method: 0 takes lots from the
+        /// Returns the cost basis of quantity for one holding. Lots match on all three
+        /// ids and are read in list order. _costMethod picks the method: 0 takes lots from the
         /// front, 1 takes an average over every matching lot, and 2 takes lots from the back. Any
         /// other value returns 0.
         /// </summary>
-        private double CalculateCost(int en, int industry, int subcatid, double tedad)
+        private double CalculateCost(int portfolioId, int securityId, int accountId, double quantity)
         {
-            double amount = 0, tedad1 = 0;
-            switch (_tableType)
+            double amount = 0, taken = 0;
+            switch (_costMethod)
             {
-                // Whole lots are taken until the next one would exceed tedad, and that last lot is
+                // Whole lots are taken until the next one would exceed quantity, and that last lot is
                 // charged in proportion. Example: lots of 100 for 1000 and 50 for 600, with 120
                 // held, give 1000 + 600 / 50 × 20 = 1240.
                 case 0:
-                    foreach (var item in _subcategoryIsicIds)
+                    foreach (var item in _lots)
                     {
-                        if (item.PortfolioId == en && item.SecurityId == industry && item.AccountId == subcatid)
+                        if (item.PortfolioId == portfolioId && item.SecurityId == securityId && item.AccountId == accountId)
                         {
                             // The <= test means a lot that exactly fills the holding is taken
                             // whole. The check below then stops the loop, so the proportional
                             // branch never sees a zero remainder.
-                            if (tedad1 + item.Quantity <= tedad)
+                            if (taken + item.Quantity <= quantity)
                             {
-                                tedad1 += item.Quantity;
+                                taken += item.Quantity;
                                 amount += item.Cost;
                             }
                             else
                             {
-                                amount += item.Cost / item.Quantity * (tedad - tedad1);
+                                amount += item.Cost / item.Quantity * (quantity - taken);
                                 break;
                             }
-                            if (tedad1 >= tedad)
+                            if (taken >= quantity)
                             {
                                 break;
                             }
@@ -760,38 +760,38 @@ namespace EasyBourse.Report
                     }
                     break;
                 // Unit cost is the total cost over the total quantity of every matching lot,
-                // scaled to tedad. Example: the same lots give 1600 / 150 × 120 = 1280. If no lot
-                // matches, tedad1 stays 0 and the cost is 0, as with the other two methods.
+                // scaled to quantity. Example: the same lots give 1600 / 150 × 120 = 1280. If no lot
+                // matches, taken stays 0 and the cost is 0, as with the other two methods.
                 case 1:
-                    foreach (var item in _subcategoryIsicIds)
+                    foreach (var item in _lots)
                     {
-                        if (item.PortfolioId == en && item.SecurityId == industry && item.AccountId == subcatid)
+                        if (item.PortfolioId == portfolioId && item.SecurityId == securityId && item.AccountId == accountId)
                         {
-                            tedad1 += item.Quantity;
+                            taken += item.Quantity;
                             amount += item.Cost;
                         }
                     }
-                    var rr = tedad1 != 0 ? amount / tedad1 : 0;
-                    amount = rr * tedad;
+                    var average = taken != 0 ? amount / taken : 0;
+                    amount = average * quantity;
                     break;
                 // This is the same proportional rule as case 0, but walking from the last lot
                 // backwards. Example: the same lots give 600 + 1000 / 100 × 70 = 1300.
                 case 2:
-                    for (var i = _subcategoryIsicIds.Count - 1; i >= 0; i--)
+                    for (var i = _lots.Count - 1; i >= 0; i--)
                     {
-                        if (_subcategoryIsicIds[i].PortfolioId == en && _subcategoryIsicIds[i].SecurityId == industry && _subcategoryIsicIds[i].AccountId == subcatid)
+                        if (_lots[i].PortfolioId == portfolioId && _lots[i].SecurityId == securityId && _lots[i].AccountId == accountId)
                         {
-                            if (tedad1 + _subcategoryIsicIds[i].Quantity <= tedad)
+                            if (taken + _lots[i].Quantity <= quantity)
                             {
-                                tedad1 += _subcategoryIsicIds[i].Quantity;
-                                amount += _subcategoryIsicIds[i].Cost;
+                                taken += _lots[i].Quantity;
+                                amount += _lots[i].Cost;
                             }
                             else
                             {
-                                amount += _subcategoryIsicIds[i].Cost / _subcategoryIsicIds[i].Quantity * (tedad - tedad1);
+                                amount += _lots[i].Cost / _lots[i].Quantity * (quantity - taken);
                                 break;
                             }
-                            if (tedad1 >= tedad)
+                            if (taken >= quantity)
                             {
                                 break;
                             }
@@ -807,27 +807,27 @@ namespace EasyBourse.Report
         /// TradeLot ids, so lots from every SecurityId are pooled. Otherwise it uses the same three
         /// methods and the same proportional rule.
         /// </summary>
-        private double CalculateExportCost(int en, int industry, double tedad)
+        private double CalculateExportCost(int portfolioId, int accountId, double quantity)
         {
-            double amount = 0, tedad1 = 0;
-            switch (_tableType)
+            double amount = 0, taken = 0;
+            switch (_costMethod)
             {
                 case 0:
-                    foreach (var item in _subcategoryIsicIds)
+                    foreach (var item in _lots)
                     {
-                        if (item.PortfolioId == en && item.AccountId == industry)
+                        if (item.PortfolioId == portfolioId && item.AccountId == accountId)
                         {
-                            if (tedad1 + item.Quantity <= tedad)
+                            if (taken + item.Quantity <= quantity)
                             {
-                                tedad1 += item.Quantity;
+                                taken += item.Quantity;
                                 amount += item.Cost;
                             }
                             else
                             {
-                                amount += item.Cost / item.Quantity * (tedad - tedad1);
+                                amount += item.Cost / item.Quantity * (quantity - taken);
                                 break;
                             }
-                            if (tedad1 >= tedad)
+                            if (taken >= quantity)
                             {
                                 break;
                             }
@@ -835,34 +835,34 @@ namespace EasyBourse.Report
                     }
                     break;
                 case 1:
-                    foreach (var item in _subcategoryIsicIds)
+                    foreach (var item in _lots)
                     {
-                        if (item.PortfolioId == en && item.AccountId == industry)
+                        if (item.PortfolioId == portfolioId && item.AccountId == accountId)
                         {
-                            tedad1 += item.Quantity;
+                            taken += item.Quantity;
                             amount += item.Cost;
                         }
                     }
-                    // Average unit cost over the pooled lots, applied to tedad.
-                    var nisbat = tedad1 != 0 ? amount / tedad1 : 0;
-                    amount = nisbat * tedad;
+                    // Average unit cost over the pooled lots, applied to quantity.
+                    var average = taken != 0 ? amount / taken : 0;
+                    amount = average * quantity;
                     break;
                 case 2:
-                    for (var i = _subcategoryIsicIds.Count - 1; i >= 0; i--)
+                    for (var i = _lots.Count - 1; i >= 0; i--)
                     {
-                        if (_subcategoryIsicIds[i].PortfolioId == en && _subcategoryIsicIds[i].AccountId == industry)
+                        if (_lots[i].PortfolioId == portfolioId && _lots[i].AccountId == accountId)
                         {
-                            if (tedad1 + _subcategoryIsicIds[i].Quantity <= tedad)
+                            if (taken + _lots[i].Quantity <= quantity)
                             {
-                                tedad1 += _subcategoryIsicIds[i].Quantity;
-                                amount += _subcategoryIsicIds[i].Cost;
+                                taken += _lots[i].Quantity;
+                                amount += _lots[i].Cost;
                             }
                             else
                             {
-                                amount += _subcategoryIsicIds[i].Cost / _subcategoryIsicIds[i].Quantity * (tedad - tedad1);
+                                amount += _lots[i].Cost / _lots[i].Quantity * (quantity - taken);
                                 break;
                             }
-                            if (tedad1 >= tedad)
+                            if (taken >= quantity)
                             {
                                 break;
                             }
@@ -873,7 +873,7 @@ namespace EasyBourse.Report
             return amount;
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void pbFilter_Click(object sender, EventArgs e)
         {
             if (splitContainer1.Panel1Collapsed)
             {
@@ -911,7 +911,7 @@ namespace EasyBourse.Report
 
             else if (e.Control && e.KeyCode == Keys.X)
             {
-                ToHtml_Click(sender, e);
+                ToExcel_Click(sender, e);
             }
 
             else if (e.Control && e.KeyCode == Keys.T)
@@ -1095,7 +1095,7 @@ namespace EasyBourse.Report
             return res;
         }
 
-        private void WayButton_Click(object sender, EventArgs e)
+        private void pictureButton3_Click(object sender, EventArgs e)
         {
             if (pbToolStrip2.Visible)
             {
