@@ -161,7 +161,7 @@ namespace EasyBourse.Report
         /// Builds the ORDER BY text from both sort combos. It returns an empty string when neither
         /// selection maps to a field, and adds a comma only when both do.
         /// </summary>
-        private string GetWHERE()
+        private string GetOrderBy()
         {
             string filed1 = this.comboBox1.Text;
             string filed2 = this.comboBox2.Text;
@@ -208,9 +208,9 @@ namespace EasyBourse.Report
         }
 
         /// <summary>
-        /// Same as GetWHERE but maps names through GetFiledT, used when the currency is "$".
+        /// Same as GetOrderBy but maps names through GetFiledT, used when the currency is "$".
         /// </summary>
-        private string GetWHERET()
+        private string GetOrderByT()
         {
             string filed1 = this.comboBox1.Text;
             string filed2 = this.comboBox2.Text;
@@ -269,7 +269,7 @@ namespace EasyBourse.Report
             this.webBrowser1.ShowPrintDialog();
         }
 
-        private void Form3LocalForm_Load(object sender, EventArgs e)
+        private void ProfitEBReportForm_Load(object sender, EventArgs e)
         {
             // Paper size 1 selects list index 1 and size 2 selects index 0; any other value leaves
             // the line combo unselected.
@@ -373,7 +373,7 @@ namespace EasyBourse.Report
             // sheet. Any other value does nothing.
             if (this.comboBoxTime.SelectedIndex == 0)
             {
-                this.ShowDataSeattle();
+                this.ShowDataRows();
             }
             else if (this.comboBoxTime.SelectedIndex == 1)
             {
@@ -381,7 +381,7 @@ namespace EasyBourse.Report
             }
         }
 
-        private void ShowDataSeattle()
+        private void ShowDataRows()
         {
 
             if (this.ToolStripCheckBoxShowDetailBuyCar.Checked)
@@ -400,23 +400,23 @@ namespace EasyBourse.Report
             }
             this.columnsChecked = new List<string>();
             this.dataList = new List<string[]>();
-            bool mileage = true;
+            bool showBalances = true;
             // The balance-figures block is shown only when columns 8, 9 and 10 are all checked.
             // Any car or state filter below also turns it off, because its side totals are
             // filtered by partner and brand only.
             if (!(this.checkedListBoxColumns.GetItemChecked(8) && this.checkedListBoxColumns.GetItemChecked(9)) || !this.checkedListBoxColumns.GetItemChecked(10))
             {
-                mileage = false;
+                showBalances = false;
             }
             string titleTable = Lang.GetText("ToolStripTitle_1");
             string[] footer = new string[] { Lang.GetText("Total"), "", "", "", "" };
             string[] totalColumns = new string[] { Lang.GetText("LastBalanceReceivable"), Lang.GetText("LastBalanceInventory"), Lang.GetText("LastBalanceInventoryChecks"), Lang.GetText("IncomingEconomy"), Lang.GetText("Funds"), Lang.GetText("BalanceSheet"), Lang.GetText("NotAvailable"), Lang.GetText("NotAvailable"), Lang.GetText("NotAvailable"), Lang.GetText("NotAvailable"), Lang.GetText("NotAvailable"), Lang.GetText("NotAvailable") };
-            bool isAsc = true;
-            // List index 1 renders lines in the non-ascending layout; every other index, including
-            // no selection, keeps ascending.
+            bool portrait = true;
+            // List index 1 is landscape; every other index, including no selection, keeps
+            // portrait.
             if (this.toolStripComboBoxLine.SelectedIndex == 1)
             {
-                isAsc = false;
+                portrait = false;
             }
             int a = 0;
             while (a < this.checkedListBoxColumns.Items.Count)
@@ -463,7 +463,7 @@ namespace EasyBourse.Report
                     WHERE3 = Lang.GetText("WHERE___") + _state.Id.ToString() + Lang.GetText("ID_");
                     // The side totals query cannot apply a car filter, so the block is hidden
                     // rather than shown with mismatched figures.
-                    mileage = false;
+                    showBalances = false;
                 }
                 catch
                 {
@@ -476,12 +476,12 @@ namespace EasyBourse.Report
                 WHERE4 = Lang.GetText("WHERE_State1");
                 // The side totals query cannot apply a state filter either, so the block is hidden
                 // here too.
-                mileage = false;
+                showBalances = false;
             }
             else if (this.toolStripEditState.SelectedIndex == 2)
             {
                 WHERE4 = Lang.GetText("WHERE_State2");
-                mileage = false;
+                showBalances = false;
             }
             string WHERE = "";
             string WHERE_CarName = "";
@@ -519,10 +519,10 @@ namespace EasyBourse.Report
             }
             // The "$" currency uses the T variants of the sort fields and queries, which name
             // different columns for some sort keys.
-            string ORDER_BY = this.GetWHERE();
+            string ORDER_BY = this.GetOrderBy();
             if (CurrencyLabel.Currency == "$")
             {
-                ORDER_BY = this.GetWHERET();
+                ORDER_BY = this.GetOrderByT();
             }
 
             if (this.ToolStripCheckBoxShowDetailBuyCar.Checked)
@@ -680,33 +680,33 @@ namespace EasyBourse.Report
             }
             dr.Close();
             ConnectionHolder.Connection.Close();
-            bool Check = true;
+            bool noTotals = true;
             // The four footer slots map to the last four list entries (indexes 10 to 13): retained
             // profit, return, original and credit. Adding a column after them would shift this
             // mapping.
             if (this.checkedListBoxColumns.GetItemChecked(this.checkedListBoxColumns.Items.Count - 4))
             {
                 footer[1] = ValdaLor.Code.Utils.ToNumberString(TotalAmount, true);
-                Check = false;
+                noTotals = false;
             }
             if (this.checkedListBoxColumns.GetItemChecked(this.checkedListBoxColumns.Items.Count - 3))
             {
                 footer[2] = ValdaLor.Code.Utils.ToNumberString(TotalTotalBuy, true);
-                Check = false;
+                noTotals = false;
             }
             if (this.checkedListBoxColumns.GetItemChecked(this.checkedListBoxColumns.Items.Count - 2))
             {
                 footer[3] = ValdaLor.Code.Utils.ToNumberString(TotalManagementReduction, true);
-                Check = false;
+                noTotals = false;
             }
             if (this.checkedListBoxColumns.GetItemChecked(this.checkedListBoxColumns.Items.Count - 1))
             {
                 footer[4] = ValdaLor.Code.Utils.ToNumberString(TotalTotalIncome, true);
-                Check = false;
+                noTotals = false;
             }
             // With none of those four columns visible, the footer is passed as null, so no totals
             // row is drawn.
-            if (Check)
+            if (noTotals)
             {
                 footer = null;
             }
@@ -716,7 +716,7 @@ namespace EasyBourse.Report
             double IncomingEconomy = totalDebit - LastTotalDebit;
             double RemainingEconomy = totalDebit - LastTotalDebit + LastTotalDebitChecks + TotalManagementReduction - TotalTotalBuy;
             double FundsEconomy = RemainingEconomy + TotalTotalIncome;
-            if (mileage)
+            if (showBalances)
             {
                 totalColumns[6] = ValdaLor.Code.Utils.ToNumberString(totalDebit, true);
                 totalColumns[7] = ValdaLor.Code.Utils.ToNumberString(LastTotalDebit, true);
@@ -734,12 +734,12 @@ namespace EasyBourse.Report
                 // Refreshing before assigning DocumentText makes the browser load the new report
                 // instead of keeping the old page.
                 webBrowser1.Refresh();
-                this.webBrowser1.DocumentText = HtmlReportWriter.ReportWithChart(titleTable, columnsChecked, dataList, footer, isAsc, chartDatas, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
+                this.webBrowser1.DocumentText = HtmlReportWriter.ReportWithChart(titleTable, columnsChecked, dataList, footer, portrait, chartDatas, ValdaLor.Classes.Chart.ChartModel.Pie, 5);
             }
             else
             {
                 webBrowser1.Refresh();
-                this.webBrowser1.DocumentText = HtmlReportWriter.Report(titleTable, columnsChecked, dataList, footer, isAsc, null, totalColumns);
+                this.webBrowser1.DocumentText = HtmlReportWriter.Report(titleTable, columnsChecked, dataList, footer, portrait, null, totalColumns);
             }
         }
 
@@ -748,10 +748,10 @@ namespace EasyBourse.Report
             this.columnsChecked = new List<string>();
             this.dataList = new List<string[]>();
             string titleTable = Lang.GetText("ProfitSheetTitle");
-            bool isAsc = true;
+            bool portrait = true;
             if (this.toolStripComboBoxLine.SelectedIndex == 1)
             {
-                isAsc = false;
+                portrait = false;
             }
             ValdaLor.Code.Utils.OpenConnection();
             string WHERE1 = "";
@@ -902,7 +902,7 @@ namespace EasyBourse.Report
             this.dataList.Add(new string[] { Lang.GetText("Funds"), ValdaLor.Code.Utils.ToNumberString(TotalCarAmountPrice, true) });
             this.dataList.Add(new string[] { Lang.GetText("BalanceOfTheFunds"), ValdaLor.Code.Utils.ToNumberString(TotalCarAmount, true) });
             webBrowser1.Refresh();
-            this.webBrowser1.DocumentText = SummaryReportWriter.ReportTable(titleTable, columnsChecked, dataList, null, isAsc, null);
+            this.webBrowser1.DocumentText = SummaryReportWriter.ReportTable(titleTable, columnsChecked, dataList, null, portrait, null);
         }
 
         private void ToolStripButtonExcel_Click(object sender, EventArgs e)
@@ -932,7 +932,7 @@ namespace EasyBourse.Report
             ValdaLor.Code.Utils.ExportPdf(this.webBrowser1);
         }
 
-        private void ToolStripComboBoxLine_SelectedIndexChanged(object sender, EventArgs e)
+        private void comboBoxTime_SelectedIndexChanged(object sender, EventArgs e)
         {
             // The sheet mode ignores the car, state and column choices, so those controls are
             // disabled while it is selected.
@@ -940,13 +940,13 @@ namespace EasyBourse.Report
             {
                 this.toolStripEditCarName.Enabled = true;
                 this.toolStripEditState.Enabled = true;
-                ((Control)this.splitContainer1.Panel1).Enabled = true;
+                this.splitContainer1.Panel1.Enabled = true;
             }
             else if (this.comboBoxTime.SelectedIndex == 1)
             {
                 this.toolStripEditCarName.Enabled = false;
                 this.toolStripEditState.Enabled = false;
-                ((Control)this.splitContainer1.Panel1).Enabled = false;
+                this.splitContainer1.Panel1.Enabled = false;
             }
         }
 
@@ -1092,7 +1092,7 @@ namespace EasyBourse.Report
 
         /// <summary>
         /// Maps a column display name to its sort field. Unknown names or null give "", which
-        /// GetWHERE treats as "no sort on this level".
+        /// GetOrderBy treats as "no sort on this level".
         /// </summary>
         public string GetFiled(string name)
         {
@@ -1209,7 +1209,7 @@ namespace EasyBourse.Report
         /// <summary>
         /// Toggles the filter toolbar; the arrow image shows its new state.
         /// </summary>
-        private void toolStripButtonWeb_Click(object sender, EventArgs e)
+        private void toolStripBtnShowOrHidTool_Click(object sender, EventArgs e)
         {
             if (this.ToolStripFour.Visible)
             {
@@ -1392,7 +1392,7 @@ namespace EasyBourse.Report
             this.toolStripBtnShowOrHidTool.ImageTransparentColor = Color.Magenta;
             this.toolStripBtnShowOrHidTool.Name = Lang.GetText("toolStripBtnShowOrHidTool");
             this.toolStripBtnShowOrHidTool.Size = new Size(23, 22);
-            this.toolStripBtnShowOrHidTool.Click += new EventHandler(this.toolStripButtonWeb_Click);
+            this.toolStripBtnShowOrHidTool.Click += new EventHandler(this.toolStripBtnShowOrHidTool_Click);
             // 
             // saveFileDialog1
             // 
@@ -1447,7 +1447,7 @@ namespace EasyBourse.Report
             Lang.GetText("BuyCarsFromTo")});
             this.comboBoxTime.Name = Lang.GetText("comboBoxTime");
             this.comboBoxTime.Size = new Size(100, 25);
-            this.comboBoxTime.SelectedIndexChanged += new EventHandler(this.ToolStripComboBoxLine_SelectedIndexChanged);
+            this.comboBoxTime.SelectedIndexChanged += new EventHandler(this.comboBoxTime_SelectedIndexChanged);
             // 
             // toolStripLabelMahName
             // 
@@ -1780,7 +1780,7 @@ namespace EasyBourse.Report
             this.KeyPreview = true;
             this.Name = Lang.GetText("ProfitReportEB");
             this.Text = Lang.GetText("ToolStripTitle_1");
-            this.Load += new EventHandler(this.Form3LocalForm_Load);
+            this.Load += new EventHandler(this.ProfitEBReportForm_Load);
             this.KeyDown += new KeyEventHandler(this.ProfitReportEBForm_KeyDown);
             this.ToolStripOne.ResumeLayout(false);
             this.ToolStripOne.PerformLayout();
