@@ -601,23 +601,23 @@ namespace EasyBourse.Report
             // The footer totals are tied to the last three list items: price change, cost and
             // market value. A total is shown only when its column is checked, and the footer is
             // dropped when none of them is.
-            var addFooter = true;
+            var noTotals = true;
             if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 3))
             {
                 footer[1] = Utils.ToNumberString(totalGain, true);
-                addFooter = false;
+                noTotals = false;
             }
             if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 2))
             {
                 footer[2] = Utils.ToNumberString(totalCost, true);
-                addFooter = false;
+                noTotals = false;
             }
             if (checkedListBox1.GetItemChecked(checkedListBox1.Items.Count - 1))
             {
                 footer[3] = Utils.ToNumberString(totalValue, true);
-                addFooter = false;
+                noTotals = false;
             }
-            if (addFooter)
+            if (noTotals)
             {
                 footer = null;
             }
