@@ -18,26 +18,26 @@ namespace LedgerBalances
         [MethodImpl(MethodImplOptions.NoInlining)]
 		private static double QueryBalanceAsOf(int i, DateTime? iDate)
 		{  
-			string xprg;
-			xprg = StringTable.GetString(66416) ;
+			string prefix;
+			prefix = StringTable.GetString(66416) ;
 
             // An index of -1 selects the alternate prefix and is then treated as index 0. Later
-            // checks compare xprg with the default prefix, so the Loan/AS section is left out in
+            // checks compare prefix with the default prefix, so the Loan/AS section is left out in
             // this case.
             if (i == -1)
             {	
-                xprg = StringTable.GetString(83432);
+                prefix = StringTable.GetString(83432);
 				i = 0;
             }
-			string xprg1, xprg2, xprg3, xprg4, xprg5;
-			xprg1 = ""; xprg2 = ""; xprg3 = ""; xprg4 = ""; xprg5 = "";
+			string AccDebit, AccCredit, VouType, Amount, Discount;
+			AccDebit = ""; AccCredit = ""; VouType = ""; Amount = ""; Discount = "";
             try
             {
-                xprg1 = StringTable.GetString(83440) + xprg + i.ToString() + StringTable.GetString(83454);
-                xprg2 = StringTable.GetString(83468) + xprg + i.ToString() + StringTable.GetString(83454);
-                xprg3 = StringTable.GetString(83490) + xprg + i.ToString() + StringTable.GetString(83454);
-                xprg4 = StringTable.GetString(83512) + xprg + i.ToString() + StringTable.GetString(83454);
-                xprg5 = StringTable.GetString(83532) + xprg + i.ToString();
+                AccDebit = StringTable.GetString(83440) + prefix + i.ToString() + StringTable.GetString(83454);
+                AccCredit = StringTable.GetString(83468) + prefix + i.ToString() + StringTable.GetString(83454);
+                VouType = StringTable.GetString(83490) + prefix + i.ToString() + StringTable.GetString(83454);
+                Amount = StringTable.GetString(83512) + prefix + i.ToString() + StringTable.GetString(83454);
+                Discount = StringTable.GetString(83532) + prefix + i.ToString();
             }
             catch (Exception)
             {
@@ -46,14 +46,14 @@ namespace LedgerBalances
             double results = 0;
 			string predefined_query;
 			
-			predefined_query = StringTable.GetString(83564) + xprg5;
+			predefined_query = StringTable.GetString(83564) + Discount;
 
 			// Every date-bounded section is added only when a date is given. The parameter is
 			// added on the same condition, so the query text and parameter list stay matched.
 			if (iDate != null)
 			{
 				predefined_query = predefined_query + StringTable.GetString(83800) 
-					+ xprg2 + StringTable.GetString(386456) + xprg3 + 
+					+ AccCredit + StringTable.GetString(386456) + VouType + 
 					StringTable.GetString(386724);  
 
                 // This reads as "edition is Accounting, AccountingPlus or Check, or AS". It is the
@@ -65,9 +65,9 @@ namespace LedgerBalances
 					AppContext.CurrentSoftware == Softwares.AS)
 				{
 					predefined_query = predefined_query
-											+ StringTable.GetString(84392) + xprg4 + 
+											+ StringTable.GetString(84392) + Amount + 
 											StringTable.GetString(386808) 
-								            + xprg4 
+								            + Amount 
 											+ StringTable.GetString(387214)
 						;
 				}
@@ -82,12 +82,12 @@ namespace LedgerBalances
 					AppContext.CurrentSoftware == Softwares.AS)
 				{
 					predefined_query = predefined_query
-											+ StringTable.GetString(85268) + xprg4 + StringTable.GetString(387432) 
-								            + xprg4 + StringTable.GetString(387734) 
-								            + xprg4 + StringTable.GetString(388060)
-								            + xprg4 + StringTable.GetString(388358)
-								            + xprg4 + StringTable.GetString(388666)
-								            + xprg4 + StringTable.GetString(388966)
+											+ StringTable.GetString(85268) + Amount + StringTable.GetString(387432) 
+								            + Amount + StringTable.GetString(387734) 
+								            + Amount + StringTable.GetString(388060)
+								            + Amount + StringTable.GetString(388358)
+								            + Amount + StringTable.GetString(388666)
+								            + Amount + StringTable.GetString(388966)
 						;
                 }
 
@@ -96,11 +96,11 @@ namespace LedgerBalances
                 if ((
 					AppContext.CurrentSoftware == Softwares.Loan ||
 					AppContext.CurrentSoftware == Softwares.AS) &&
-					xprg == StringTable.GetString(66416))
+					prefix == StringTable.GetString(66416))
 				{
 					predefined_query = predefined_query
-											+ StringTable.GetString(389056) + xprg4 + StringTable.GetString(389376) 
-								            + xprg4 + StringTable.GetString(389800)
+											+ StringTable.GetString(389056) + Amount + StringTable.GetString(389376) 
+								            + Amount + StringTable.GetString(389800)
 						;
                 }
 			}
@@ -142,12 +142,12 @@ namespace LedgerBalances
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static double GetPeriodTotal(int i)
 		{  
-			string xprg;
-			xprg = StringTable.GetString(66416) ;
+			string prefix;
+			prefix = StringTable.GetString(66416) ;
             
 			if (i == -1)
 			{
-                xprg = StringTable.GetString(83432);
+                prefix = StringTable.GetString(83432);
 				i = 0;
 			}
 
@@ -183,14 +183,14 @@ namespace LedgerBalances
 			if ( (
 				AppContext.CurrentSoftware == Softwares.Loan ||
 				AppContext.CurrentSoftware == Softwares.AS) &&
-				xprg == StringTable.GetString(66416))
+				prefix == StringTable.GetString(66416))
 			{
 				predefined_query = predefined_query
 										+ StringTable.GetString(134314);
 			}
 			// The index suffix goes on last, after all edition sections have been added.
 			predefined_query = predefined_query
-										+ StringTable.GetString(135276) + xprg+i.ToString();
+										+ StringTable.GetString(135276) + prefix+i.ToString();
 			
 			OleDbCommand Mysearchadm = new OleDbCommand(predefined_query, Connection);
 			OleDbDataReader Myreaderadm = Mysearchadm.ExecuteReader();
@@ -250,26 +250,26 @@ namespace LedgerBalances
                                 DateTime? iDate, 
                                 bool isPositiveValue)
 		{  
-			string xprg;
-			xprg = StringTable.GetString(66416) ;
+			string prefix;
+			prefix = StringTable.GetString(66416) ;
             
             if (i == -1)
             {	
-                xprg = StringTable.GetString(83432);
+                prefix = StringTable.GetString(83432);
 				i = 0;
             }
 			
-			string xprg1, xprg2, xprg3, xprg4, xprg5;
-            xprg1 = ""; xprg2 = ""; xprg3 = ""; xprg4 = ""; xprg5 = "";
+			string AccDebit, AccCredit, VouType, Amount, Discount;
+            AccDebit = ""; AccCredit = ""; VouType = ""; Amount = ""; Discount = "";
 			try
 			{
-                xprg1 = StringTable.GetString(83440) + xprg + i.ToString() + StringTable.GetString(83454);
-                xprg2 = StringTable.GetString(83468) + xprg + i.ToString() + StringTable.GetString(83454);
-                xprg3 = StringTable.GetString(83490) + xprg + i.ToString() + StringTable.GetString(83454);
-                xprg4 = StringTable.GetString(83512) + xprg + i.ToString() + StringTable.GetString(83454);
+                AccDebit = StringTable.GetString(83440) + prefix + i.ToString() + StringTable.GetString(83454);
+                AccCredit = StringTable.GetString(83468) + prefix + i.ToString() + StringTable.GetString(83454);
+                VouType = StringTable.GetString(83490) + prefix + i.ToString() + StringTable.GetString(83454);
+                Amount = StringTable.GetString(83512) + prefix + i.ToString() + StringTable.GetString(83454);
                 // If any lookup throws, the prefixes not yet built stay empty strings, and the
                 // query is built from them as they are.
-                xprg5 = StringTable.GetString(83532) + xprg + i.ToString();
+                Discount = StringTable.GetString(83532) + prefix + i.ToString();
 			}
 			catch (Exception)
 			{
@@ -282,12 +282,12 @@ namespace LedgerBalances
 			// fragment and the date parameter are shared.
 			if (isPositiveValue)
 			{
-                predefined_query = StringTable.GetString(389896) + xprg5;
+                predefined_query = StringTable.GetString(389896) + Discount;
 
 				if (iDate != null)
 				{
 					predefined_query = predefined_query + StringTable.GetString(390144)
-						+ xprg3 + StringTable.GetString(390366); 
+						+ VouType + StringTable.GetString(390366); 
 
                     if (!(
 						AppContext.CurrentSoftware != Softwares.Accounting &&
@@ -296,7 +296,7 @@ namespace LedgerBalances
 						AppContext.CurrentSoftware == Softwares.AS)
 					{
 						predefined_query = predefined_query
-													+ StringTable.GetString(390458) + xprg4 + 
+													+ StringTable.GetString(390458) + Amount + 
 													StringTable.GetString(390694)
 								;
 					}
@@ -309,9 +309,9 @@ namespace LedgerBalances
 						AppContext.CurrentSoftware == Softwares.AS)
 					{
 						predefined_query = predefined_query
-													+ StringTable.GetString(390920) + xprg4 + StringTable.GetString(391188) 
-														+ xprg4 + StringTable.GetString(391490)
-														+ xprg4 + StringTable.GetString(391794)
+													+ StringTable.GetString(390920) + Amount + StringTable.GetString(391188) 
+														+ Amount + StringTable.GetString(391490)
+														+ Amount + StringTable.GetString(391794)
 								;
 					}
 
@@ -320,10 +320,10 @@ namespace LedgerBalances
                     if ((
 						AppContext.CurrentSoftware == Softwares.Loan ||
 						AppContext.CurrentSoftware == Softwares.AS) &&
-						xprg == StringTable.GetString(66416))
+						prefix == StringTable.GetString(66416))
 					{
 						predefined_query = predefined_query
-													+ StringTable.GetString(389056) + xprg4 + StringTable.GetString(391890)
+													+ StringTable.GetString(389056) + Amount + StringTable.GetString(391890)
 								;
 					}
 				}
@@ -336,7 +336,7 @@ namespace LedgerBalances
 				if (iDate != null)
 				{
 					predefined_query = predefined_query + StringTable.GetString(392202) 
-						+ xprg2 + StringTable.GetString(392440);
+						+ AccCredit + StringTable.GetString(392440);
 
                     if (!(
 						AppContext.CurrentSoftware != Softwares.Accounting &&
@@ -345,7 +345,7 @@ namespace LedgerBalances
 						AppContext.CurrentSoftware == Softwares.AS)
 					{
 						predefined_query = predefined_query
-													+ StringTable.GetString(84392) + xprg4 + StringTable.GetString(390694)
+													+ StringTable.GetString(84392) + Amount + StringTable.GetString(390694)
 								;
 					}
 
@@ -357,9 +357,9 @@ namespace LedgerBalances
 						AppContext.CurrentSoftware == Softwares.AS)
 					{
 						predefined_query = predefined_query
-													+ StringTable.GetString(85268) + xprg4 + StringTable.GetString(392534) 
-														+ xprg4 + StringTable.GetString(392852)
-														+ xprg4 + StringTable.GetString(393166)
+													+ StringTable.GetString(85268) + Amount + StringTable.GetString(392534) 
+														+ Amount + StringTable.GetString(392852)
+														+ Amount + StringTable.GetString(393166)
 								;
 					}
                      
@@ -367,10 +367,10 @@ namespace LedgerBalances
                     if ((
 						AppContext.CurrentSoftware == Softwares.Loan ||
 						AppContext.CurrentSoftware == Softwares.AS) &&
-						xprg == StringTable.GetString(66416))
+						prefix == StringTable.GetString(66416))
 					{
 						predefined_query = predefined_query
-													+ StringTable.GetString(393258) + xprg4 + StringTable.GetString(393636)
+													+ StringTable.GetString(393258) + Amount + StringTable.GetString(393636)
 								;
 					}
 				}

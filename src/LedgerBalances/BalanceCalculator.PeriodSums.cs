@@ -8,13 +8,13 @@ namespace LedgerBalances
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         static double ComputeBalance(int n, bool b)
         {
-            string nn = StringTable.GetString(66416);
+            string prefix = StringTable.GetString(66416);
             // n == -1 swaps the name separator for a different one and resets n to 0, so the
-            // suffix on every column name becomes "0". The nn value is compared again further
+            // suffix on every column name becomes "0". The prefix value is compared again further
             // down, so the two cases must keep different strings.
             if (n == -1)
             {
-                nn = StringTable.GetString(83432);
+                prefix = StringTable.GetString(83432);
                 n = 0;
             }
             string AccDebit = ""; string AccCredit = ""; string VouType = ""; string Amount = ""; string Discount = "";
@@ -23,11 +23,11 @@ namespace LedgerBalances
             // throwing here.
             try
             {
-                AccDebit = StringTable.GetString(83440) + nn + n.ToString();
-                AccCredit = StringTable.GetString(83468) + nn + n.ToString();
-                VouType = StringTable.GetString(83490) + nn + n.ToString();
-                Amount = StringTable.GetString(83512) + nn + n.ToString();
-                Discount = StringTable.GetString(83532) + nn + n.ToString();
+                AccDebit = StringTable.GetString(83440) + prefix + n.ToString();
+                AccCredit = StringTable.GetString(83468) + prefix + n.ToString();
+                VouType = StringTable.GetString(83490) + prefix + n.ToString();
+                Amount = StringTable.GetString(83512) + prefix + n.ToString();
+                Discount = StringTable.GetString(83532) + prefix + n.ToString();
             }
             catch { }
             double perbalance = 0;
@@ -57,9 +57,9 @@ namespace LedgerBalances
                 {
                     vCmdText += StringTable.GetString(390920) + Amount + StringTable.GetString(394216) + Amount + StringTable.GetString(394478) + Amount + StringTable.GetString(394158);
                 }
-                // This term is added only for Loan or AS, and only when nn still holds its default
-                // value, that is, when n was not -1.
-                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && nn == StringTable.GetString(66416))
+                // This term is added only for Loan or AS, and only when prefix still holds its
+                // default value, that is, when n was not -1.
+                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && prefix == StringTable.GetString(66416))
                 {
                     vCmdText += StringTable.GetString(394748) + Amount + StringTable.GetString(395008);
                 }
@@ -86,9 +86,9 @@ namespace LedgerBalances
                 {
                     vCmdText += StringTable.GetString(85268) + Amount + StringTable.GetString(395498) + Amount + StringTable.GetString(395784) + Amount + StringTable.GetString(394158);
                 }
-                // This uses the same edition and nn test as the debit branch, so both sides of the
-                // balance include or skip the term together.
-                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && nn == StringTable.GetString(66416))
+                // This uses the same edition and prefix test as the debit branch, so both sides of
+                // the balance include or skip the term together.
+                if ((AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.Loan || AppState.AppContext.CurrentSoftware == ValdaLor.Classes.Constants.Softwares.AS) && prefix == StringTable.GetString(66416))
                 {
                     vCmdText += StringTable.GetString(393258) + Amount + StringTable.GetString(394158);
                 }
