@@ -19,21 +19,6 @@ namespace Formatters
             return DateToSolarString(date).Substring(0, 10);
         }
 
-        public static string ToShamsi(DateTime date)
-        {
-            return ToPersianDateString(date);
-        }
-
-        public static string DateToString(DateTime date)
-        {
-            return ToPersianDateString(date);
-        }
-
-        public static string ConvertToPersianDate(DateTime date)
-        {
-            return ToPersianDateString(date);
-        }
-
         // An amount with its thousands grouped.
         public static string MakeCurrencyString(double amount)
         {
@@ -78,35 +63,10 @@ namespace Formatters
             return string.Join(" و ", parts);
         }
 
-        public static string GetStringNumber(double amount)
-        {
-            return NumberToWords(amount);
-        }
-
-        public static string NumberToPersian(double amount)
-        {
-            return NumberToWords(amount);
-        }
-
         // The text of an SMS: trimmed, its lines joined by spaces.
         public static string PrepareSmsText(string text)
         {
             return text.Replace("\r\n", " ").Replace('\n', ' ').Trim();
-        }
-
-        public static string NormalizeText(string text)
-        {
-            return PrepareSmsText(text);
-        }
-
-        public static string GetSMSLenString(string text)
-        {
-            return PrepareSmsText(text);
-        }
-
-        public static string ToPersianDateTime(DateTime date)
-        {
-            return DateToSolarString(date);
         }
 
         // Text with the Persian forms of yeh and keheh written as the Arabic ones, so that text
@@ -114,16 +74,6 @@ namespace Formatters
         public static string PersianToArabicString(string text)
         {
             return text.Replace('\u06CC', '\u064A').Replace('\u06A9', '\u0643');
-        }
-
-        public static string ToEnglish(string text)
-        {
-            return PersianToArabicString(text);
-        }
-
-        public static string NormalizeSearchText(string text)
-        {
-            return PersianToArabicString(text);
         }
     }
 }

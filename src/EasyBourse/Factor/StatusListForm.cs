@@ -136,7 +136,7 @@ namespace EasyBourse.Factor
                 DateTime lastUpdate = Zaman.UnixTimeToDateTime(unixTime);
 
                 lastUpdateLabel.Text = Language.FooterForms_Status +
-                    Formatters.Formatting.ToPersianDateTime(lastUpdate);
+                    Formatters.Formatting.DateToSolarString(lastUpdate);
             }
 
             string factorFilter = "";
@@ -748,7 +748,7 @@ namespace EasyBourse.Factor
         private void FilterList()
         {
             itemsListView.Items.Clear();
-            string filterStr = Formatters.Formatting.ToEnglish(filterTextBox.Text);
+            string filterStr = Formatters.Formatting.PersianToArabicString(filterTextBox.Text);
             // An empty search restores every cached row in the original load order.
             if (string.IsNullOrEmpty(filterStr))
             {
@@ -760,7 +760,7 @@ namespace EasyBourse.Factor
                 {
                     for (int i = 0; i < item.SubItems.Count; i++)
                     {
-                        if (Formatters.Formatting.ToEnglish(item.SubItems[i].Text).Contains(filterStr))
+                        if (Formatters.Formatting.PersianToArabicString(item.SubItems[i].Text).Contains(filterStr))
                         {
                             itemsListView.Items.Add(item);
                             break;

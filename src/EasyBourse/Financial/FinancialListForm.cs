@@ -644,7 +644,7 @@ namespace EasyBourse.Financial
             var ValueTotal = 0D;
             double tempValue = 0;
             listView.Items.Clear();
-            var searchText = Formatting.NormalizeSearchText(searchTextBox.Text);
+            var searchText = Formatting.PersianToArabicString(searchTextBox.Text);
             if (string.IsNullOrEmpty(searchText))
             {
                 // No filter: the whole cache and the precomputed total are restored.
@@ -657,7 +657,7 @@ namespace EasyBourse.Financial
                 {
                     for (var i = 0; i < ListItem.SubItems.Count; i++)
                     {
-                        if (Formatting.NormalizeSearchText(ListItem.SubItems[i].Text).Contains(searchText))
+                        if (Formatting.PersianToArabicString(ListItem.SubItems[i].Text).Contains(searchText))
                         {
                             listView.Items.Add(ListItem);
                             // Sums the Value cell parsed from its formatted text. A cell that does

@@ -335,7 +335,7 @@ namespace EasyBourse.Financial
                     text = text.Replace("%F_Last_Name%", oleDbDataReader["FirstName"].ToString());
                     text = text.Replace("%L_Last_Name%", oleDbDataReader["LastName"].ToString());
                     text = text.Replace("%Doc_Number%", oleDbDataReader["DocNumber"].ToString());
-                    text = text.Replace("%Doc_Date%", Formatting.ConvertToPersianDate((DateTime)oleDbDataReader[this.BreakItem + "DocDate"]));
+                    text = text.Replace("%Doc_Date%", Formatting.ToPersianDateString((DateTime)oleDbDataReader[this.BreakItem + "DocDate"]));
                     text = text.Replace("%Amount%", Utils.ToNumberString(double.Parse(oleDbDataReader[this.BreakItem + "Amount"].ToString()), true));
                     text = text.Replace("%Description%", oleDbDataReader[this.BreakItem + "Description"].ToString());
                     // Only non-creditor and non-debtor kinds fill the account-code placeholder,
@@ -344,7 +344,7 @@ namespace EasyBourse.Financial
                     {
                         text = text.Replace("%AccountCode%", oleDbDataReader[StringTable.Get(159812)].ToString());
                     }
-                    this.MessagesList.Add(new SMSMessage(oleDbDataReader[StringTable.Get(154746)].ToString().Trim(), oleDbDataReader["MobileNo"].ToString(), Formatting.GetSMSLenString(text)));
+                    this.MessagesList.Add(new SMSMessage(oleDbDataReader[StringTable.Get(154746)].ToString().Trim(), oleDbDataReader["MobileNo"].ToString(), Formatting.PrepareSmsText(text)));
                 }
             }
             oleDbDataReader.Close();
@@ -451,10 +451,10 @@ namespace EasyBourse.Financial
             if (CurrencyLabel.Currency == "ریال")
             {
                 num /= 10.0;
-                this.Lbl_NumberToString.Text = Formatting.GetStringNumber(num) + " تومان ";
+                this.Lbl_NumberToString.Text = Formatting.NumberToWords(num) + " تومان ";
                 return;
             }
-            this.Lbl_NumberToString.Text = Formatting.GetStringNumber(num) + " " + CurrencyLabel.Currency;
+            this.Lbl_NumberToString.Text = Formatting.NumberToWords(num) + " " + CurrencyLabel.Currency;
         }
 
         protected override void Dispose(bool disposing)

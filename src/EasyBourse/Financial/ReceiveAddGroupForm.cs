@@ -272,12 +272,12 @@ namespace EasyBourse.Financial
                 s = s.Replace(ValdaLor.Code.SMS.AccNameTag, dr1[sCol + "Name"].ToString());
                 s = s.Replace(ValdaLor.Code.SMS.PersonNameTag, dr1[sCol + "FullName"].ToString());
                 s = s.Replace(StringResources.StringTable.Get(120514), dr1[StringResources.StringTable.Get(120546)].ToString());
-                s = s.Replace(ValdaLor.Code.SMS.DateTag, Formatters.Formatting.DateToString((DateTime)dr1[sCol + "FactorDate"]));
+                s = s.Replace(ValdaLor.Code.SMS.DateTag, Formatters.Formatting.ToPersianDateString((DateTime)dr1[sCol + "FactorDate"]));
                 s = s.Replace(ValdaLor.Code.SMS.AmountTag, ValdaLor.Code.Utils.ToNumberString(double.Parse(dr1[sCol + "amnt"].ToString()), true));
                 s = s.Replace(ValdaLor.Code.SMS.MemoTag, dr1[sCol + "memo"].ToString());
                 if (docType != ValdaLor.Code.DocTypes.Creditor && docType != ValdaLor.Code.DocTypes.Debtor)
                     s = s.Replace(ValdaLor.Code.SMS.FactorNoTag, dr1[sCol + "FactorNo"].ToString());
-                messages.Add(new ValdaLor.Code.SMSMessage(dr1[sCol + "FullName"].ToString().Trim(), dr1[sCol + "Mobile"].ToString(), Formatters.Formatting.NormalizeText(s)));
+                messages.Add(new ValdaLor.Code.SMSMessage(dr1[sCol + "FullName"].ToString().Trim(), dr1[sCol + "Mobile"].ToString(), Formatters.Formatting.PrepareSmsText(s)));
             }
             dr1.Close();
             AppData.ConnectionHolder.Connection.Close();

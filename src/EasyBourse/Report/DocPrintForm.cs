@@ -167,7 +167,7 @@ namespace EasyBourse.Report
 				string[] item = new string[6];
 				// DocDate is parsed from its string form and shown as a Shamsi date. The int.Parse
 				// and double.Parse calls throw if a column is empty or not numeric.
-				item[0] = Formatters.Formatting.ToShamsi(DateTime.Parse(dr["DocDate"].ToString()));
+				item[0] = Formatters.Formatting.ToPersianDateString(DateTime.Parse(dr["DocDate"].ToString()));
 				item[1] = ReportValues.GetSubAccountTitle(int.Parse(dr["SubAccountCode"].ToString()), int.Parse(dr["AccountCode"].ToString()));
 				item[2] = dr["SubAccountFullCode"].ToString();
 				item[3] = dr["RowRemarks"].ToString();
@@ -178,7 +178,7 @@ namespace EasyBourse.Report
 					strArray = new string[] { item[0], item[1], item[2], item[3], item[4], item[5] };
 					this.Data.Add(strArray);
 					item = new string[6];
-					item[0] = Formatters.Formatting.ToShamsi(DateTime.Parse(dr["DocDate"].ToString()));
+					item[0] = Formatters.Formatting.ToPersianDateString(DateTime.Parse(dr["DocDate"].ToString()));
 					item[1] = ReportValues.GetSubAccountTitle(int.Parse(dr["SubAccountCode"].ToString()), int.Parse(dr["AccountCode"].ToString()));
 					item[2] = dr["SubAccountFullCode"].ToString();
 					item[3] = dr["CostTitle"].ToString();
@@ -198,7 +198,7 @@ namespace EasyBourse.Report
 					strArray = new string[] { item[0], item[1], item[2], item[3], item[4], item[5] };
 					this.Data.Add(strArray);
 					item = new string[6];
-					item[0] = Formatters.Formatting.ToShamsi(DateTime.Parse(dr["DocDate"].ToString()));
+					item[0] = Formatters.Formatting.ToPersianDateString(DateTime.Parse(dr["DocDate"].ToString()));
 					item[1] = ReportValues.GetSubAccountTitle(int.Parse(dr["SubAccountCode"].ToString()), int.Parse(dr["AccountCode"].ToString()));
 					item[2] = dr["SubAccountFullCode"].ToString();
 					item[3] = dr["CostTitle"].ToString();
@@ -213,7 +213,7 @@ namespace EasyBourse.Report
 			// The reader is closed before its connection.
 			dr.Close();
 			AppData.ConnectionHolder.Connection.Close();
-			Footer[0] = "جمع کل : "+ Formatters.Formatting.NumberToPersian(D_Total) + " " + CurrencyLabel.Currency;
+			Footer[0] = "جمع کل : "+ Formatters.Formatting.NumberToWords(D_Total) + " " + CurrencyLabel.Currency;
 			// Both footer columns get the same total because every amount was written once as
 			// debit and once as credit.
 			Footer[1] = Footer[2] = Utils.ToNumberString(D_Total, true);
